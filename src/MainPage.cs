@@ -1,0 +1,875 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Runtime.InteropServices.WindowsRuntime;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using System.Xml.Serialization;
+using Windows.Devices.Geolocation;
+using Windows.Graphics.Display;
+using Windows.Networking.Connectivity;
+using Windows.Storage;
+using Windows.UI.ApplicationSettings;
+using Windows.UI.Core;
+using Windows.UI.Input;
+using Windows.UI.Popups;
+using Bing.Maps;
+using DataTypes;
+using DataTypes.Directions;
+using DataTypes.Favorites;
+using DataTypes.MapSearch;
+using DataTypes.Suggests;
+using Map.Authentication;
+using Map.Common;
+using Map.Contacts;
+using Map.Controls;
+using Map.Diagnostics;
+using Map.Feedback;
+using Map.Logging;
+using Map.MapContainer;
+using Map.MapControl;
+using Map.Nearby;
+using Map.Print;
+using Map.Settings;
+using Map.Utils;
+using Platform;
+using Utils;
+using DirectionsDataTypes = DataTypes.Directions;
+using MapSettings = Map.Settings;
+
+namespace Map
+{
+    /// <summary>
+    /// Typically acts as both the view and the controller of an MVC implementation
+    /// </summary>
+    public sealed partial class MainPage
+    {
+        /// <summary>
+        /// Sets up flyout (command) objects for place
+        /// </summary>
+        public void SetupCommandsForItem(IMapDependantParameters mapParams, Place item)
+        {
+            SuggestsBusinessData suggestsItem;
+            bool isEventIdEntityType;
+
+            // Show Route end in map flyout after getting direction is disabled
+            if (mapParams.IsDirectionEnabled)
+            {
+                // Show Route end in map flyout if an item point can be "To"
+                if ((item.Kind == PlaceType.CurrentLocation) || (item.Kind == PlaceType.Directions) || (item.Kind == PlaceType.WAADDirections) ||
+                        (item.Kind == PlaceType.Landmark) || (item.Kind == PlaceType.Location) || (item.Kind == PlaceType.VenueItem) ||
+                        (item.Kind == PlaceType.LocationContact) || (item.Kind == PlaceType.Venue) || (item.Kind == PlaceType.Business) ||
+                        (item.Kind == PlaceType.DirectionsStop) || (item.Kind == PlaceType.VehicleSpots))
+                {
+                    if (item.DirectionsCommand == null)
+                    {
+                        item.DirectionsCommand = new CommandObject((param) =>
+                        {
+                            model.Activations.ActivateDirectionsBlade(true);
+                        })
+                        {
+                            Caption = ResourceManager.Instance.DirectionsFlyOutButton
+                        };
+                    }
+                }
+            }            
+
+            // Add Legal InfoData Command
+            if (item is DataTypes.Directions.LegalInfoData)
+            {
+                DataTypes.Directions.LegalInfoData feedback = item as DataTypes.Directions.LegalInfoData;
+                feedback.FeedbackCommand = new CommandObject(p => OpenReportProblemBlade((int)FeedbackCategory.Map))
+                {
+                    Caption = ResourceManager.Instance.FeedbackProblemReportTitle
+                };
+
+            }
+
+            suggestsItem = item as SuggestsBusinessData;
+
+            isEventIdEntityType = suggestsItem != null && suggestsItem.EntityType.Equals("EventId");
+
+            // Add Favoriting Commands
+            if (item is FavoriteablePlace)
+            {
+                FavoriteablePlace favorite = item as FavoriteablePlace;
+
+                // do not add favourite commands to contacts event suggests
+                if (!isEventIdEntityType)
+                {
+                    if (item.Kind == PlaceType.DirectionsSummary || item.Kind == PlaceType.WAADDirectionsSummary)
+                    {
+                        favorite.FavoritesCommand = new CommandObject((param) => FavoritesHelper.ToggleRouteFavorite(favorite as DirectionsDataTypes.SummaryData));
+                    }
+                    else
+                    {
+                        favorite.FavoritesCommand = new CommandObject((param) => FavoritesHelper.ToggleFavorite(favorite));
+                    }
+                }
+            
+
+                if (Helper.IsNearbyEnabled.Value)
+                {
+                    Action<object> onNearby = (param) =>
+                    {
+                        Helper.DoNearby(param, model);
+                    };
+
+                    if (item.NearbyCommand == null)
+                    {
+                        item.NearbyCommand = new CommandObject(onNearby)
+                        {
+                            Caption = ResourceManager.Instance.NearbyButtonLabel,
+                            Tip = ResourceManager.Instance.NearbyButtonTooltip,
+                        };
+                    }
+                }
+            }
+
+            // Add Venue Command
+            if (item is VenueData)
+            {
+                VenueData venue = item as VenueData;
+                venue.DetailsCommand = new CommandObject((param) => this.OnViewVenueDetail(venue));
+
+            }
+
+            // Add Venue Item Commands
+            if (item is VenueItemData)
+            {
+                VenueItemData venueItem = item as VenueItemData;
+
+                if (!string.IsNullOrEmpty(venueItem.URL))
+                {
+                    venueItem.WebsiteCommand = new CommandObject((p) =>
+                        {
+                            TelemetryHelper.LogWebsiteEvent(ResourceManager.Instance.TelemetryVenueSuggest, venueItem.ExternalLinkHysteresisImpressionGuid, true, venueItem.URL);
+                            Helper.SafeLaunchUri(venueItem.URL);
+                        })
+                    {
+                        Caption = ResourceManager.Instance.WebsiteTaskButton
+                    };
+                }
+
+                venueItem.DetailsCommand = new CommandObject((param) => this.OnViewVenueDetail(item));
+
+                venueItem.EditCommand = new CommandObject(param =>
+                {
+                    if (param is VenueItemData)
+                    {
+                        this.OpenReportProblemBlade((int)FeedbackCategory.Map, false, venueItem.LatLong.Longitude, venueItem.LatLong.Latitude);
+                    }
+                });
+
+                // Add bing.com attribution
+                if (mapParams.IsAttributionEnabled && !string.IsNullOrEmpty(mapParams.AttributionImageUrl))
+                {
+                    venueItem.AttributionImageUrl = mapParams.AttributionImageUrl;
+                    if (!string.IsNullOrEmpty(mapParams.AttributionUrl))
+                    {
+                        venueItem.AttributionUrl = mapParams.AttributionUrl;
+                        venueItem.AttributionCommand = new CommandObject(param => this.SafeLaunch(venueItem.AttributionUrl));
+                    }
+                }
+
+                string entityId = FavoritesHelper.GetVenueEntityId(venueItem);
+
+                if (!string.IsNullOrEmpty(entityId))
+                {
+                    venueItem.FeedbackCommand = new CommandObject(param => OnShowEntityFeedback(venueItem))
+                    {
+                        Caption = ResourceManager.Instance.FeedbackProblemReportTitle
+                    };
+                }
+            }
+
+            // Add Business Commands
+            else if (item is DataTypes.MapSearch.BusinessData)
+            {
+                var business = item as DataTypes.MapSearch.BusinessData;
+                var markerUri = mapParams.BaseStatMarkerBdUri;
+                var attribEnabled = mapParams.IsAttributionEnabled;
+                business.DetailsCommand = new CommandObject(param => this.ViewBusinessDetailsAction(business, markerUri, attribEnabled));
+
+                if (!String.IsNullOrEmpty(business.Phonenumber))
+                {
+                    business.PhoneCommand = new CommandObject(param =>
+                    {
+                        var cleanphone = Regex.Replace(business.Phonenumber, "[^0-9|\\+]+", Helper.EmptyString);
+                        if (!String.IsNullOrWhiteSpace(cleanphone))
+                        {
+                            StatsManager.CallClick(markerUri, business.Phonenumber);
+                            StatsManager.RecordClick(cleanphone);
+                            StatsManager.RecordDDISearch(business.Phonenumber);
+                            StatsManager.SaveUserHistory();
+
+                            PlatformService.ProcessRequest(PlatformRequests.UserInfo, new UserInfoRequest()
+                            {
+                                Type = UserInfoRequest.RequestType.PhoneCall,
+                                PhoneNumber = cleanphone,
+                            });
+                        }
+                    });
+                }
+
+                business.EditCommand = new CommandObject(param =>
+                {
+                    if (param is BusinessData)
+                    {
+                        var businessItem = param as BusinessData;
+                        this.OpenReportProblemBlade((int)FeedbackCategory.Map_Details, false, businessItem.LatLong.Longitude, businessItem.LatLong.Latitude, businessItem.IsStaticVenueDetail);
+                    }
+                });
+
+                string url = business.URL;
+                Uri uri;
+
+                if (!String.IsNullOrEmpty(url))
+                {
+                    bool success = Uri.TryCreate(url, UriKind.RelativeOrAbsolute, out uri);
+                    if (!success || !uri.IsAbsoluteUri)
+                    {
+                        url = "http://" + url;
+                        success = Uri.TryCreate(url, UriKind.RelativeOrAbsolute, out uri);
+
+                        if (!success || !uri.IsAbsoluteUri)
+                        {
+                            // We're not going to be able to do much with this uri:
+                            uri = null;
+                        }
+                    }
+
+                    if (uri != null)
+                    {
+                        business.WebsiteCommand = new CommandObject((p) =>
+                        {
+                            TelemetryHelper.LogWebsiteEvent(ResourceManager.Instance.TelemetryBusinessSuggest, business.ExternalLinkHysteresisImpressionGuid, false, uri.AbsoluteUri);
+                            Helper.SafeLaunchUri(uri.AbsoluteUri);
+                        })
+                        {
+                            Caption = ResourceManager.Instance.WebsiteTaskButton
+                        };
+                    }
+                }
+
+                business.AttributionCommand = new CommandObject((param) =>
+                {
+                    var ai = param as AttributionItem;
+                    if (ai != null)
+                    {
+                        Helper.SafeLaunchUri(ai.Url);
+                    }
+                });
+
+                // do not add feedback to contacts event suggests
+                if (!isEventIdEntityType)
+                {
+                    business.FeedbackCommand = new CommandObject(p => OnShowEntityFeedback(business))
+                    {
+                        Caption = ResourceManager.Instance.FeedbackProblemReportTitle
+                    };
+
+                }
+
+                // Add bing.com attribution
+                if (mapParams.IsAttributionEnabled && !string.IsNullOrEmpty(mapParams.AttributionImageUrl))
+                {
+                    business.AttributionImageUrl = mapParams.AttributionImageUrl;
+                    if (!string.IsNullOrEmpty(mapParams.AttributionUrl))
+                    {
+                        business.AttributionUrl = mapParams.AttributionUrl;
+                        business.AttributionCommand = new CommandObject(param => this.SafeLaunch(business.AttributionUrl));
+                    }
+                }
+
+                if (!string.IsNullOrEmpty(business.DisplayURL))
+                {
+                    business.RatingsCommand = new CommandObject(delegate
+                    {
+                        string launchRatingsUrl = LinkFlightingUtility.BuildRatingsLinkUriFromDisplayUrl(business.DisplayURL);
+
+                        TelemetryHelper.LogWebsiteEvent(ResourceManager.Instance.TelemetryBusinessRating, business.RatingHysteresisImpressionGuid, false, launchRatingsUrl);
+                        this.SafeLaunch(launchRatingsUrl);
+                    });
+                }
+            }
+            // Add Location Commands
+            else if (item is LocationData)
+            {
+                var location = item as LocationData;
+
+                location.DetailsCommand = new CommandObject((p) =>
+                {
+                    this.ViewDetailsInBlade(item);
+                });
+
+                location.EditCommand = new CommandObject(param =>
+                {
+                    if (param is LocationData)
+                    {
+                        var locationItem = param as LocationData;
+                        this.OpenReportProblemBlade((int)FeedbackCategory.Map_Details, false, locationItem.LatLong.Longitude, locationItem.LatLong.Latitude);
+                    }
+                });
+
+                location.FeedbackCommand = new CommandObject(p => OnShowFeedback(location))
+                {
+                    Caption = ResourceManager.Instance.FeedbackProblemReportTitle
+                };
+
+                location.WeatherCommand = new CommandObject(p => ViewWeather(location));
+            }
+            else if (item is ContactPlace)
+            {
+                ContactHelper.SetupCommands(item as ContactPlace);
+            }
+        }
+
+        private void SetupCommands(IResultCollection collection)
+        {
+            bool hasNonSearchResults = false;
+            foreach (Place item in collection)
+            {
+                hasNonSearchResults = hasNonSearchResults
+                    || item.Kind == PlaceType.StaticBubble
+                    || item.Kind == PlaceType.SearchResultsFeedback
+                    || item.Kind == PlaceType.VehicleSpots
+                    || item.Kind == PlaceType.VenueItem;
+
+                SetupCommandsForItem(collection.DependantParameters, item);
+            }
+
+            if (collection.NearbyPivotPlace != null)
+            {
+                SetupCommandsForItem(collection.DependantParameters, collection.NearbyPivotPlace);
+            }
+
+            if (!hasNonSearchResults)
+            {
+                if (TuneSuggestsHelper.IsTuneSuggestAllowedCollection(collection))
+                {
+                    collection.Add(this.GetTuneSuggestionsItemForResults(collection));
+                }
+                else
+                {
+                    collection.Add(this.GetReportProblemItemForResults(collection));
+                }
+            }
+            collection.AreCommandsInitialized = true;
+        }
+
+        /// <summary>
+        /// Creates a place for showing TuneSuggestions as part of the standard search result
+        /// </summary>
+        private Place GetTuneSuggestionsItemForResults(IResultCollection collection)
+        {
+            Place placeItem = new Place(PlaceType.SearchResultsFeedback)
+            {
+                LatLong = new GeoPoint
+                {
+                    Latitude = 0,
+                    Longitude = 0
+                },
+                Name = "TuneSuggestions"
+            };
+
+            // Adds a custom command to the feedback object, "View Tune Suggestions"
+
+            placeItem.SearchResultsFeedbackCommand = new CommandObject((param) =>
+                {
+                    model.Activations.ActivateTuneSuggestions();
+                })
+            {
+                Caption = ResourceManager.Instance.PicsForYouTuneSuggestions
+            };
+            return placeItem;
+        }
+
+        /// <summary>
+        /// Creates a place which contains the feedback (report problem) command 
+        /// enabling the user to submit feedback about search results.
+        /// </summary>
+        private Place GetReportProblemItemForResults(IResultCollection collection)
+        {
+            Place placeItem = new Place(PlaceType.SearchResultsFeedback)
+            {
+                LatLong = new GeoPoint
+                {
+                    Latitude = 0,
+                    Longitude = 0
+                },
+                Name = "ReportProblem"
+            };
+
+            // Adds a custom command to the feedback object, "Report a problem"
+            
+            placeItem.SearchResultsFeedbackCommand = new CommandObject((param) =>
+                {
+                    string query = null;
+
+                    if (model.CurrentResults.ResultKind == ResultCollectionType.Nearby)
+                    {
+                        query = model.CurrentResults.NearbyCategory;
+                    }
+                    else if (!model.CurrentResults.Query.IsNullOrEmpty())
+                    {
+                        query = model.CurrentResults.Query;
+                    }
+
+                    // re-use the feedback notification if it's for the same query location
+                    SearchResultsFeedbackSession session = model.FeedbackSession as SearchResultsFeedbackSession;
+                    if (session == null || session.UniqueID != SearchResultsFeedbackSession.GetUniqueID(query, model.CurrentResults as Model.ResultCollection, model.HighFrequencyModel.MapCenter))
+                    {
+                        session = new SearchResultsFeedbackSession(query, model.CurrentResults as Model.ResultCollection, model.HighFrequencyModel.MapCenter);
+                        model.FeedbackSession = session;
+                    }
+
+                    this.model.Activations.ActivateFeedbackBlade();
+                })
+            {
+                Caption = ResourceManager.Instance.FeedbackProblemReportTitle
+            };
+            return placeItem;
+        }
+
+        /// <summary>
+        /// Refreshes the IsFavorite value on the given collection reflecting the currently stored favorites
+        /// </summary>
+        static void RefreshFavoriteForCurrentResults(IEnumerable<Place> collection)
+        {
+            foreach (var item in collection.OfType<FavoriteablePlace>())
+            {
+                MainPage.RefreshFavoriteForCurrentResult(item);
+            }
+        }
+
+        /// <summary>
+        /// Refreshes the IsFavorite value on the given item reflecting the currently stored favorites
+        /// </summary>
+        static void RefreshFavoriteForCurrentResult(FavoriteablePlace item)
+        {
+            if (item == null)
+            {
+                return;
+            }
+
+            if (item.Kind == PlaceType.DirectionsSummary || item.Kind == PlaceType.WAADDirectionsSummary)
+            {
+                int index = FavoritesHelper.GetFavoriteRouteIndex(item as DirectionsDataTypes.SummaryData, ((DirectionsDataTypes.SummaryData)item).Mode);
+                item.IsFavorite = (index >= 0);
+                if (index >= 0)
+                {
+                    FavoritesHelper.ReplaceFavoriteWithNewRouteResult(item as DirectionsDataTypes.SummaryData, index);
+                }
+            }
+            else
+            {
+                string entityId = string.Empty;
+                switch (item.Kind)
+                {
+                    case PlaceType.Business:
+                        var business = item as DataTypes.MapSearch.BusinessData ;
+                        entityId = business.EntityId;
+                        break;
+                    case PlaceType.Location:
+                        entityId = FavoritesHelper.GetLocationEntityId(item.LatLong.Latitude, item.LatLong.Longitude);
+                        break;
+                    case PlaceType.VenueItem:
+                        entityId = FavoritesHelper.GetVenueEntityId(item as VenueItemData);
+                        break;
+                }
+
+                if (!string.IsNullOrEmpty(entityId))
+                {
+                    item.OriginalName = item.Name;
+                    int favoriteItemIndex = FavoritesHelper.GetFavoriteItemIndex(entityId);
+                    item.IsFavorite = (favoriteItemIndex >= 0);
+
+                    if (favoriteItemIndex >= 0)
+                    {
+                        FavoritesHelper.ReplaceFavoriteWithNewSearchResult(item, favoriteItemIndex, true);
+                    }
+                }
+            }
+        }
+
+        public void ProcessVenueMapsStateChange()
+        {
+            DismissBlades();
+        }
+
+        #region Internal methods
+
+        #region Account framework utility functions
+
+        void SetUpMicrosoftAccount(Map.Authentication.Account account)
+        {
+            account.SetConfigurator(new Authentication.Account.ConfigurationFunction(MSAccountConfigurator));
+            account.signInInstrumentation = (value) =>
+            {
+                var properties = new MapInstrumentationPropertyBag();
+                properties.AddString("MsAccountStatus", value);
+                Instrumentation.LogClientClickEvent("SaveMsAccount", "MsAccountInvitation", properties);
+            };
+            account.signOutInstrumentation = (value) =>
+            {
+                var properties = new MapInstrumentationPropertyBag();
+                properties.AddString("MsAccountStatus", value);
+                Instrumentation.LogClientClickEvent("SignOutMsAccount", "MapAccount", properties);
+            };
+            account.connectedInstrumentation = (value) =>
+            {
+                var properties = new MapInstrumentationPropertyBag();
+                properties.AddString("MsAccountStatus", value);
+                Instrumentation.LogClientClickEvent("ConnectedMsAccount", "Map", properties);
+            };
+            account.cancelledInstrumentation = (value) =>
+            {
+                var properties = new MapInstrumentationPropertyBag();
+                properties.AddString("MsAccountStatus", value);
+                Instrumentation.LogClientClickEvent("CancelMsAccount", "MsAccountInvitation", properties);
+            };
+        }
+
+        void SetUpFacebookAccount(Map.Authentication.Account account)
+        {
+            account.SetConfigurator(new Authentication.Account.ConfigurationFunction(FBAccountConfigurator));
+            account.signInInstrumentation = (value) =>
+            {
+                var properties = new MapInstrumentationPropertyBag();
+                properties.AddString("FacebookAccountStatus", value);
+                Instrumentation.LogClientClickEvent("SignInFacebookAccount", "FacebookAccountInvitation", properties);
+            };
+            account.signOutInstrumentation = (value) =>
+            {
+                var properties = new MapInstrumentationPropertyBag();
+                properties.AddString("FacebookAccountStatus", value);
+                Instrumentation.LogClientClickEvent("SignOutFacebookAccount", "MapAccount", properties);
+            };
+            account.connectedInstrumentation = (value) =>
+            {
+                var properties = new MapInstrumentationPropertyBag();
+                properties.AddString("FacebookAccountStatus", value);
+                Instrumentation.LogClientClickEvent("ConnectedFacebookAccount", "Map", properties );
+            };
+            account.cancelledInstrumentation = (value) =>
+            {
+                var properties = new MapInstrumentationPropertyBag();
+                properties.AddString("FacebookAccountStatus", value);
+                Instrumentation.LogClientClickEvent("CancelFacebookAccount", "FacebookAccountInvitation", properties);
+            };
+        }
+        #endregion
+
+        #region Account model portion
+
+        private async Task<bool> AccountsConfigChangedEventHandler(string eventName, PlatformUIEvent value)
+        {
+            try
+            {
+                bool configChanged = await model.SettingsPageModel.FBAccountModel.SetConfig(MarketConfiguration.CurrentMarket.CurrentMarket);
+                configChanged = await model.SettingsPageModel.MSAccountModel.SetConfig(MarketConfiguration.CurrentMarket.CurrentMarket) && configChanged;
+
+                if (configChanged)
+                {
+#if DEBUG
+                    Log.Instance.Trace(LogLevel.Information, "auth: New configuration was set in ModelRoot");
+#endif
+                    Instrumentation.TelemetryInstance.LogTraceMessage(
+                        string.Format(TelemetryHelper.AuthLogFormat,
+                            ResourceManager.Instance.SettingsFacebookButton,
+                            "Configuration is changed after the configuration sync."));
+                }
+            }
+            catch (Exception ex)
+            {
+                string errorMessage = string.Format("Config sync for auth failed with message {0}", ex);
+#if DEBUG
+                Log.Instance.Trace(LogLevel.Warning, errorMessage);
+                Device.Instance.LogExceptionInstrumentation(ex,
+                    ExceptionSeverity.Handled,
+                    InstrumentationEvents.AuthenticationId,
+                    InstrumentationNames.Map,
+                    errorMessage);
+#endif
+                Instrumentation.TelemetryInstance.LogTraceMessage(
+                    string.Format(TelemetryHelper.AuthLogFormat,
+                        ResourceManager.Instance.SettingsFacebookButton,
+                        errorMessage));
+            }
+            return true;
+        }
+
+        private void MSAccountConfigurator(Map.Authentication.Account account)
+        {
+        }
+
+        private void FBAccountConfigurator(Map.Authentication.Account account)
+        {
+            Map.Authentication.FacebookAccount facebookAccount = (Map.Authentication.FacebookAccount)account;
+
+            facebookAccount.FDAccessorStartURL = Helper.GetCurrentMarketString("Authentication", "FrontDoorAccessorStartURL");
+            facebookAccount.FDAccessorEndURL = Helper.GetCurrentMarketString("Authentication", "FrontDoorAccessorEndURL");
+            facebookAccount.FBPermissionsList = Helper.GetCurrentMarketString("Authentication", "FacebookPermissionsList");
+            facebookAccount.FBUserinfoUrl = Helper.GetCurrentMarketString("Authentication", "FacebookUserinfoURL");
+            facebookAccount.FacebookOAuthUrl = Helper.GetCurrentMarketString("Authentication", "FacebookOAuthUrl");
+        }
+
+        private async void MsLoginAccountChanged(object sender, Authentication.Account.AccountChangeEventArgs args)
+        {
+            if (args != null)
+            {
+                if (args.AreCredentialsChanged())
+                {
+                    if (args.NewStatus == Authentication.Account.AccountStatus.Validated)
+                    {
+                        await SyncServiceInterop.Interface.TriggerSyncAsync(3);
+
+                        bool sync = model.FavoritesCollection.SyncNow();
+                        EventLogger.Instance.WriteSyncCallResultImpression((sync ? SyncCallResultName.StartedSync : SyncCallResultName.NoSyncNeeded), SyncProtocol.Settings, SyncProviderScenario.FavoritesAuthentication);
+
+                        MapSettings.StorageManager.InvalidateAllAuthorizedAccountSyncKeys();
+
+                        DisplaySyncStateMessage(true);
+
+                        Instrumentation.LogSyncStatusVisiblilityEvent(TaskStatus.RanToCompletion, InstrumentationEvents.SyncStatusParentalControls, true);
+                    }
+                    else
+                    {
+                        FavoritesContainerEventSource.Log.RaiseAccountDetachConflict();
+
+                        await DisplayDeAttachAccountMessage(ResourceManager.Instance.SignInFailedOnReauthenticate);
+                        return;
+                    }
+                }
+            }
+        }
+
+        private async void MSLogin_LoginOtherAccounts(object sender, Authentication.Account.AccountChangeEventArgs e)
+        {
+            bool loginMessageShow = false;
+            bool mustReLogin = false;
+            string confirmSignInReplaceTitle = string.Empty;
+            string confirmSignInReplaceText = string.Empty;
+
+            if (e.OldStatus == Authentication.Account.AccountStatus.Unknown && e.NewStatus == Authentication.Account.AccountStatus.Validated && !model.SettingsPageModel.MSAccountModel.Signout)
+            {
+                if (model.FavoritesCollection.IsInitialized // Did we actually start loading at all
+                    && (model.FavoritesCollection.IsLoaded == false  // Did the favorites manager say that it was loaded
+                    || model.HistoryStore.IsLoaded == false)) // check the history load as well
+
+                {
+                    // We haven't finished loading, so wait a second and try again.
+                    await System.Threading.Tasks.Task.Delay(1000);
+                }
+
+                // Check for conflicts post loading
+                if (model.HistoryStore.StoreAccessStatus == HistoryStore.AccessStatus.Success &&
+                    model.FavoritesCollection.FavoritesStoreAccessStatus == FavoritesCollection.AccessStatus.Success &&
+                    (model.FavoritesCollection.Items.Count != 0 || model.HistoryStore.Items.Count != 0))
+                {
+                    loginMessageShow = true;
+                }
+
+                if (loginMessageShow)
+                {
+                    confirmSignInReplaceTitle = ResourceManager.Instance.ConfirmSignInReplaceTitle;
+                    confirmSignInReplaceText = ResourceManager.Instance.ConfirmSignInReplaceText;
+                }
+            }
+
+            if (!string.IsNullOrEmpty(confirmSignInReplaceText))
+            {
+                Collection<string> commands = new Collection<string>();
+                // Yes: keep or replace  cloud favorites with local favorites. No: replace local data with cloud data.
+                commands.Add(ResourceManager.Instance.ConfirmSignInYes);
+                commands.Add(ResourceManager.Instance.ConfirmSignInNo);
+
+                Map.MessageDialogWithToggle messageWithToggle = new Map.MessageDialogWithToggle(
+                        loginMessageShow ? confirmSignInReplaceText : string.Empty,
+                        loginMessageShow ? confirmSignInReplaceTitle : string.Empty,
+                        commands);
+                await global::Utils.Dispatcher.YieldToForeground();
+
+                await messageWithToggle.ShowAsync();
+                mustReLogin = messageWithToggle.IsRequestedSignIn;
+                var clickedCommad = messageWithToggle.ClickedCommand;
+
+                if (clickedCommad != null) // doable, as this statement can be reached without authentication message. Hence checking for safety
+                {
+                    if (loginMessageShow)
+                    {
+                        if (Instrumentation.LogSyncStatusVisiblilityEvent(StoreSynchronizationDialog.Task.Status, InstrumentationEvents.SyncStatusReplace, false))
+                        {
+                            DateTime begin = TelemetryProvider.NormalizeDuration<DateTime>(messageWithToggle.Created);
+                            DateTime end = TelemetryProvider.NormalizeDuration<DateTime>(messageWithToggle.Activated);
+                            string label = clickedCommad.Label;
+                            int buttonIDLabelLength = label.Length < InstrumentationConstants.DiagBtnIDMaxLength ? label.Length : InstrumentationConstants.DiagBtnIDMaxLength;
+                            var diagBtnLabel = label.Substring(0, buttonIDLabelLength);
+                            Instrumentation.QosEvent(InstrumentationTypes.QosEvent.Diag,
+                                InstrumentationScenarios.MSAccount,
+                                InstrumentationEvents.ReplaceFavSync,
+                                begin,
+                                end,
+                                (int)StoreSynchronizationDialogEvent.Dialog,
+                                new MapInstrumentationPropertyBag[]
+                                {
+                                    new MapInstrumentationPropertyBag("DiagBtnID", diagBtnLabel),
+                                    new MapInstrumentationPropertyBag("DiagBtnStatus", ((InstrumentationUserAction)messageWithToggle.ClickedCommandIndex).ToString()),
+                                    new MapInstrumentationPropertyBag("DiagActivatetoBtnActionInSec", (end - begin).TotalSeconds.ToString()),
+                                    new MapInstrumentationPropertyBag("DiagVisibilityToggleStatus", messageWithToggle.IsChecked),
+                                    new MapInstrumentationPropertyBag("DiagVisibilityToggleTime", InstrumentationConstants.TimeString)
+                                });
+                        }
+                    }
+
+                    MapSettings.StorageManager.InvalidateAllAuthorizedAccountSyncKeys();
+                    var account = e.Account; // we have to attach back on the same account
+                    account.LogOut();
+                    account.LogIn();
+                }
+            }
+        }
+        #endregion
+
+        #region platform init
+
+        /// <summary>
+        /// This function is called at the end of constructor, just before platform initialize.
+        /// </summary>
+        public void PrePlatformInit()
+        {
+            // Add the event handlers.
+            Platform.Process.RegisterPlatformUIEventHandler("show_version_update_UI", this.UpgradeEventHandler);
+            Platform.Process.RegisterPlatformUIEventHandler("market_configuration_changed", this.MarketChangedEventHandler);
+
+            // Step 2: Start getting your current location
+            LocationInitialize();
+
+            // Step 3: Create a View Model and setup the Flyout commands
+            model.CustomPinPressedEvent = DragPinFromMap;
+
+            this.MapContainer.PlaceTemplateSelector = pinTemplateSelector.Value;
+            this.MapContainer.FlyoutTemplateSelector = flyoutTemplateSelector.Value;
+            this.MapContainer.LandmarkTemplateSelector = landmarkTemplateSelector.Value;
+
+            // Step 5:Load Local Settings
+            this.LoadLocalSettings();
+
+            // Initialize printing manager
+            this.printManager = new MapPrintManager(model, this.MapContainer);
+            this.printManager.RegisterForPrinting();
+
+            // Initialize sharing manager
+            this.shareManager = new MapShareManager(model, this.MapContainer);
+            this.shareManager.ShareMapSourceLoad();
+
+            if (!this.IsConnectedToInternet())
+            {
+                // We are no longer on the network
+                model.Errors.NetworkNotFound();
+            }
+
+            model.ShowThanksForFeedback = new CommandObject((offline) =>
+                {
+                    ShowThanksForFeedback((bool)offline);
+                });
+
+            // Initialize venue interior maps
+            VenueMapsHelper.Initialize(this.Map);
+
+            DirectionsManager.Initialize(model, this.MapContainer);
+
+            // Subscribe for settings charm
+            var settingsCharm = Windows.UI.ApplicationSettings.SettingsPane.GetForCurrentView();
+            settingsCharm.CommandsRequested += Settings_CommandsRequested;
+
+            // Subscribe for accounts settingscharm
+            var accountsCharm = AccountsSettingsPane.GetForCurrentView();
+            accountsCharm.AccountCommandsRequested += Accounts_CommandsRequested;
+
+            // Step 6:Load Last file if no protocol activation is being handled.
+            if (!App.IsProtocolActivated)
+            {
+                this.LoadLastFile();
+            }
+
+            FavoritesHelper.RetrieveFavoritesFromLocalSettings();
+
+            if (model.FavoritesPageModel.HomeFavorite == null)
+            {
+                // attempt to add Home tile on empty favorites page. Only New Installs can get here.
+                FavoritesHelper.AddHomeFavoriteTile();
+            }
+
+            FavoritesHelper.RefreshFavoriteLandmarks();
+        }
+        #endregion
+
+        /// <summary>
+        /// This function is called after the platform is initialized in the CustomizeViews.cs class constructor.
+        /// </summary>
+        public void PostPlatformInit()
+        {
+            Diagnostics.MapsEventSource.Log.TracePlatformInitEnd();
+            // Step 3: Create a View Model and setup the Flyout commands
+            MapContainer.FlyoutMapPopulator.BeginInitalization(this.model.HighFrequencyModel, this.model.StringTable, this.model.DataSourceConfiguration.FlyoutBubbleDetailsURL, this.model.DataSourceConfiguration.FlyoutBubbleTasksURL, this.model.DataSourceConfiguration.FlyoutBubbleRoutesURL);
+
+            this.SetInitialState();
+
+            // Get the Supported regions
+            this.GetSupportedRegions();
+
+            // Initialize Roaming settings for maps
+            this.LoadRoamingSettings();
+
+            // load region settings
+            this.LoadRegionSettingsonStartup();
+
+            this.PopulateTransitModes();
+
+            //Register Roaming Data Change Handler
+            var appData = ApplicationData.Current;
+            appData.DataChanged += (args, o) =>
+                {
+                    LoadRoamingSettings();
+                    LoadRoamingRegionSettings();
+                    FavoritesHelper.LoadRoamingFavorites();
+                };
+
+            // Set the credentials of the view model
+            this.Map.Credentials = model.SearchParameters.Key;
+
+            // Yield after we've set the credentials to the bing map
+            global::Utils.Dispatcher.DispatchIdle(async (e) =>
+            {    
+                await System.Threading.Tasks.Task.Delay(1000);
+
+                var eventTiles = EventTilesManager.Instance;
+
+                eventTiles.PlatfromInitialized();
+
+                AppServicesManager.Instance.PlatformInitialized();
+
+                await eventTiles.ProcessLongTermCachedEventTilesAsync();
+            });
+        }
+
+        #region Repaint map view
+
+        private void RepaintMapOnActivate(object sender, WindowActivatedEventArgs args)
+        {
+            if (args.WindowActivationState != CoreWindowActivationState.Deactivated)
+            {
+                // Repaint map
+                this.Map.SetView(model.HighFrequencyModel.MapCenter, model.HighFrequencyModel.MapZoomLevel);
+            }
+        }
+        #endregion
+
+        #endregion
+    }
+}
