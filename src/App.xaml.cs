@@ -125,7 +125,7 @@ namespace Map
                 // A market change that arrived while suspended is applied before logging resumes.
                 if (ConfigurationManager.HasPendingUpdate) ConfigurationManager.Instance.UpdateMarket();
 
-                Logger.Resume();
+                Microsoft.Bing.Platform.Logging.ClientWinRT.Logger.Resume();
 
                 // Log Resume event.
                 Utils.Instrumentation.LogAppCycleEvent("Resume", "Tile");
@@ -479,11 +479,11 @@ namespace Map
                                 }
                                 catch (ArgumentException)
                                 {
-                                    Model.DistanceUnitTypeAtLastQuery = DataTypes.Directions.DistanceUnit.mi;
+                                    Model.DistanceUnitTypeAtLastQuery = DataTypes.Directions.DistanceUnit.Mi;
                                 }
                                 catch (OverflowException)
                                 {
-                                    Model.DistanceUnitTypeAtLastQuery = DataTypes.Directions.DistanceUnit.mi;
+                                    Model.DistanceUnitTypeAtLastQuery = DataTypes.Directions.DistanceUnit.Mi;
                                 }
                             }
                         }
@@ -785,7 +785,7 @@ namespace Map
                     {
                         // Gives the logger at most 500 ms to flush, so a slow flush cannot use up
                         // the suspend time.
-                        Logger.Suspend().Wait(500);
+                        Microsoft.Bing.Platform.Logging.ClientWinRT.Logger.Suspend().Wait(500);
                     }
                     catch (Exception)
                     {

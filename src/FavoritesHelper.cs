@@ -17,7 +17,7 @@ namespace Map
 {
     using Landmarks;
     using Feedback;
-    using Requests.MapSearch;
+    using global::Requests.MapSearch;
     using Common;
     using Map.MapControl;
     using Map.Utils;
@@ -32,6 +32,7 @@ namespace Map
     using Windows.UI.Xaml.Controls;
     using Windows.UI.Xaml.Media.Imaging;
     using BusinessData = DataTypes.MapSearch.BusinessData;
+    using VenueItemData = Map.MapControl.VenueItemData;
 
     public class FavoritesHelper
     {

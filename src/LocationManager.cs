@@ -441,8 +441,8 @@ namespace Map
                                 // fallback is CurrentSystemLocation.
                                 accuracy = 501.0;
 
-                                Map.LocationOffset.Location previousLocaiton = new Map.LocationOffset.Location(lat, lon);
-                                List<Map.LocationOffset.Location> locationInput = new List<Map.LocationOffset.Location>() { previousLocaiton };
+                                global::Map.LocationOffset.Location previousLocaiton = new global::Map.LocationOffset.Location(lat, lon);
+                                List<global::Map.LocationOffset.Location> locationInput = new List<global::Map.LocationOffset.Location>() { previousLocaiton };
                                 if (LocationOffsetHelper.IsLocationOffsetNeeded(locationInput, null))
                                 {
                                     // The timestamp is stamped before the request starts. Readings
@@ -450,17 +450,17 @@ namespace Map
                                     // skip the service and show the raw position.
                                     lastLocationServiceUpdateTime = DateTime.UtcNow;
 
-                                    Task<Tuple<Map.LocationOffset.Location, double>> task = LocationOffsetHelper.GetModifiedLocationAsync(previousLocaiton, null, accuracy);
+                                    Task<Tuple<global::Map.LocationOffset.Location, double>> task = LocationOffsetHelper.GetModifiedLocationAsync(previousLocaiton, null, accuracy);
                                     // The continuation runs off the UI thread. On a fault, a
                                     // cancellation or a NaN accuracy, the raw system location is
                                     // shown instead.
-                                    task.ContinueWith((Task<Tuple<Map.LocationOffset.Location, double>> task2) =>
+                                    task.ContinueWith((Task<Tuple<global::Map.LocationOffset.Location, double>> task2) =>
                                         {
                                             currentMapPosition = this.CurrentSystemLocation;
 
                                             if (task2.Status == TaskStatus.RanToCompletion)
                                             {
-                                                Tuple<Map.LocationOffset.Location, double> value = task2.Result;
+                                                Tuple<global::Map.LocationOffset.Location, double> value = task2.Result;
 
                                                 if (!double.IsNaN(value.Item2))
                                                 {

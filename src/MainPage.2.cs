@@ -21,9 +21,7 @@ using DataTypes;
 using DataTypes.Search;
 using DataTypes.Directions;
 using Requests;
-using Platform.GeoBlock;
 using Platform.Utilities;
-using Platform.Diagnostics;
 using Platform.Networking;
 using Map.Controls;
 using Maps.DataModel;
@@ -871,12 +869,12 @@ namespace Map
 				}
 				else
 				{
-					model.DistanceUnitType = Helper.IsCurrentRegionMetric() ? DistanceUnit.Kilometers : DistanceUnit.Miles;
+					model.DistanceUnitType = Helper.IsCurrentRegionMetric() ? DistanceUnit.Km : DistanceUnit.Mi;
 				}
 			}
 			catch (Exception)
 			{
-				model.DistanceUnitType = Helper.IsCurrentRegionMetric() ? DistanceUnit.Kilometers : DistanceUnit.Miles;
+				model.DistanceUnitType = Helper.IsCurrentRegionMetric() ? DistanceUnit.Km : DistanceUnit.Mi;
 			}
 
 			try

@@ -317,7 +317,7 @@ namespace Map
         /// </summary>
         private void PanMapInBirdsEyeMode(RotationDirection rotationAngle, PanDirection panDir)
         {
-            Action<Location, double, int> SetMapView = model.Activations.SetMapView;
+            Action<Location, double, int> SetMapView = model.Activations.SetMapView.Invoke;
             Location center = model.HighFrequencyModel.MapCenter;
             LocationRect bounds = model.HighFrequencyModel.MapBounds;
 

@@ -407,7 +407,7 @@ namespace Map
             // mismatch as already handled.
             ApplicationData.Current.LocalSettings.Values["FDRegion"] = model.MarketISO;
             ApplicationData.Current.LocalSettings.Values["CurrentRegion"] = model.AppRegion.TwoLetterCode;
-            ShowBlade(Blades.RegionConfig);
+            ShowBlade(Blades.Options);
             ClosePassiveArea(sender, errorEvent);
         }
 
@@ -549,11 +549,11 @@ namespace Map
             {
                 // Setting null and then the same value again forces a property change
                 // notification, so bindings refresh even though the favorite itself is unchanged.
-                FavoriteablePlace tempFavorite = model.FavoritesPageModel.CurrentFavorite;
+                DataTypes.Favorites.FavoriteablePlace tempFavorite = model.FavoritesPageModel.CurrentFavorite;
                 model.FavoritesPageModel.CurrentFavorite = null;
                 model.FavoritesPageModel.CurrentFavorite = tempFavorite;
                 this.FavoritesPanel.PrepareInputPanelForDisplay(clearAddressInput);
-                this.ShowBlade(Blades.AddFavorite);
+                this.ShowBlade(Blades.Favorites);
             }
         }
 

@@ -117,7 +117,7 @@ namespace Map
             global::Utils.Dispatcher.DispatchOnUIThread(delegate
             {
                 NearbyFiltersPanel.InitializeFiltersPanel(category, searchTerm, isSuggests, isNearbyMode);
-                ShowBlade(Blades.NearbyFilter);
+                ShowBlade(Blades.NearbyFilters);
                 MapInstrumentationPropertyBag propertyBag = new MapInstrumentationPropertyBag();
                 propertyBag.AddString("NearbyCategory", searchTerm);
                 Instrumentation.LogClientClickEvent("NearbyFilterSetup",

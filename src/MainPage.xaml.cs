@@ -168,7 +168,7 @@ namespace Map
                         DismissBlades();
                         this.model.MapSearchRequest = MapSearchHelper.GetAppropriateRequestForCharmRequest(
                             query, 
-                            Requests.MapSearch.SortType.SearchNearBy.ToString(), 
+                            global::Requests.MapSearch.SortType.SearchNearBy.ToString(), 
                             null,
                             Instrumentation.ReuseOrCreateImpressionId(Instrumentation.ImpressionIdAction.CreateNewGuid, null, query),
                             null);

@@ -23,7 +23,6 @@ using DataTypes;
 using DataTypes.Directions;
 using DataTypes.LocalSearch;
 using DataTypes.Serialization;
-using Platform.LocalSearch;
 
 namespace Map
 {

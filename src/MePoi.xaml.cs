@@ -681,7 +681,7 @@ namespace Map
             if (newLocation != null)
             {
                 // Corrections exist but the alert has not been shown yet: only keep the raw location.
-                if (!this.AlertAlreadyShown && this.locationManager.LocationCorrection == LocationCorrectionState.NONE && this.locationManager.UserCorrectedLocationListSize > 1)
+                if (!this.AlertAlreadyShown && this.locationManager.LocationCorrection == LocationManager.LocationCorrectionType.None && this.locationManager.UserCorrectedLocationListSize > 1)
                 {
                     this.Location = newLocation;
                     return;
@@ -987,7 +987,7 @@ namespace Map
                 // Runs once per process, on the first fix when no correction is active. It stops
                 // tracking and clears every stored user correction, so corrections never survive
                 // into a new session's first fix.
-                if (firstTime && meLocation.locationManager.LocationCorrection == LocationCorrectionState.NONE)
+                if (firstTime && meLocation.locationManager.LocationCorrection == LocationManager.LocationCorrectionType.None)
                 {
                     meLocation.mapAppPageModel.TrackingLocation = false;
                     meLocation.SetTrackingFeedback();
@@ -1016,12 +1016,12 @@ namespace Map
                     }
                 }
                 else if (meLocation.locationManager.UserCorrectedLocationListSize > 0 
-                    && meLocation.locationManager.LocationCorrection == LocationCorrectionState.NONE
+                    && meLocation.locationManager.LocationCorrection == LocationManager.LocationCorrectionType.None
                     && meLocation.mapAppPageModel.AlwaysAutoUpdateMyLocation)
                 {
                     // Check for first time alert message
                     if (  !meLocation.AlertAlreadyShown
-                        && meLocation.locationManager.LocationCorrection == LocationCorrectionState.NONE )
+                        && meLocation.locationManager.LocationCorrection == LocationManager.LocationCorrectionType.None )
                     {
                         meLocation.AlertAlreadyShown = true;
                         waitForUserInput = true;

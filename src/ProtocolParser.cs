@@ -12,9 +12,9 @@ namespace Map
     using Model;
     using MyLocation;
     using Platform.Configuration;
-    using Requests;
-    using Requests.MapSearch;
-    using SearchHistory;
+    using global::Requests;
+    using global::Requests.MapSearch;
+    using static SearchHistory;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -18,7 +18,7 @@ namespace Map.Contacts
     using Diagnostics;
     using Map.Model;
     using Requests;
-    using Requests.MapSearch;
+    using global::Requests.MapSearch;
     using Search;
     using Utils;
     using global::Utils;

@@ -16,7 +16,7 @@ namespace Map.Controls
         private readonly AppPageModel model;
         private readonly List<AutomationButton> buttons = new List<AutomationButton>();
 
-        public CustomMessageDialog(IEnumerable<Utils.CommandObject> commands, string bodyText,
+        public CustomMessageDialog(IEnumerable<global::Utils.CommandObject> commands, string bodyText,
             Uri imageUri = null, string hyperlinkText = null, Uri hyperlinkUri = null)
         {
             // Body text is required; this check runs before InitializeComponent, so bad input

@@ -6,7 +6,7 @@ namespace Map.Controls
 
     using System.Collections.ObjectModel;
 
-    using Utils;
+    using global::Utils;
 
     using Windows.UI.Xaml;
     using Windows.UI.Xaml.Controls;

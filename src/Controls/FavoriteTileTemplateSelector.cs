@@ -34,7 +34,7 @@ namespace Map.Controls
         protected override DataTemplate SelectTemplateCore(object item, DependencyObject container)
         {
             // Anything that is not a Place gets no template.
-            if (!(item is Utils.Place))
+            if (!(item is global::Utils.Place))
             {
                 return null;
             }

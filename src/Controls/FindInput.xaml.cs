@@ -21,7 +21,6 @@ using Map.CategoryGroupValueMapping;
 using Map.Utils;
 using System.Collections.Generic;
 using Bing.Maps;
-using Microsoft.Maps.WindowsStore.Controls;
 using Platform.Globalization;
 using Utils;
 

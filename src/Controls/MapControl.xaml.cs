@@ -16,7 +16,7 @@ namespace Map.Controls
 
         protected override Windows.UI.Xaml.DataTemplate SelectTemplateCore(object item, Windows.UI.Xaml.DependencyObject container)
         {
-            if(!(item is Utils.Place))
+            if(!(item is global::Utils.Place))
             {
                 return null;
             }
@@ -31,14 +31,14 @@ namespace Map.Controls
 
             // Kinds without a case, including any route kind, fall through and get no template, so
             // RouteLandmarkTemplate is never chosen here.
-            switch((item as Utils.Place).Kind)
+            switch((item as global::Utils.Place).Kind)
             {
-                case Utils.PlaceType.Business:
-                case Utils.PlaceType.PublicPlace:
+                case global::Utils.PlaceType.Business:
+                case global::Utils.PlaceType.PublicPlace:
                     return BusinessLandmarkTemplate;
-                case Utils.PlaceType.Location:
+                case global::Utils.PlaceType.Location:
                     return LocationLandmarkTemplate;
-                case Utils.PlaceType.CustomLocation:
+                case global::Utils.PlaceType.CustomLocation:
                     return CustomLocationLandmarkTemplate;
             }
 

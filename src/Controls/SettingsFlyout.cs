@@ -70,6 +70,24 @@ namespace Map.Controls
             }
         }
 
+        /// <summary>
+        /// Tells the pane which flyout shows it, so it can size the popup and close the flyout.
+        /// </summary>
+        static void ContentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            FlyoutPane oldPane = e.OldValue as FlyoutPane;
+            if (oldPane != null)
+            {
+                oldPane.Owner = null;
+            }
+
+            FlyoutPane newPane = e.NewValue as FlyoutPane;
+            if (newPane != null)
+            {
+                newPane.Owner = d as SettingsFlyout;
+            }
+        }
+
         static void RightTappedIgnore(object sender, RightTappedRoutedEventArgs e)
         {
             e.Handled = true;

@@ -1,6 +1,5 @@
 using DataTypes.Favorites;
 using Map.Common;
-using Microsoft.Bing.Client.Authentication;
 using System.Threading.Tasks;
 using Utils;
 

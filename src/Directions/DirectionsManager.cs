@@ -2517,7 +2517,7 @@ namespace Map.Directions
             DirectionAvoidOptions avoidOptions = DirectionAvoidOptions.None;
             if (null != this.Model.MCDirectionsRequest && null != this.Model.MCDirectionsRequest.RequestOptions)
             {
-                avoidOptions = this.Model.MCDirectionsRequest.RequestOptions.Avoid;
+                avoidOptions = (DirectionAvoidOptions)this.Model.MCDirectionsRequest.RequestOptions.Avoid;
             }
 
             return avoidOptions;

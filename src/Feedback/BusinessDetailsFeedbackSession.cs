@@ -430,7 +430,7 @@ namespace Map.Feedback
             }
 
             // Place must be non-null, because Serialize is called on it without a check.
-            suggestedEntity.Add(PlaceKeyName, Place.Serialize());
+            suggestedEntity.Add(PlaceKeyName, Place.Serialize(null, null, null));
 
             feedback.Add(SuggestedEntityKeyName, suggestedEntity);
             #endregion

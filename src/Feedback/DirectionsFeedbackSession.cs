@@ -1201,7 +1201,7 @@ namespace Map.Feedback
             // ContainsKey.
             if (NewLocation != null)
             {
-                suggestedRouteJsonData.Add(NewLocationKeyName, NewLocation.Serialize());
+                suggestedRouteJsonData.Add(NewLocationKeyName, NewLocation.Serialize(null, null, null));
             }
             
             suggestedRouteJsonData.Add(FeedbackTypeSelectedKeyName, JsonValue.CreateStringValue(SelectedFeedback));

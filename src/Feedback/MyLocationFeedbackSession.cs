@@ -247,7 +247,7 @@ namespace Map.Feedback
             JsonObject suggestedEntityJsonObject = new JsonObject();
             suggestedEntityJsonObject.Add(FeedbackTypeSelectedKeyName, JsonValue.CreateNumberValue((double)FeedbackType));
             suggestedEntityJsonObject.Add("Address", Address.SerializeToJson());
-            suggestedEntityJsonObject.Add(PlaceKeyName, CorrectedLocation.Serialize());
+            suggestedEntityJsonObject.Add(PlaceKeyName, CorrectedLocation.Serialize(null, null, null));
 
             jsonFeedback.Add(SuggestedEntityKeyName, suggestedEntityJsonObject);
 

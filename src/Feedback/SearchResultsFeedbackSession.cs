@@ -574,7 +574,7 @@ namespace Map.Feedback
             originalEntityJsonObject.Add(SearchKeyName, JsonValue.CreateStringValue(this.SearchTermOrLocationName));
             if (this.Place != null)
             {
-                originalEntityJsonObject.Add(PlaceKeyName, this.Place.Serialize());
+                originalEntityJsonObject.Add(PlaceKeyName, this.Place.Serialize(null, null, null));
             }
           
             if (this.InitialLocation != null)

@@ -6,7 +6,6 @@ using Map.MapControl;
 using Map.Requests;
 using Map.Search;
 using Map.Utils;
-using Microsoft.Bing.Platform.Instrumentation.Events.ClientWinRT.Controls.Appex;
 using Requests;
 using System;
 using System.Collections.ObjectModel;

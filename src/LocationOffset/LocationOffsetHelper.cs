@@ -320,7 +320,7 @@ namespace Map.LocationOffset
         [Conditional("DEBUG")]
         internal static async void IsPointInsideChina(Point point, Bing.Maps.Map map)
         {
-            Location loc;
+            Bing.Maps.Location loc;
             map.TryPixelToLocation(point, out loc);
 
             bool isInside = LocationOffsetHelper.IsLocationInsideChina(new Location(loc.Latitude, loc.Longitude));

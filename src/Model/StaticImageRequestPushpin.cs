@@ -4,6 +4,15 @@ namespace Map.Model
 {
     public class StaticImageRequestPushpin
     {
+        /// <summary>
+        /// Pushpin styles of the printed venue map; the number of a member is written as Style.
+        /// </summary>
+        public enum PushpinType
+        {
+            CurrentLocation,
+            SearchResult
+        }
+
         public StaticImageRequestPushpin()
         {
         }

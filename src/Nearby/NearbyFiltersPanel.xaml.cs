@@ -14,7 +14,6 @@ using Windows.UI.Xaml;
  using Map.Controls;
  using Map.Utils;
  using Platform.Configuration;
- using Platform.Threading;
 
 namespace Map.Nearby
 {

@@ -38,7 +38,7 @@ namespace Map.Print
             Location myLocation,
             string mePoiAddress)
         {
-            Map.Utils.Instrumentation.LogClientClickEvent("PrintMap", "Print");
+            global::Map.Utils.Instrumentation.LogClientClickEvent("PrintMap", "Print");
             this.InitializeComponent();
             // The margin is counted twice because it sits on both sides. A 20 margin on an
             // 816-wide page leaves 776.

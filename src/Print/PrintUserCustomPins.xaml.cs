@@ -13,7 +13,7 @@ namespace Map.Print
     using Map.Model;
     using Map.Requests;
     using Map.Utils;
-    using Utils;
+    using global::Utils;
     using Windows.Foundation;
     using Windows.UI.Xaml;
     using Windows.UI.Xaml.Controls;

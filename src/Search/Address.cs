@@ -5,7 +5,6 @@ namespace Map.Search
     using System.Text.RegularExpressions;
     using Bing.Maps.VenueMaps;
     using DataTypes.MapSearch;
-    using DataTypes.MapSearch.Annotations;
     using Platform.Configuration;
     using Windows.Data.Json;
 

@@ -16,7 +16,7 @@ namespace Map.Utils
             Culture = GlobalizationPreferences.Languages[0];
             Key = model.SearchParameters.Key;
             UserRegion = Helper.GetISORegion();
-            this.Unit = DistanceUnit.Kilometers;
+            this.Unit = DistanceUnit.Km;
             if (model.DirectionsMode == DirectionRouteMode.Transit)
             {
                 this.TimeType = model.TransitMode == TransitMode.ArriveBy ? "Arrival": "Departure";

@@ -8,7 +8,6 @@ namespace Map.Utils
     using Bing.Maps;
     using DataTypes;
     using DataTypes.MapSearch;
-    using DataTypes.MapSearch.Annotations;
     using DataTypes.Suggests;
     using global::Requests;
     using global::Requests.MapSearch;
@@ -878,7 +877,7 @@ namespace Map.Utils
                     Uri uri = new Uri(eventData.OfficialUrl);
                     Instrumentation.InstrumentWebsiteClick(uri.AbsoluteUri, "EventDetails");
                     await Launcher.LaunchUriAsync(uri);
-                }) { Caption = Map.Common.ResourceManager.Instance.WebsiteTaskButton };
+                }) { Caption = global::Map.Common.ResourceManager.Instance.WebsiteTaskButton };
             }
 
             // populate FanSnap location command.
@@ -889,7 +888,7 @@ namespace Map.Utils
                     Uri uri = new Uri(eventData.FansnapLink);
                     Instrumentation.InstrumentWebsiteClick(uri.AbsoluteUri, "EventDetails");
                     await Launcher.LaunchUriAsync(uri);
-                }) { Caption = Map.Common.ResourceManager.Instance.FanSnapButtonTooltip };
+                }) { Caption = global::Map.Common.ResourceManager.Instance.FanSnapButtonTooltip };
             }
 
             // populate StubHub location command.
@@ -900,7 +899,7 @@ namespace Map.Utils
                     Uri uri = new Uri(eventData.StubhubLink);
                     Instrumentation.InstrumentWebsiteClick(uri.AbsoluteUri, "EventDetails");
                     await Launcher.LaunchUriAsync(uri);
-                }) { Caption = Map.Common.ResourceManager.Instance.StubHubButtonTooltip };
+                }) { Caption = global::Map.Common.ResourceManager.Instance.StubHubButtonTooltip };
             }
         }
 
@@ -924,7 +923,7 @@ namespace Map.Utils
                          Instrumentation.InstrumentWebsiteClick(uri.AbsoluteUri, "Venue");
                          await Launcher.LaunchUriAsync(uri);
                      }
-                 }) { Caption = Map.Common.ResourceManager.Instance.WebsiteTaskButton };
+                 }) { Caption = global::Map.Common.ResourceManager.Instance.WebsiteTaskButton };
             }
         }
 
@@ -948,7 +947,7 @@ namespace Map.Utils
                      propertyBag.AddString("PlaceName", businessData.Name);
                      Instrumentation.LogClientClickEvent("ClickFacebook", "Biz Details", propertyBag);
                      await Launcher.LaunchUriAsync(uri);
-                 }) { Caption = Map.Common.ResourceManager.Instance.WebsiteTaskButton };
+                 }) { Caption = global::Map.Common.ResourceManager.Instance.WebsiteTaskButton };
             }
 
             // populate twitter command.
@@ -963,7 +962,7 @@ namespace Map.Utils
                       propertyBag.AddString("PlaceName", businessData.Name);
                       Instrumentation.LogClientClickEvent("ClickTwitter", "Biz Details", propertyBag);
                       await Launcher.LaunchUriAsync(uri);
-                  }) { Caption = Map.Common.ResourceManager.Instance.WebsiteTaskButton };
+                  }) { Caption = global::Map.Common.ResourceManager.Instance.WebsiteTaskButton };
             }
 
             // populate reserveTable command.
@@ -978,7 +977,7 @@ namespace Map.Utils
                     propertyBag.AddString("PlaceName", businessData.Name);
                     Instrumentation.LogClientClickEvent("ClickOpenTable", "Biz Details", propertyBag);
                     await Launcher.LaunchUriAsync(uri);
-                }) { Caption = Map.Common.ResourceManager.Instance.WebsiteTaskButton };
+                }) { Caption = global::Map.Common.ResourceManager.Instance.WebsiteTaskButton };
             }
 
             // populate phone command.

@@ -6,7 +6,6 @@ using DataTypes.Suggests;
 using Map.Common;
 using Platform;
 using Platform.Configuration;
-using Platform.Localization;
 using Requests.MapSearch;
 using System;
 using System.Collections.Generic;

@@ -204,7 +204,7 @@ namespace Map.Utils
                 adjustedTravelDistance = Math.Round(travelDistance * factor, 1);
                 if (abbreviated)
                 {
-                    dimension = unit == DataTypes.Directions.DistanceUnit.Kilometer ? Common.ResourceManager.Instance.Kilometer : Common.ResourceManager.Instance.Mile;
+                    dimension = unit == DataTypes.Directions.DistanceUnit.Km ? Common.ResourceManager.Instance.Kilometer : Common.ResourceManager.Instance.Mile;
                 }
                 else
                 {
@@ -212,11 +212,11 @@ namespace Map.Utils
                     // Otherwise the plural is used.
                     if (adjustedTravelDistance == 1)
                     {
-                        dimension = unit == DataTypes.Directions.DistanceUnit.Kilometer ? Common.ResourceManager.Instance.KilometerNonAbbreviated : Common.ResourceManager.Instance.MileNonAbbreviated;
+                        dimension = unit == DataTypes.Directions.DistanceUnit.Km ? Common.ResourceManager.Instance.KilometerNonAbbreviated : Common.ResourceManager.Instance.MileNonAbbreviated;
                     }
                     else
                     {
-                        dimension = unit == DataTypes.Directions.DistanceUnit.Kilometer ? Common.ResourceManager.Instance.KilometersNonAbbreviated : Common.ResourceManager.Instance.MilesNonAbbreviated;
+                        dimension = unit == DataTypes.Directions.DistanceUnit.Km ? Common.ResourceManager.Instance.KilometersNonAbbreviated : Common.ResourceManager.Instance.MilesNonAbbreviated;
                     }
                 }
             }
@@ -225,20 +225,20 @@ namespace Map.Utils
                 double distInKm = travelDistance * factor;
                 // 1000 metres per kilometre and 5280 feet per mile. For example, 0.05 km gives 50
                 // m, and 0.01 mi gives 53 ft.
-                adjustedTravelDistance = unit == DataTypes.Directions.DistanceUnit.Kilometer ? Math.Round(distInKm * 1000) : Math.Round(distInKm * 5280);
+                adjustedTravelDistance = unit == DataTypes.Directions.DistanceUnit.Km ? Math.Round(distInKm * 1000) : Math.Round(distInKm * 5280);
                 if (abbreviated)
                 {
-                    dimension = unit == DataTypes.Directions.DistanceUnit.Kilometer ? Common.ResourceManager.Instance.Meter : Common.ResourceManager.Instance.Foot;
+                    dimension = unit == DataTypes.Directions.DistanceUnit.Km ? Common.ResourceManager.Instance.Meter : Common.ResourceManager.Instance.Foot;
                 }
                 else
                 {
                     if (adjustedTravelDistance == 1)
                     {
-                        dimension = unit == DataTypes.Directions.DistanceUnit.Kilometer ? Common.ResourceManager.Instance.MeterNonAbbreviated : Common.ResourceManager.Instance.FootNonAbbreviated;
+                        dimension = unit == DataTypes.Directions.DistanceUnit.Km ? Common.ResourceManager.Instance.MeterNonAbbreviated : Common.ResourceManager.Instance.FootNonAbbreviated;
                     }
                     else
                     {
-                        dimension = unit == DataTypes.Directions.DistanceUnit.Kilometer ? Common.ResourceManager.Instance.MetersNonAbbreviated : Common.ResourceManager.Instance.FeetNonAbbreviated;
+                        dimension = unit == DataTypes.Directions.DistanceUnit.Km ? Common.ResourceManager.Instance.MetersNonAbbreviated : Common.ResourceManager.Instance.FeetNonAbbreviated;
                     }
                 }
             }
@@ -900,7 +900,7 @@ namespace Map.Utils
             double distanceConversion = 1;
             if (from != to)
             {
-                if (to == DataTypes.Directions.DistanceUnit.Kilometer)
+                if (to == DataTypes.Directions.DistanceUnit.Km)
                 {
                     // convert to kilometers
                     distanceConversion = 1.609344;
@@ -1490,7 +1490,7 @@ namespace Map.Utils
             }
             catch (Exception ex)
             {
-                Map.Diagnostics.MapsEventSource.Log.TraceException(ex.Message);
+                global::Map.Diagnostics.MapsEventSource.Log.TraceException(ex.Message);
             }            
         }
 
@@ -1841,7 +1841,7 @@ namespace Map.Utils
             // market. Callers cannot await this fire-and-forget call.
             if (App.BaseStatMarkerBdUri != null && IsAttributionEnabled.Value)
             {
-                Map.Requests.SearchMarkerRequest request = new Requests.SearchMarkerRequest(App.BaseStatMarkerBdUri);
+                global::Map.Requests.SearchMarkerRequest request = new Requests.SearchMarkerRequest(App.BaseStatMarkerBdUri);
                 await request.Send();
             }
         }

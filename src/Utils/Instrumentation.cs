@@ -15,7 +15,7 @@ namespace Map.Utils
     using Microsoft.Bing.Platform.Logging.ClientDataContract;
     using Microsoft.Bing.Platform.Logging.ClientDataContract.Objects;
     using Microsoft.Bing.Platform.Logging.ClientWinRT;
-    using Requests;
+    using global::Requests;
     using Windows.System.Threading;
     using Windows.UI.Core;
     
