@@ -128,7 +128,7 @@ namespace Map
                 Microsoft.Bing.Platform.Logging.ClientWinRT.Logger.Resume();
 
                 // Log Resume event.
-                Utils.Instrumentation.LogAppCycleEvent("Resume", "Tile");
+                Utils.Instrumentation.LogAppCycleEvent("Resume", "Tile", null);
             }
             catch(Exception ex)
             {
@@ -211,6 +211,11 @@ namespace Map
         /// Gets or sets whether we suppress network requests due to no network connection.
         /// </summary>
         public static bool SuppressNetworkRequests { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the app runs in the China market (Simplified Chinese mode).
+        /// </summary>
+        public bool IsChina { get; set; }
 
         /// <summary>
         /// Reloads the platform configuration after a bad id.
@@ -604,11 +609,11 @@ namespace Map
             if (Utils.Instrumentation.IsLoggerInitialized)
             {
                 // Log Activated event
-                Utils.Instrumentation.LogAppCycleEvent("Activated", "Protocol");
+                Utils.Instrumentation.LogAppCycleEvent("Activated", "Protocol", null);
             }
             else
             {
-                InstrumentationQueue.Enqueue(new AppCycleEventObject("Activated", "Protocol"));
+                InstrumentationQueue.Enqueue(new AppCycleEventObject("Activated", "Protocol", null));
             }
         }
 
@@ -739,11 +744,11 @@ namespace Map
             if (Utils.Instrumentation.IsLoggerInitialized)
             {
                 // Log Launch event.
-                Utils.Instrumentation.LogAppCycleEvent("Launch", "Tile");
+                Utils.Instrumentation.LogAppCycleEvent("Launch", "Tile", null);
             }
             else
             {
-                InstrumentationQueue.Enqueue(new AppCycleEventObject("Launch", "Tile"));
+                InstrumentationQueue.Enqueue(new AppCycleEventObject("Launch", "Tile", null));
             }
         }
 
@@ -779,7 +784,7 @@ namespace Map
                 // Log suspend event.
                 if (Utils.Instrumentation.IsLoggerInitialized)
                 {
-                    Utils.Instrumentation.LogAppCycleEvent("Suspend", "Tile");
+                    Utils.Instrumentation.LogAppCycleEvent("Suspend", "Tile", null);
 
                     try
                     {
@@ -793,7 +798,7 @@ namespace Map
                 }
                 else
                 {
-                    InstrumentationQueue.Enqueue(new AppCycleEventObject("Suspend", "Tile"));
+                    InstrumentationQueue.Enqueue(new AppCycleEventObject("Suspend", "Tile", null));
                 }
 
                 Process.Instance.OnSuspend();

@@ -5,7 +5,6 @@ using Windows.Storage;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Map.Controls;
-using DataTypes.Utils;
 
 namespace Map
 {
@@ -14,6 +13,9 @@ namespace Map
         public AppSettingsFeedback()
         {
             this.InitializeComponent();
+            this.OptionsHeader.Text = Map.Common.ResourceManager.Instance.FeedbackCaption;
+            this.SubmitButton.Content = Map.Common.ResourceManager.Instance.AppFeedbackButtonSubmit;
+            this.CancelButton.Content = Map.Common.ResourceManager.Instance.AppFeedbackButtonCancel;
         }
 
         private DataTypes.AppPageModel PageModel => App.Current.Model;

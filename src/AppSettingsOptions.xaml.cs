@@ -12,10 +12,8 @@ using Windows.UI.Xaml.Navigation;
 using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Media.Animation;
 
-using Map.DataContainers;
 using DataTypes;
 using Requests;
-using Resources;
 using Map.Controls;
 using Map.Utils;
 
@@ -80,6 +78,18 @@ namespace Map
 
         #endregion
 
+        /// <summary>
+        /// The switches and the region list bind to the page model; each change the model raises
+        /// is saved by Model_PropertyChanged.
+        /// </summary>
+        public AppSettingsOptions()
+        {
+            this.InitializeComponent();
+            this.Model = App.Current.Model;
+            this.DataContext = this.Model;
+            this.Model.PropertyChanged += this.Model_PropertyChanged;
+        }
+
         #region Dependency properties
 
         /// <summary>
@@ -131,6 +141,12 @@ namespace Map
             // an earlier visit is not shown again.
             ShowClearHistoryConfirmation = false;
             ShowClearLocationHistoryConfirmation = false;
+
+            // The unit buttons show the model's units; checking one writes its unit back.
+            this.CelsiusButton.IsChecked = this.Model.TemperatureUnitType == TemperatureUnit.Celsius;
+            this.FahrenheitButton.IsChecked = this.Model.TemperatureUnitType == TemperatureUnit.Fahrenheit;
+            this.KmButton.IsChecked = this.Model.DistanceUnitType == DataTypes.Directions.DistanceUnit.Km;
+            this.MilesButton.IsChecked = this.Model.DistanceUnitType == DataTypes.Directions.DistanceUnit.Mi;
         }
 
         /// <summary>
@@ -151,6 +167,26 @@ namespace Map
             {
                 HeaderViewbox.Stretch = Windows.UI.Xaml.Media.Stretch.None;
             }
+        }
+
+        /// <summary>
+        /// Occurs when a temperature unit button is checked; sets that unit on the view model
+        /// </summary>
+        /// <param name="sender">The checked button</param>
+        /// <param name="e">Event arguments</param>
+        private void TemperatureUnit_Checked(object sender, RoutedEventArgs e)
+        {
+            this.Model.TemperatureUnitType = sender == this.CelsiusButton ? TemperatureUnit.Celsius : TemperatureUnit.Fahrenheit;
+        }
+
+        /// <summary>
+        /// Occurs when a distance unit button is checked; sets that unit on the view model
+        /// </summary>
+        /// <param name="sender">The checked button</param>
+        /// <param name="e">Event arguments</param>
+        private void DistanceUnit_Checked(object sender, RoutedEventArgs e)
+        {
+            this.Model.DistanceUnitType = sender == this.KmButton ? DataTypes.Directions.DistanceUnit.Km : DataTypes.Directions.DistanceUnit.Mi;
         }
 
         #endregion

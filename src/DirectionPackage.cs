@@ -9,7 +9,6 @@ using DataTypes;
 using DataTypes.Directions;
 using Map.Common;
 using Map.Model;
-using Map.UI;
 using Map.Utils;
 using Utils;
 using ResourceManager = Map.Common.ResourceManager;

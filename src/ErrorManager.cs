@@ -15,11 +15,17 @@ using Windows.Web.Http;
 using DataTypes;
 using Windows.Foundation;
 using Map.Common;
+using ResourceManager = Map.Common.ResourceManager;
 
 namespace Map
 {
     public class ErrorButton : Controls.AutomationButton
     {
+        public ErrorButton()
+        {
+            this.Click += this.ErrorButton_Click;
+        }
+
         public ErrorEvent Error { get; set; }
         private void ErrorButton_Click(object sender, RoutedEventArgs e)
         {
@@ -129,7 +135,8 @@ namespace Map
 
             }
 
-            // A NoRoute error also ends the directions performance trace, whatever its message.
+            // A directions error (NoRoute is one of its names) also ends the directions
+            // performance trace, whatever its message.
             switch (type)
             {
                 case ErrorTypes.NoRoute:

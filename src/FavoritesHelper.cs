@@ -1101,26 +1101,26 @@ namespace Map
                 return false;
             }
 
-            if (favorite.Kind == PlaceType.BusinessData)
+            if (favorite.Kind == PlaceType.Business)
             {
-                var match = pageModel.CurrentResults.Where(item => item.Kind == PlaceType.BusinessData && (item as DataTypes.MapSearch.BusinessData).EntityId == favorite.FavoriteEntity.EntityId);
+                var match = pageModel.CurrentResults.Where(item => item.Kind == PlaceType.Business && (item as DataTypes.MapSearch.BusinessData).EntityId == favorite.FavoriteEntity.EntityId);
                 if (!match.Any())
                 {
                     return false;
                 }
             }
-            else if (favorite.Kind == PlaceType.VenueItemData)
+            else if (favorite.Kind == PlaceType.VenueItem)
             {
-                var match = pageModel.CurrentResults.Where(item => item.Kind == PlaceType.VenueItemData && GetVenueEntityId(item as VenueItemData) == favorite.FavoriteEntity.EntityId);
+                var match = pageModel.CurrentResults.Where(item => item.Kind == PlaceType.VenueItem && GetVenueEntityId(item as VenueItemData) == favorite.FavoriteEntity.EntityId);
 
                 if (!match.Any())
                 {
                     return false;
                 }
             }
-            else if (favorite.Kind == PlaceType.LocationData)
+            else if (favorite.Kind == PlaceType.Location)
             {
-                var match = pageModel.CurrentResults.Where(item => item.Kind == PlaceType.LocationData && GetLocationEntityId(item.LatLong.Latitude, item.LatLong.Longitude) == favorite.FavoriteEntity.EntityId);
+                var match = pageModel.CurrentResults.Where(item => item.Kind == PlaceType.Location && GetLocationEntityId(item.LatLong.Latitude, item.LatLong.Longitude) == favorite.FavoriteEntity.EntityId);
                 if (!match.Any())
                 {
                     return false;
@@ -1165,7 +1165,7 @@ namespace Map
             bool isBusiness = false;
             switch (place.Kind)
             {
-                case PlaceType.BusinessData:
+                case PlaceType.Business:
                     entityId = ((BusinessData)place).EntityId;
                     if (string.IsNullOrEmpty(entityId))
                     {
@@ -1176,7 +1176,7 @@ namespace Map
                     originalName = ((BusinessData)place).SingleLineAddress;
                     isBusiness = true;
                     break;
-                case PlaceType.LocationData:
+                case PlaceType.Location:
                     entityId = GetLocationEntityId(place.LatLong.Latitude, place.LatLong.Longitude);
                     name = ((LocationData)place).SingleLineAddress;
                     originalName = ((LocationData)place).SingleLineAddress;
@@ -1186,12 +1186,14 @@ namespace Map
                     name = ((CustomLocation)place).FlyoutTitle;
                     originalName = ((CustomLocation)place).FlyoutTitle;
                     break;
-                case PlaceType.VenueItemData:
+                case PlaceType.VenueItem:
                     entityId = GetVenueEntityId(place as VenueItemData);
                     name = ((VenueItemData)place).Name;
                     originalName = ((VenueItemData)place).Address;
                     isBusiness = true;
                     break;
+                case PlaceType.CustomLocation:
+                case PlaceType.PLACE_CUSTOM:
                 case PlaceType.POIPlace:
                     entityId = GetLocationEntityId(place.LatLong.Latitude, place.LatLong.Longitude);
                     name = ((CustomLocation)place).FlyoutTitle;
@@ -1206,7 +1208,7 @@ namespace Map
                 if (pageModel.FavoritesPageModel.FavoritePlaces.Count >= 100 &&
                     !pageModel.FavoritesPageModel.ShowAddFavoriteMessage)
                 {
-                    ErrorManager.AddErrorEvent(ErrorTypes.Critical, ResourceManager.Instance.FavMaxErrorMessage);
+                    ErrorManager.AddErrorEvent(ErrorTypes.Critical, ResourceManager.Instance.FavMaxErrorMessage, false);
                     return;
                 }
 
@@ -1722,8 +1724,8 @@ namespace Map
             DirectionRouteMode mode = DirectionRouteMode.driving;
             switch(place.Kind)
             {
-                case PlaceType.TransitRouting:
-                case PlaceType.DirectionData:
+                case PlaceType.DirectionsTransitDirections:
+                case PlaceType.DirectionsSummary:
                     origin = ((SummaryData)place).WayPoints[0];
                     destination = ((SummaryData)place).WayPoints[1];
                     name = string.Format(ResourceManager.Instance.FavRoutesOriginToDestination, origin.Name, destination.Name);
@@ -1740,7 +1742,7 @@ namespace Map
                 if (pageModel.FavoritesPageModel.FavoriteRoutes.Count >= 50)
                 {
                     // Always show error
-                    ErrorManager.AddErrorEvent(ErrorTypes.Critical, ResourceManager.Instance.FavMaxErrorMessage);
+                    ErrorManager.AddErrorEvent(ErrorTypes.Critical, ResourceManager.Instance.FavMaxErrorMessage, false);
                     return;
                 }
 

@@ -52,6 +52,20 @@ namespace Map
 
         #endregion
 
+        /// <summary>
+        /// The panel is made once and kept; it follows the favorite being edited and whether my
+        /// location is shown.
+        /// </summary>
+        public FavoritesInputPanel()
+        {
+            this.InitializeComponent();
+            this.pageModel = App.Current.Model;
+            this.pageModel.FavoritesPageModel.PropertyChanged += this.FavoritesPageModel_PropertyChanged;
+            this.pageModel.HighFrequencyModel.PropertyChanged += this.HighFrequencyModel_PropertyChanged;
+            this.FavoritesHeader.Text = ResourceManager.Instance.FavInputPanelHeader;
+            this.UpdatePlaceholderText();
+        }
+
         #region Public Events
 
         public event ComponentModel.PropertyChangedEventHandler PropertyChanged

@@ -50,6 +50,22 @@ namespace Map
         #endregion
 
         /// <summary>
+        /// The grids bind to the page model, and the page follows its selected place. The page is
+        /// kept by its frame (NavigationCacheMode), so this runs once.
+        /// </summary>
+        public FavoritesPage()
+        {
+            this.InitializeComponent();
+            this.pageModel = App.Current.Model;
+            this.DataContext = this.pageModel;
+            this.toolTips = new Dictionary<object, object>();
+            this.tileTemplateSelector = (FavoriteTileTemplateSelector)this.Resources["FavoriteTileTemplateSelector"];
+            this.PlacesGrid.ItemTemplateSelector = this.tileTemplateSelector;
+            this.RoutesGrid.ItemTemplateSelector = this.tileTemplateSelector;
+            this.pageModel.PropertyChanged += this.pageModel_PropertyChanged;
+        }
+
+        /// <summary>
         /// Once the visual state of the app changes, hide the visibility of command bars
         /// and clear selected favorites
         /// Selection is lost when the visual state is changed.

@@ -48,6 +48,20 @@ namespace Map
 
         public Location CenterLocation { get; set; }
 
+        /// <summary>
+        /// The map is made here: the pin layer on it, and the drag pin only drops inside it.
+        /// </summary>
+        public FeedbackMapContainer()
+        {
+            this.InitializeComponent();
+            this.Map = new Bing.Maps.Map();
+            this.places = new MapLayer();
+            this.Map.Children.Add(this.places);
+            this.Map.ViewChanged += this.FeedbackMapContainer_ViewChanged;
+            this.MapRoot.Children.Add(this.Map);
+            this.DragPin.BeforeAnimation = this.IsValidDropLocation;
+        }
+
         public global::Utils.Place PinnedItem
         {
             get { return (global::Utils.Place)this.GetValue(PinnedItemProperty); }

@@ -14,11 +14,9 @@ namespace Map
     using global::Utils;
     using DataTypes;
     
-    using Map.Admin;
     using Map.Common;
     using Map.Diagnostics;
     using Map.LocationOffset;
-    using Map.Telemetry;
     
     using Windows.Data.Xml.Dom;
     using Windows.Devices.Enumeration;

@@ -104,6 +104,15 @@ namespace Map
     public sealed partial class Logger : UserControl
     {
         /// <summary>
+        /// Listens for new log events (debug builds only, like the listener itself).
+        /// </summary>
+        public Logger()
+        {
+            this.InitializeComponent();
+            LogData.AddLogEventAddedListener(OnLogAddedEvent);
+        }
+
+        /// <summary>
         /// New entries are put above the existing text, so the newest appears first. Entries with a
         /// null category or message are dropped.
         /// </summary>

@@ -16,21 +16,15 @@ using Windows.UI.ApplicationSettings;
 using Bing.Maps;
 using Utils;
 using Location = Bing.Maps.Location;
-using Maps.Navigation;
 using DataTypes;
-using DataTypes.Search;
 using DataTypes.Directions;
 using Requests;
 using Platform.Utilities;
 using Platform.Networking;
 using Map.Controls;
-using Maps.DataModel;
-using Map.DependencyInjection;
 using Map.Utils;
 using Map.MapControl;
 using Map.Common;
-using Maps;
-using MapsInstrumentation;
 using DictionarySettings = System.Collections.Generic.IDictionary<string, object>;
 
 namespace Map

@@ -29,6 +29,7 @@ namespace Map
         /// </summary>
         private void GlobalKeyUpHandler(object sender, KeyRoutedEventArgs e)
         {
+            ReadModifierKeys();
             if (NavFrame.CurrentSourcePageType == typeof(FavoritesPage)) { return; }
 
             bool isMapKey = false;
@@ -308,7 +309,7 @@ namespace Map
             return false;
         }
 
-        enum RotationDirection { NORTH, WEST, SOUTH, EAST };
+        enum RotationDirection { NORTH = 0, WEST = 90, SOUTH = 180, EAST = 270 };
         enum PanDirection { PAN_LEFT, PAN_RIGHT, PAN_UP, PAN_DOWN };
         /// <summary>
         /// Pans by half the view width or height, moving the center to the current edge. In a
@@ -427,6 +428,7 @@ namespace Map
 
         private void GlobalKeyDownHandler(object sender, KeyRoutedEventArgs e)
         {
+            ReadModifierKeys();
             switch (e.Key)
             {
                 case VirtualKey.Control:
@@ -769,7 +771,7 @@ namespace Map
         {
             switch (e.PropertyName)
             {
-                case "Zoom":
+                case "MapZoomLevel":
                 case "MapBounds":
                     UpdateMapViewAccessibilityValues(model.HighFrequencyModel.MapCenter.Latitude, model.HighFrequencyModel.MapCenter.Longitude, model.HighFrequencyModel.MapZoomLevel);
                     break;

@@ -90,9 +90,9 @@ namespace Map
 
             // Each ", " is collapsed to ",". For example, "1 Main St, Springfield" becomes "1 Main
             // St,Springfield". This step needs SelectedPlace to be set.
-            tileDialog.PinToStartAddressText = model.SelectedPlace.Address.FullAddress.Replace(", ", ",");
+            tileDialog.PinToStartAddressText = model.SelectedPlace.Name.Replace(", ", ",");
 
-            tileDialog.PinToStartLocation = model.SelectedPlace.Location;
+            tileDialog.PinToStartLocation = model.SelectedPlace.LatLong;
 
             ContentDialogResult cdR =
                 await (tileDialog).ShowModalAsync();

@@ -1,13 +1,11 @@
 using Map.Common;
 using Map.Contacts;
-using Map.Contacts.Services;
 using Map.Controls;
 using Map.MapControl;
 using Map.Utils;
 using Bing.Maps;
 using Utils;
 using Map.Landmarks;
-using Map.Shell;
 using Requests.MapSearch;
 using System;
 using System.Collections.Generic;
@@ -116,7 +114,7 @@ namespace Map
             // Credentials are fetched only once; later market changes reuse them.
             if (map.Credentials == null)
             {
-                map.Credentials = await AppConstants.GetMapCredentialsAsync();
+                map.Credentials = model.SearchParameters.Key;
             }           
             // Simplified Chinese mode pins the app to the China market: the region change prompt
             // is suppressed and the map is cleared of results from the previous market.
@@ -140,11 +138,13 @@ namespace Map
             // app down; later steps are skipped when an earlier one throws.
             try
             {
+#if false // The POI metadata store and the instrumentation market belong to another version of the app.
                 // Metadata is refreshed before the market config reloads, so the UI rebuilt below
                 // reads the new market's data.
                 await new PoiMetaDataUpdate(model.MarketISO.TwoLetterISORegionName).ForceMetaDataUpdatesIfNeeded();
                 // Refresh instrumentation helper values for the new market
                 Instrumentation.SetMarketInInstrumentationHelper(model.MarketISO.TwoLetterISORegionName);
+#endif
 
                 // Reload app UI related stuff
                 ReloadMarketConfig();
@@ -152,6 +152,7 @@ namespace Map
                 // Cached metadata is reset before the new market is saved, so nothing from the old
                 // market survives into the saved state.
                 ResetAllMetadataRelatedData();
+#if false // The POI metadata store, the contacts helper and the favorites background update belong to another version of the app.
                 await PoiMetaDataUpdate.SaveMarketInfoAsync(model.MarketISO.TwoLetterISORegionName);
                 
                 // Trigger Context change event
@@ -162,19 +163,20 @@ namespace Map
                 // triggering background updates in silverlight this was being launched from the favorites model
                 // for WinRT launching it from instead from the mainpage
                 await model.FavoritesPageModel.CheckForBackgroundHomeUpdate();
+#endif
                 
                 // Reload the page with new header
                 NavButtonClick(MapButton, null);
                 // Leftover errors from the old market are closed after the page reload so they are
                 // not shown over the new header.
-                model.Errors.ClosePassiveArea();
+                model.Activations.ClosePassiveError();
 
                 // navigate to the new market in the main map
                 NavigateToFirstSuggestionRequireFlyout = false;
-                // The map is recentred on the new market's center point; clearing the
+                // The map is set again on its center, so it reloads for the new market; clearing the
                 // first-suggestion flag above keeps this move from opening a flyout.
                 SetMapCenter(Helper.GetCenterPoint());
-                ClosePassiveErrorBar(null, null);
+                ClosePassiveArea(null, null);
             }
             catch (Exception)
             {
@@ -631,8 +633,9 @@ namespace Map
 
         private async Task RequestLandmarkData(Bing.Maps.Landmark landmark)
         {
-            var requester = new PlaceDetailsRequests();
-            SearchData data = await requester.RequestBingLandmarkData(landmark.Key);
+            var requester = new MapSearchDetails(landmark.Key, "ypid", SearchArguments.Instance.DetailsEndpoint,
+                Instrumentation.ReuseOrCreateImpressionId(Instrumentation.ImpressionIdAction.CreateNewGuid, null, landmark.Name));
+            SearchData data = await requester.SendAndParse();
             ProcessLandmarkSearchResults(data, landmark);
         }
 

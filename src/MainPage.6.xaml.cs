@@ -21,7 +21,6 @@ using DataTypes.Favorites;
 using Map.Controls;
 using Map.Favorites;
 using Map.Feedback;
-using Map.InstrumentationMapEvent;
 using Map.MapControl;
 using Map.Nearby;
 using Map.Requests;
@@ -70,7 +69,7 @@ namespace Map
             private readonly Panel parent;
             private T item;
 
-            public DelayLoad(Panel parent, Action initCallback)
+            public DelayLoad(Panel parent, Action initCallback = null)
             {
                 this.parent = parent;
                 this.initCallback = initCallback;

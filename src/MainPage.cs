@@ -28,8 +28,6 @@ using Map.Contacts;
 using Map.Controls;
 using Map.Diagnostics;
 using Map.Feedback;
-using Map.Logging;
-using Map.MapContainer;
 using Map.MapControl;
 using Map.Nearby;
 using Map.Print;
@@ -39,6 +37,7 @@ using Platform;
 using Utils;
 using DirectionsDataTypes = DataTypes.Directions;
 using MapSettings = Map.Settings;
+using VenueData = Map.MapControl.VenueData;
 
 namespace Map
 {
@@ -81,7 +80,7 @@ namespace Map
             if (item is DataTypes.Directions.LegalInfoData)
             {
                 DataTypes.Directions.LegalInfoData feedback = item as DataTypes.Directions.LegalInfoData;
-                feedback.FeedbackCommand = new CommandObject(p => OpenReportProblemBlade((int)FeedbackCategory.Map))
+                feedback.FeedbackCommand = new CommandObject(p => ExecuteFeedbackCommand(feedback))
                 {
                     Caption = ResourceManager.Instance.FeedbackProblemReportTitle
                 };
@@ -102,11 +101,11 @@ namespace Map
                 {
                     if (item.Kind == PlaceType.DirectionsSummary || item.Kind == PlaceType.WAADDirectionsSummary)
                     {
-                        favorite.FavoritesCommand = new CommandObject((param) => FavoritesHelper.ToggleRouteFavorite(favorite as DirectionsDataTypes.SummaryData));
+                        favorite.FavoritesCommand = new CommandObject((param) => FavoritesHelper.ExecuteRouteFavoritesCommand(param, favorite as DirectionsDataTypes.SummaryData));
                     }
                     else
                     {
-                        favorite.FavoritesCommand = new CommandObject((param) => FavoritesHelper.ToggleFavorite(favorite));
+                        favorite.FavoritesCommand = new CommandObject((param) => FavoritesHelper.ExecuteFavoritesCommand(param, favorite));
                     }
                 }
             
@@ -115,7 +114,7 @@ namespace Map
                 {
                     Action<object> onNearby = (param) =>
                     {
-                        Helper.DoNearby(param, model);
+                        ExecutePlaceCommand(item);
                     };
 
                     if (item.NearbyCommand == null)
@@ -133,7 +132,7 @@ namespace Map
             if (item is VenueData)
             {
                 VenueData venue = item as VenueData;
-                venue.DetailsCommand = new CommandObject((param) => this.OnViewVenueDetail(venue));
+                venue.DetailsCommand = new CommandObject((param) => this.PopulateVenueMap(venue));
 
             }
 
@@ -146,23 +145,16 @@ namespace Map
                 {
                     venueItem.WebsiteCommand = new CommandObject((p) =>
                         {
-                            TelemetryHelper.LogWebsiteEvent(ResourceManager.Instance.TelemetryVenueSuggest, venueItem.ExternalLinkHysteresisImpressionGuid, true, venueItem.URL);
-                            Helper.SafeLaunchUri(venueItem.URL);
+                            ExecuteLinkCommand(venueItem);
                         })
                     {
                         Caption = ResourceManager.Instance.WebsiteTaskButton
                     };
                 }
 
-                venueItem.DetailsCommand = new CommandObject((param) => this.OnViewVenueDetail(item));
+                venueItem.DetailsCommand = new CommandObject((param) => this.ExecuteTitleCommand(item));
 
-                venueItem.EditCommand = new CommandObject(param =>
-                {
-                    if (param is VenueItemData)
-                    {
-                        this.OpenReportProblemBlade((int)FeedbackCategory.Map, false, venueItem.LatLong.Longitude, venueItem.LatLong.Latitude);
-                    }
-                });
+                venueItem.EditCommand = new CommandObject(param => this.ExecuteEditFavoritesCommand(param, venueItem));
 
                 // Add bing.com attribution
                 if (mapParams.IsAttributionEnabled && !string.IsNullOrEmpty(mapParams.AttributionImageUrl))
@@ -171,7 +163,7 @@ namespace Map
                     if (!string.IsNullOrEmpty(mapParams.AttributionUrl))
                     {
                         venueItem.AttributionUrl = mapParams.AttributionUrl;
-                        venueItem.AttributionCommand = new CommandObject(param => this.SafeLaunch(venueItem.AttributionUrl));
+                        venueItem.AttributionCommand = new CommandObject(param => this.ExecuteAttributionLinkCommand(venueItem));
                     }
                 }
 
@@ -179,7 +171,7 @@ namespace Map
 
                 if (!string.IsNullOrEmpty(entityId))
                 {
-                    venueItem.FeedbackCommand = new CommandObject(param => OnShowEntityFeedback(venueItem))
+                    venueItem.FeedbackCommand = new CommandObject(param => ExecuteFeedbackCommand(venueItem))
                     {
                         Caption = ResourceManager.Instance.FeedbackProblemReportTitle
                     };
@@ -192,37 +184,14 @@ namespace Map
                 var business = item as DataTypes.MapSearch.BusinessData;
                 var markerUri = mapParams.BaseStatMarkerBdUri;
                 var attribEnabled = mapParams.IsAttributionEnabled;
-                business.DetailsCommand = new CommandObject(param => this.ViewBusinessDetailsAction(business, markerUri, attribEnabled));
+                business.DetailsCommand = new CommandObject(param => this.ExecuteTitleCommand(business, markerUri, attribEnabled));
 
                 if (!String.IsNullOrEmpty(business.Phonenumber))
                 {
-                    business.PhoneCommand = new CommandObject(param =>
-                    {
-                        var cleanphone = Regex.Replace(business.Phonenumber, "[^0-9|\\+]+", Helper.EmptyString);
-                        if (!String.IsNullOrWhiteSpace(cleanphone))
-                        {
-                            StatsManager.CallClick(markerUri, business.Phonenumber);
-                            StatsManager.RecordClick(cleanphone);
-                            StatsManager.RecordDDISearch(business.Phonenumber);
-                            StatsManager.SaveUserHistory();
-
-                            PlatformService.ProcessRequest(PlatformRequests.UserInfo, new UserInfoRequest()
-                            {
-                                Type = UserInfoRequest.RequestType.PhoneCall,
-                                PhoneNumber = cleanphone,
-                            });
-                        }
-                    });
+                    business.PhoneCommand = new CommandObject(param => this.ExecutePhoneCommand(business));
                 }
 
-                business.EditCommand = new CommandObject(param =>
-                {
-                    if (param is BusinessData)
-                    {
-                        var businessItem = param as BusinessData;
-                        this.OpenReportProblemBlade((int)FeedbackCategory.Map_Details, false, businessItem.LatLong.Longitude, businessItem.LatLong.Latitude, businessItem.IsStaticVenueDetail);
-                    }
-                });
+                business.EditCommand = new CommandObject(param => this.ExecuteEditCommand(param, business));
 
                 string url = business.URL;
                 Uri uri;
@@ -246,7 +215,7 @@ namespace Map
                     {
                         business.WebsiteCommand = new CommandObject((p) =>
                         {
-                            TelemetryHelper.LogWebsiteEvent(ResourceManager.Instance.TelemetryBusinessSuggest, business.ExternalLinkHysteresisImpressionGuid, false, uri.AbsoluteUri);
+                            Instrumentation.InstrumentWebsiteClick(uri.AbsoluteUri, "Biz Details");
                             Helper.SafeLaunchUri(uri.AbsoluteUri);
                         })
                         {
@@ -267,7 +236,7 @@ namespace Map
                 // do not add feedback to contacts event suggests
                 if (!isEventIdEntityType)
                 {
-                    business.FeedbackCommand = new CommandObject(p => OnShowEntityFeedback(business))
+                    business.FeedbackCommand = new CommandObject(p => ExecuteFeedbackCommand(business, business))
                     {
                         Caption = ResourceManager.Instance.FeedbackProblemReportTitle
                     };
@@ -281,7 +250,7 @@ namespace Map
                     if (!string.IsNullOrEmpty(mapParams.AttributionUrl))
                     {
                         business.AttributionUrl = mapParams.AttributionUrl;
-                        business.AttributionCommand = new CommandObject(param => this.SafeLaunch(business.AttributionUrl));
+                        business.AttributionCommand = new CommandObject(param => this.ExecuteAttributionLinkCommand(business));
                     }
                 }
 
@@ -289,10 +258,7 @@ namespace Map
                 {
                     business.RatingsCommand = new CommandObject(delegate
                     {
-                        string launchRatingsUrl = LinkFlightingUtility.BuildRatingsLinkUriFromDisplayUrl(business.DisplayURL);
-
-                        TelemetryHelper.LogWebsiteEvent(ResourceManager.Instance.TelemetryBusinessRating, business.RatingHysteresisImpressionGuid, false, launchRatingsUrl);
-                        this.SafeLaunch(launchRatingsUrl);
+                        this.ExecuteLinkCommand(business);
                     });
                 }
             }
@@ -303,17 +269,10 @@ namespace Map
 
                 location.DetailsCommand = new CommandObject((p) =>
                 {
-                    this.ViewDetailsInBlade(item);
+                    this.ExecuteTitleCommand(item);
                 });
 
-                location.EditCommand = new CommandObject(param =>
-                {
-                    if (param is LocationData)
-                    {
-                        var locationItem = param as LocationData;
-                        this.OpenReportProblemBlade((int)FeedbackCategory.Map_Details, false, locationItem.LatLong.Longitude, locationItem.LatLong.Latitude);
-                    }
-                });
+                location.EditCommand = new CommandObject(param => FavoritesHelper.ExecuteEditCommand(param, location));
 
                 location.FeedbackCommand = new CommandObject(p => OnShowFeedback(location))
                 {
@@ -568,6 +527,10 @@ namespace Map
 
         private async Task<bool> AccountsConfigChangedEventHandler(string eventName, PlatformUIEvent value)
         {
+            // The accounts read their sign-in settings of the current market when they sign in.
+            SetUpMicrosoftAccount(AccountManager.Instance.GetAccount(AccountManager.Provider.Microsoft));
+            SetUpFacebookAccount(AccountManager.Instance.GetAccount(AccountManager.Provider.Facebook));
+#if false // The settings-page account models, MarketConfiguration and this telemetry belong to another version of the app.
             try
             {
                 bool configChanged = await model.SettingsPageModel.FBAccountModel.SetConfig(MarketConfiguration.CurrentMarket.CurrentMarket);
@@ -600,6 +563,7 @@ namespace Map
                         ResourceManager.Instance.SettingsFacebookButton,
                         errorMessage));
             }
+#endif
             return true;
         }
 
@@ -611,13 +575,14 @@ namespace Map
         {
             Map.Authentication.FacebookAccount facebookAccount = (Map.Authentication.FacebookAccount)account;
 
-            facebookAccount.FDAccessorStartURL = Helper.GetCurrentMarketString("Authentication", "FrontDoorAccessorStartURL");
-            facebookAccount.FDAccessorEndURL = Helper.GetCurrentMarketString("Authentication", "FrontDoorAccessorEndURL");
-            facebookAccount.FBPermissionsList = Helper.GetCurrentMarketString("Authentication", "FacebookPermissionsList");
-            facebookAccount.FBUserinfoUrl = Helper.GetCurrentMarketString("Authentication", "FacebookUserinfoURL");
-            facebookAccount.FacebookOAuthUrl = Helper.GetCurrentMarketString("Authentication", "FacebookOAuthUrl");
+            facebookAccount.FDAccessorStartURL = Helper.GetCurrentMarketString("Authentication", "FrontDoorAccessorStartURL", string.Empty);
+            facebookAccount.FDAccessorEndURL = Helper.GetCurrentMarketString("Authentication", "FrontDoorAccessorEndURL", string.Empty);
+            facebookAccount.FBPermissionsList = Helper.GetCurrentMarketString("Authentication", "FacebookPermissionsList", string.Empty);
+            facebookAccount.FBUserinfoUrl = Helper.GetCurrentMarketString("Authentication", "FacebookUserinfoURL", string.Empty);
+            facebookAccount.FacebookOAuthUrl = Helper.GetCurrentMarketString("Authentication", "FacebookOAuthUrl", string.Empty);
         }
 
+#if false // Favorites sync (SyncServiceInterop, the favorites and history stores) belongs to another version of the app; nothing here signs these handlers up.
         private async void MsLoginAccountChanged(object sender, Authentication.Account.AccountChangeEventArgs args)
         {
             if (args != null)
@@ -733,6 +698,7 @@ namespace Map
                 }
             }
         }
+#endif
         #endregion
 
         #region platform init
@@ -767,7 +733,7 @@ namespace Map
             this.shareManager = new MapShareManager(model, this.MapContainer);
             this.shareManager.ShareMapSourceLoad();
 
-            if (!this.IsConnectedToInternet())
+            if (!IsConnectedToInternet())
             {
                 // We are no longer on the network
                 model.Errors.NetworkNotFound();
@@ -779,9 +745,9 @@ namespace Map
                 });
 
             // Initialize venue interior maps
-            VenueMapsHelper.Initialize(this.Map);
+            MapContainer.VenueMapsHelper.Initialize(this.Map);
 
-            DirectionsManager.Initialize(model, this.MapContainer);
+            MapContainer.DirectionsManager.Initialize(model, this.MapContainer);
 
             // Subscribe for settings charm
             var settingsCharm = Windows.UI.ApplicationSettings.SettingsPane.GetForCurrentView();
@@ -816,7 +782,9 @@ namespace Map
         {
             Diagnostics.MapsEventSource.Log.TracePlatformInitEnd();
             // Step 3: Create a View Model and setup the Flyout commands
+#if false // The flyout populator and the model's string table and data source configuration belong to another version of the app.
             MapContainer.FlyoutMapPopulator.BeginInitalization(this.model.HighFrequencyModel, this.model.StringTable, this.model.DataSourceConfiguration.FlyoutBubbleDetailsURL, this.model.DataSourceConfiguration.FlyoutBubbleTasksURL, this.model.DataSourceConfiguration.FlyoutBubbleRoutesURL);
+#endif
 
             this.SetInitialState();
 
@@ -844,6 +812,8 @@ namespace Map
             this.Map.Credentials = model.SearchParameters.Key;
 
             // Yield after we've set the credentials to the bing map
+            global::Utils.Dispatcher.DispatchIdle(this.OnIdleLoadPeripheralUIElements);
+#if false // The event tiles and app services managers belong to another version of the app.
             global::Utils.Dispatcher.DispatchIdle(async (e) =>
             {    
                 await System.Threading.Tasks.Task.Delay(1000);
@@ -856,6 +826,12 @@ namespace Map
 
                 await eventTiles.ProcessLongTermCachedEventTilesAsync();
             });
+#endif
+
+            // The network state is taken once now that the market's service addresses are set; a
+            // connection then starts the geopolitical check. Later changes come through
+            // NetworkStatusChanged.
+            this.OnNetworkStatusChange(this);
         }
 
         #region Repaint map view

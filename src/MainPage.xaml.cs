@@ -81,6 +81,7 @@ namespace Map
         /// </summary>
         async void LoadLastFile()
         {
+#if false // FileModel, the file menu and the app data settings file belong to another version of the app.
             string fileName = Utilities.IsDesktopXaml() ? AppDataSettingsFile.DesktopLastFile : AppDataSettingsFile.MobileLastFile;
             var localFolder = ApplicationData.Current.LocalFolder;
             try
@@ -100,6 +101,7 @@ namespace Map
             catch(FileNotFoundException )
             {
             }
+#endif
         }
 
         /// <summary>
@@ -317,6 +319,7 @@ namespace Map
 
         async void ShowFailureMessage()
         {
+#if false // The program type, the model's Config and ShowMessage belong to another version of the app.
             bool showExperimentalTestFailure = this.model.AppRegion.IsDesktop &&
                                                this.model.AppRegion.Type != ProgramType.Metro &&
                                                this.model.Config.ExperimentalTestFailure == 1;
@@ -324,6 +327,7 @@ namespace Map
             {
                 await this.model.ShowMessage("https://bing.com/maps/experimentaltestfailure", true);
             }
+#endif
         }
 
         /// <summary>
@@ -480,8 +484,8 @@ namespace Map
 
         /// <summary>
         /// The timer is stopped on its first tick, so each run of StartViewChangeTimer gives a
-        /// single metadata request 500 ms later. Requesting at low priority without reentrancy
-        /// keeps the request from competing with input.
+        /// single metadata request 500 ms later. Requesting at low priority keeps the request from
+        /// competing with input.
         /// </summary>
         private async void ViewChangeTimer_Tick(object sender, object e)
         {
@@ -491,11 +495,11 @@ namespace Map
             }
 
             // First dispatch back on the UI thread
-            await DataTypes.Utilities.Dispatcher.DispatchOnUIThread(
+            await this.Dispatcher.RunAsync(Windows.UI.Core.CoreDispatcherPriority.Low,
                 new Windows.UI.Core.DispatchedHandler(() =>
                 {
                     this.map.GetMetadata();
-                }), false, priority: Windows.UI.Core.CoreDispatcherPriority.Low, allowReentrancy: false, waitUntilStart: false);
+                }));
         }
 
         /// <summary>

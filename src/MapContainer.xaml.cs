@@ -59,6 +59,40 @@ namespace Map
         public Bing.Maps.Map Map;
         #endregion
 
+        /// <summary>
+        /// Puts the map into the layout root with its layers, from the route line at the bottom to
+        /// the popups on top, and hooks the map, size and model events handled below.
+        /// </summary>
+        public MapContainer()
+        {
+            this.InitializeComponent();
+
+            this.appPageModel = App.Current.Model;
+            this.Map = new Bing.Maps.Map();
+            this.route = new MapLayer();
+            this.trafficIncidentPlaces = new MapLayer();
+            this.favorites = new MapLayer();
+            this.places = new MapLayer();
+            this.disambigPlaces = new MapLayer { Visibility = Visibility.Collapsed };
+            this.customLocations = new MapLayer();
+            this.flyout = new MapLayer();
+            foreach (var layer in new[] { this.route, this.trafficIncidentPlaces, this.favorites, this.places, this.disambigPlaces, this.customLocations, this.flyout })
+            {
+                this.Map.Children.Add(layer);
+            }
+
+            this.LayoutRoot.Children.Add(this.Map);
+
+            this.Map.KeyUp += this.Map_KeyUpOverride;
+            this.Map.KeyDown += this.Map_KeyDownOverride;
+            this.Map.Tapped += this.Map_TappedOverride;
+            this.Map.PointerPressed += this.Map_PointerPressedOverride;
+            this.SizeChanged += this.MapContainer_SizeChanged;
+            this.appPageModel.DisambiguationParameters.PropertyChanged += this.DisambiguationParameters_PropertyChanged;
+
+            this.SetUpManeuverIcons();
+        }
+
         #region Properties
         private static readonly Lazy<Map.Utils.VenueMapsHelper> VenueMapsHelperInstance = new Lazy<Map.Utils.VenueMapsHelper>();
         private static readonly Lazy<Map.Directions.DirectionsManager> DirectionsManagerInstance = new Lazy<Map.Directions.DirectionsManager>();
@@ -983,7 +1017,7 @@ namespace Map
             if (PlaceCollectionSource != null && disambigItemMap.Count > 0)
             {
                 locations.AddRange(PlaceCollectionSource
-                    .Where(item => item.Kind == global::Utils.PlaceType.Driving)
+                    .Where(item => item.Kind == global::Utils.PlaceType.DrivingDirectionsData)
                     .Select(item => new Location() { Latitude = item.LatLong.Latitude, Longitude = item.LatLong.Longitude }));
             }
 
@@ -1355,7 +1389,7 @@ namespace Map
             return bestView;
         }
 
-        private void SetFocusOnFlyout()
+        internal void SetFocusOnFlyout()
         {
             if (appPageModel.SelectedPlace != null)
             {
@@ -1613,7 +1647,7 @@ namespace Map
                 {
                     pin = businessPinCache.Value[index];
                 }
-                else if (place.Kind == global::Utils.PlaceType.Driving && index < drivingPinCache.Value.Length)
+                else if (place.Kind == global::Utils.PlaceType.DrivingDirectionsData && index < drivingPinCache.Value.Length)
                 {
                     pin = drivingPinCache.Value[index];
                 }
@@ -1637,9 +1671,10 @@ namespace Map
                 // Earlier results get a higher z-index, so the first result draws on top when pins
                 // overlap. For example, with 10 results, index 0 gets 10 and index 9 gets 1.
                 var zIndex = collection.Count - index;
-                if (place.Kind == global::Utils.PlaceType.Driving ||
-                    place.Kind == global::Utils.PlaceType.Walking ||
-                    place.Kind == global::Utils.PlaceType.Transit ||
+                if (place.Kind == global::Utils.PlaceType.DrivingDirectionsData ||
+                    place.Kind == global::Utils.PlaceType.WalkingDirectionsData ||
+                    place.Kind == global::Utils.PlaceType.TransitWalkData ||
+                    place.Kind == global::Utils.PlaceType.TransitBusData ||
                     place.Kind == global::Utils.PlaceType.Flight)
                 {
                     var step = place as DataTypes.Directions.DirectionsBaseData;

@@ -21,6 +21,12 @@ namespace Map
         Color lineColor;
         int thickness;
 
+        public MapGrid()
+        {
+            this.InitializeComponent();
+            this.SizeChanged += MapGrid_SizeChanged;
+        }
+
         public int LineThickness
         {
             get { return this.thickness; }

@@ -14,6 +14,12 @@ namespace Map
 {
     public sealed partial class MapLog : UserControl
     {
+        public MapLog()
+        {
+            this.InitializeComponent();
+            this.SizeChanged += MapLog_SizeChanged;
+        }
+
         private void MapLog_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             LogTextbox.Width = e.NewSize.Width;

@@ -12,16 +12,12 @@ using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Navigation;
 using Windows.UI.Xaml.Shapes;
 using Utils;
-using Utils.Logging;
-using Utils.WinRT;
 using Bing.Maps;
-using Map.Controls.Primitives;
 using Map.Utils;
 using Path = Windows.UI.Xaml.Shapes.Path;
 using Point = Windows.Foundation.Point;
 using DataTypes;
 using DataTypes.Directions;
-using DataTypes.LocalSearch;
 using DataTypes.Serialization;
 
 namespace Map
@@ -119,6 +115,33 @@ namespace Map
         public MapPolyline()
         {
             this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// A route line through the locations in the given colour, solid or dashed (walking).
+        /// For each location it keeps the point (longitude, latitude) that the view bounds are
+        /// tested against, and the Mercator distance from the previous location in zoom 0
+        /// pixels, which UpdatePolylineForViewChange adds up to thin out the points.
+        /// </summary>
+        public MapPolyline(Color color, List<Bing.Maps.Location> locations, bool solidLine)
+            : this()
+        {
+            this.color = color;
+            this.locations = locations;
+            this.solidLine = solidLine;
+            this.locationPoints = new List<Point>(locations.Count);
+            this.mercatorsDeltas = new List<double>(locations.Count);
+
+            double previousX = 0, previousY = 0;
+            for (int index = 0; index < locations.Count; index++)
+            {
+                double x, y;
+                GeoMath.LatLonSpaceToMercatorSpace(locations[index].Latitude, locations[index].Longitude, 0, out x, out y);
+                this.locationPoints.Add(new Point(locations[index].Longitude, locations[index].Latitude));
+                this.mercatorsDeltas.Add(index == 0 ? 0 : Math.Sqrt(((x - previousX) * (x - previousX)) + ((y - previousY) * (y - previousY))));
+                previousX = x;
+                previousY = y;
+            }
         }
 
         public DoubleCollection CreateDashedArray()

@@ -10,7 +10,6 @@ namespace Map
     using DataTypes.MapSearch;
     using Diagnostics;
     using Model;
-    using MyLocation;
     using Platform.Configuration;
     using global::Requests;
     using global::Requests.MapSearch;

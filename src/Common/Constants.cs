@@ -71,10 +71,10 @@ namespace Map.Common
         public const string HONG_KONG_MARKET_STRING = "zh-HK";
 
         /// <summary>
-        /// Upper-case region codes approved to get China content; outside Simplified Chinese they
-        /// are left out of the region list.
+        /// Upper-case region codes approved to get China content, in the form of the region
+        /// settings ("ZH-CN"); outside Simplified Chinese they are left out of the region list.
         /// </summary>
-        public static readonly string[] CHINA_APPROVED_REGION_CODES = new string[] { "CN", "HK", "MO" };
+        public static readonly string[] CHINA_APPROVED_REGION_CODES = new string[] { "ZH-CN", "ZH-HK", "ZH-MO" };
 
         /// <summary>
         /// Caption of the settings entry that shows the ICP licence in the Chinese market.

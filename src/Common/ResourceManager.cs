@@ -1470,5 +1470,41 @@ namespace Map.Common
 
         [ResourceString]
         public string NearbyFilterOpen { get; private set; }
+
+        [ResourceString]
+        public string ConfirmSignInNo { get; private set; }
+
+        [ResourceString]
+        public string ConfirmSignInReplaceText { get; private set; }
+
+        [ResourceString]
+        public string ConfirmSignInReplaceTitle { get; private set; }
+
+        [ResourceString]
+        public string ConfirmSignInYes { get; private set; }
+
+        [ResourceString]
+        public string ManditoryUpgradeMessage { get; private set; }
+
+        [ResourceString]
+        public string SettingsFacebookButton { get; private set; }
+
+        [ResourceString]
+        public string SignInFailedOnReauthenticate { get; private set; }
+
+        [ResourceString]
+        public string StartupErrorTitle { get; private set; }
+
+        [ResourceString]
+        public string TelemetryBusinessRating { get; private set; }
+
+        [ResourceString]
+        public string TelemetryBusinessSuggest { get; private set; }
+
+        [ResourceString]
+        public string TelemetryVenueSuggest { get; private set; }
+
+        [ResourceString]
+        public string UpgradeMenuItem { get; private set; }
     }
 }

@@ -123,6 +123,31 @@ namespace Map.Controls
             Popup.IsOpen = false;
         }
 
+        /// <summary>
+        /// Runs when the popup opens: the dialog covers the window, follows its size and the app
+        /// bars, and each button closes it after running its command.
+        /// </summary>
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            OnWindowBoundsChanged();
+            model.ListenFor("WindowRect", OnWindowBoundsChanged);
+            model.ListenFor("AppBarsOpen", OnAppBarsOpenChanged);
+            foreach (var button in buttons)
+            {
+                button.Click += ButtonClicked;
+            }
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            model.StopListeningFor("WindowRect", OnWindowBoundsChanged);
+            model.StopListeningFor("AppBarsOpen", OnAppBarsOpenChanged);
+            foreach (var button in buttons)
+            {
+                button.Click -= ButtonClicked;
+            }
+        }
+
         private void ButtonClicked(object sender, RoutedEventArgs e)
         {
             Close();

@@ -218,6 +218,8 @@ namespace Map.Controls
         public DirectionsInput()
         {
             this.InitializeComponent();
+            App.Current.Model.PropertyChanged += this.model_PropertyChanged;
+            App.Current.Model.DisambiguationParameters.PropertyChanged += this.DisambiguationParameters_PropertyChanged;
         }
 
         bool ClearErrorOnChange { get; set; }

@@ -69,8 +69,8 @@ namespace Map.Controls
         /// </summary>
         private void DirectionsOptions_Loaded(object sender, RoutedEventArgs e)
         {
-            IsOptimizeForHwayEnabled = !Helper.IsNoDrivingDirectionOptForTollEnabled.Value;
-            IsOptimizeForTollEnabled = !Helper.IsNoDrivingDirectionOptForHwayEnabled.Value;
+            IsOptimizeForHwayEnabled = !Helper.IsNoDrivingDirectionOptForHwayEnabled.Value;
+            IsOptimizeForTollEnabled = !Helper.IsNoDrivingDirectionOptForTollEnabled.Value;
         }
     }
 }

@@ -385,6 +385,7 @@ namespace Map.Controls
                 switch (location.Kind)
                 {
                     case global::Utils.PlaceType.CUSTOM:
+                    case global::Utils.PlaceType.CustomLocation:
                         this.SetDragPinIconToCustomPin();
                         break;
 

@@ -13,11 +13,9 @@ using Windows.System.UserProfile;
 
 using Map.Common;
 using Map.Nearby;
-using Map.Converter;
 using DataTypes;
 using DataTypes.MapSearch;
 using Requests.MapSearch;
-using Map.CategoryGroupValueMapping;
 using Map.Utils;
 using System.Collections.Generic;
 using Bing.Maps;
@@ -29,7 +27,7 @@ namespace Map.Controls
     public sealed partial class FindInput : FlyoutPane, INotifyPropertyChanged
     {
         #region INotifyPropertyChanged Related code
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event PropertyChangedEventHandler PropertyChanged = delegate { };
         #endregion
 
         /// <summary>
@@ -55,8 +53,7 @@ namespace Map.Controls
                     core(me, e);
                 }
 
-                // PropertyChanged is invoked directly, so this throws if nothing has subscribed to
-                // the event when a registered property changes.
+                // PropertyChanged starts with an empty handler, so it can be invoked directly.
                 me.PropertyChanged(me, new PropertyChangedEventArgs(propertyName));
             };
         }
@@ -488,7 +485,7 @@ namespace Map.Controls
                 // the lookup runs again on the next access.
                 if (searchTextBox == null)
                 {
-                    searchTextBox = FindField.FindChild<TextBox>("SearchTextBox");
+                    searchTextBox = Helper.FindChild<TextBox>(FindField, "SearchTextBox");
                 }
                 return this.searchTextBox;
             }

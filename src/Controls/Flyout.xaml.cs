@@ -24,6 +24,23 @@ namespace Map.Controls
             get { return App.Current.Model; }
         }
 
+        /// <summary>
+        /// Hooks the pointer and layout handlers that Flyout_Unloaded detaches again.
+        /// </summary>
+        public Flyout()
+        {
+            this.InitializeComponent();
+
+            PointerEntered += Flyout_PointerEntered;
+            PointerExited += Flyout_PointerExited;
+            PointerPressed += Flyout_PointerPressed;
+            PointerReleased += Flyout_PointerReleased;
+            PointerMoved += Flyout_PointerMoved;
+            Tapped += Flyout_Tapped;
+            LayoutUpdated += Flyout_LayoutUpdated;
+            Unloaded += Flyout_Unloaded;
+        }
+
         #region Event subscription changes
 
         /// <summary>

@@ -32,6 +32,11 @@ namespace Map.Controls
         }
 
         /// <summary>
+        /// The pane's title, as its XAML gives it.
+        /// </summary>
+        public string Header { get; set; }
+
+        /// <summary>
         /// The flyout that has this pane as its content, or null; SettingsFlyout sets it.
         /// </summary>
         internal SettingsFlyout Owner { get; set; }

@@ -132,14 +132,18 @@ namespace Map.Controls
                 {
                     case PlaceType.Pushpin:
                         return this.PushpinTemplate;
+                    case PlaceType.Custom:
+                    case PlaceType.CustomLocation:
                     case PlaceType.CustomPin:
                         return this.CustomPinTemplate;
                     case PlaceType.Location:
                         return this.LocationPinTemplate;
+                    case PlaceType.Business:
                     case PlaceType.BusinessLocation:
                         return this.BusinessPinTemplate;
-                    // Driving camera places use DrivingPinTemplate; DirectionPinTemplate is not
+                    // Driving steps use DrivingPinTemplate; DirectionPinTemplate is not
                     // returned for any kind in this switch.
+                    case PlaceType.DrivingDirectionsData:
                     case PlaceType.RouteDrivingCamera:
                         return this.DrivingPinTemplate;
                     case PlaceType.Disambiguation:
@@ -156,22 +160,27 @@ namespace Map.Controls
                         return this.ReportProblemTemplate;
                     case PlaceType.TransitLandmark:
                         return this.TransitLandmarkPinTemplate;
+                    case PlaceType.TransitWalkData:
                     case PlaceType.RouteTransitCameraWalk:
                         return this.TransitWalkPinTemplate;
+                    case PlaceType.TransitBusData:
                     case PlaceType.RouteTransitCameraBus:
                         return this.TransitBusPinTemplate;
                     case PlaceType.RouteTransitMapSummaryPin:
                         return this.SummaryTransitPinTemplate;
+                    case PlaceType.WalkingDirectionsData:
                     case PlaceType.RouteWalkingCamera:
                         return this.WalkingPinTemplate;
                     case PlaceType.RouteWalkingMapSummaryPin:
                         return this.SummaryWalkingPinTemplate;
                     // NearbyPivotPin, TrafficIncident and ContactPin each have their own template,
                     // separate from LegalPinTemplate.
+                    case PlaceType.Pivot:
                     case PlaceType.NearbyPivotPin:
                         return this.NearbyPivotPinTemplate;
                     case PlaceType.TrafficIncident:
                         return this.TrafficIncidentPinTemplate;
+                    case PlaceType.Contact:
                     case PlaceType.ContactPin:
                         return this.ContactPinTemplate;
                     // Kinds not listed here, new enum values included, get no template and so no

@@ -38,16 +38,19 @@ namespace Map.Controls
             {
                 switch ((item as Place).Kind)
                 {
+                    case PlaceType.TransitWalkData:
                     case PlaceType.RouteTransitCameraWalk:
                         return this.PrintTransitWalkPinTemplate;
+                    case PlaceType.TransitBusData:
                     case PlaceType.RouteTransitCameraBus:
                         return this.PrintTransitBusPinTemplate;
-                    // Driving and walking route camera places share the single
-                    // PrintDirectionsTemplate.
+                    // Driving and walking steps share the single PrintDirectionsTemplate.
+                    case PlaceType.DrivingDirectionsData:
+                    case PlaceType.WalkingDirectionsData:
                     case PlaceType.RouteDrivingCamera:
                     case PlaceType.RouteWalkingCamera:
                         return this.PrintDirectionsTemplate;
-                    // Only the four route camera kinds are printed; every other kind returns null.
+                    // Only route steps are printed; every other kind returns null.
                     default:
                         return null;
                 }

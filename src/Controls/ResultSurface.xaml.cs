@@ -785,6 +785,14 @@ namespace Map.Controls
         }
 
         /// <summary>
+        /// Shows the header again for the current place, e.g. after its favorite state changed.
+        /// </summary>
+        public void RefreshHeader()
+        {
+            propertyChanged(this, new PropertyChangedEventArgs(CurrentNameName));
+        }
+
+        /// <summary>
         /// Either part can be kept, e.g. Reset(false) drops the collection but leaves the list
         /// selection.
         /// </summary>

@@ -64,7 +64,7 @@ namespace Map.Controls
                 return new SuggestionListEntry[0];
             }
 
-            IEnumerable<string> historySuggestions = this.SearchHistory.GetSearchSuggestions(queryText, maxN: maxN);
+            IEnumerable<string> historySuggestions = this.SearchHistory.GetSearchSuggestions(queryText, suggestionSize: maxN);
             return from searchSuggestion in historySuggestions
              select SearchSuggestionListEntry.FromSearchHistory(searchSuggestion);
             

@@ -21,6 +21,22 @@ namespace Map.Controls
         public TappedEventHandler Clicked;
 
         /// <summary>
+        /// Hooks the pointer handlers that TeardropPin_Unloaded detaches again.
+        /// </summary>
+        public TeardropPin()
+        {
+            this.InitializeComponent();
+
+            this.PointerEntered += TeardropPin_PointerEntered;
+            this.PointerExited += TeardropPin_PointerExited;
+            this.PointerPressed += TeardropPin_PointerPressed;
+            this.PointerReleased += TeardropPin_PointerReleased;
+            this.PointerMoved += TeardropPin_PointerMoved;
+            this.Tapped += TeardropPin_Tapped;
+            this.Unloaded += TeardropPin_Unloaded;
+        }
+
+        /// <summary>
         /// Removes the pointer and tap handlers from this control so a pin taken off the map stops
         /// swallowing input.
         /// </summary>

@@ -89,6 +89,11 @@ namespace DataTypes
         int IndexOf(Place location);
 
         /// <summary>
+        /// Puts the place in the selected set at index, in place of the one there.
+        /// </summary>
+        void Replace(Place location, int index);
+
+        /// <summary>
         /// Selects the alternative set at index.
         /// </summary>
         void SetSelectedCollectionIndex(int index);

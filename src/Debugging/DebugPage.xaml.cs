@@ -13,9 +13,6 @@ namespace Map.Debugging
     using Platform.Utilities;
     using Platform.Globalization;
     using Platform.Configuration;
-    using DataTypes.Navigation;
-    using A9VSearch;
-    using DataTypes.Cities;
     using Windows.UI.Xaml;
     using Windows.UI.Xaml.Controls;
     using Windows.UI.Xaml.Navigation;

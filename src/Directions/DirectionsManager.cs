@@ -113,6 +113,8 @@ namespace Map.Directions
             // Cancelling directions stops only the route request. Location searches keep running.
             this.Model.Activations.CancelDirections += CancelAnyDirectionsRouteRequests;
             this.Model.Activations.ClearMap += ClearDirectionsOnMap;
+            // Opening the directions blade moves the selected place (or my location) into it.
+            this.Model.Activations.ActivateDirectionsBlade += clearRoute => this.PrepareDirectionDataForDisplayInBlade(clearRoute);
 
             this.disambiguationAgent = new DisambiguationAgent(model, this);
             
@@ -2922,7 +2924,7 @@ namespace Map.Directions
 
                 // transfer the data payload
                 itemName = temp.Name;
-                gp = new GeocodePoint(temp.RoutableLatLong.Latitude, temp.RoutableLatLong.Longitude);
+                gp = new GeocodePoint((temp.RoutableLatLong ?? temp.LatLong).Latitude, (temp.RoutableLatLong ?? temp.LatLong).Longitude);
             }
             else if (this.Model.SelectedPlace is CustomLocation)
             {
@@ -2931,7 +2933,7 @@ namespace Map.Directions
 
                 // transfer the data payload
                 itemName = temp.FlyoutTitle;
-                gp = new GeocodePoint(temp.RoutableLatLong.Latitude, temp.RoutableLatLong.Longitude);
+                gp = new GeocodePoint((temp.RoutableLatLong ?? temp.LatLong).Latitude, (temp.RoutableLatLong ?? temp.LatLong).Longitude);
             }
             else if (this.Model.SelectedPlace is VenueItemData)
             {
@@ -2940,7 +2942,7 @@ namespace Map.Directions
 
                 // transfer the data payload
                 itemName = temp.Name;
-                gp = new GeocodePoint(temp.RoutableLatLong.Latitude, temp.RoutableLatLong.Longitude);
+                gp = new GeocodePoint((temp.RoutableLatLong ?? temp.LatLong).Latitude, (temp.RoutableLatLong ?? temp.LatLong).Longitude);
 
                 // A venue that has an address is treated as a business, so its name, address and
                 // phone number travel with it.
@@ -2957,7 +2959,7 @@ namespace Map.Directions
             {
                 TransitLandmarkData temp = this.Model.SelectedPlace as TransitLandmarkData;
                 itemName = temp.Name;
-                gp = new GeocodePoint(temp.RoutableLatLong.Latitude, temp.RoutableLatLong.Longitude);
+                gp = new GeocodePoint((temp.RoutableLatLong ?? temp.LatLong).Latitude, (temp.RoutableLatLong ?? temp.LatLong).Longitude);
             }
             else
             {

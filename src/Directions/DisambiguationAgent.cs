@@ -13,7 +13,6 @@ using Bing.Maps;
 using Utils;
 
 using Map.Diagnostics;
-using Map.Persistence;
 using Map.Requests;
 using Map.Search;
 using Map.Utils;

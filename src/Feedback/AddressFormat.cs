@@ -11,7 +11,6 @@ using Map.Search;
 using Windows.Data.Json;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Map.Utilities;
 using Windows.Globalization;
 
 

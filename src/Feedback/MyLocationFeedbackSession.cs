@@ -1,5 +1,4 @@
 using DataTypes;
-using Map.Bootstrap;
 using Map.Diagnostics;
 using Map.MapControl;
 using Map.Requests;

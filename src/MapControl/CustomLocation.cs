@@ -10,7 +10,6 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Input;
 using DataTypes;
 using Map.Common;
-using Map.MapApp.Instrumentation;
 using DataTypes.Favorites;
 using Map.Model;
 using DataTypes.MapSearch;
@@ -314,7 +313,7 @@ namespace Map.MapControl
         /// </summary>
         private async void GetName(IResultCollection collection, int replaceIndex = -1)
         {
-            ReverseGeocodingResult r = await Helper.ReverseGeocoding(this.LatLong.Latitude, this.LatLong.Longitude);
+            ReverseGeocodingResult r = await Helper.ReverseGeocoding(this.LatLong.Latitude, this.LatLong.Longitude, false);
             this.IsLocating = false;
             if (String.IsNullOrWhiteSpace(r.Address))
             {

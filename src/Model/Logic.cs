@@ -8,7 +8,6 @@ namespace Map.Model
     using Windows.Storage;
 
     using DataTypes;
-    using DataTypes.Designer;
     using DataTypes.Directions;
     using DataTypes.MapSearch;
     using DataTypes.Suggests;
@@ -195,7 +194,7 @@ namespace Map.Model
                 result = collection.Peek();
                 // Only the top of the stack is written to the file. The setting stores the file
                 // name, and it is set to null when the stack empties so no stale file is reloaded.
-                string json = result.Serialize().Stringify();
+                string json = ((ResultCollection)result).Serialize().Stringify();
                 Helper.WriteFile("Last_Result.json", json);
                 ApplicationData.Current.LocalSettings.Values["Last_Result"] = "Last_Result.json";
             }

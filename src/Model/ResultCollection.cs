@@ -1,6 +1,5 @@
 using Bing.Maps;
 using DataTypes;
-using DataTypes.Deserialization;
 using DataTypes.Directions;
 using DataTypes.MapSearch;
 using DataTypes.Serialization;

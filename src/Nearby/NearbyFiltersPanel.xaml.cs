@@ -127,7 +127,7 @@ namespace Map.Nearby
             set { SetValue(IsOpenNowEnabledProperty, value); }
         }
 
-        private bool IsOpenNowChecked
+        public bool IsOpenNowChecked
         {
             get { return (bool)GetValue(IsOpenNowCheckedProperty); }
             set { SetValue(IsOpenNowCheckedProperty, value); }

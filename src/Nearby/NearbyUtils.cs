@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Map.Common;
+using Map.Utils;
 using Platform.Configuration;
 
 namespace Map.Nearby

@@ -12,7 +12,6 @@ using Map.Utils;
 
 using Utils;
 
-using Map.Localization;
 
 namespace Map.Nearby
 {

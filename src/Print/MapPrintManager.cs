@@ -9,11 +9,7 @@ namespace Map.Print
     using Controls;
     using DataTypes;
     using DataTypes.Directions;
-    using DataTypes.DirectionsItinerary;
     using DataTypes.MapSearch;
-    using DataTypes.TransitData;
-    using DataTypes.WeatherData;
-    using LocalSearch.Search.DataContract;
     using MapControl;
     using Utils;
     using global::Utils;

@@ -4,7 +4,6 @@ using System.Linq;
 using DataTypes;
 using Map.Contacts;
 using Map.Common;
-using Map.Pages;
 using Utils;
 using Windows.Foundation;
 using Windows.UI.Xaml;

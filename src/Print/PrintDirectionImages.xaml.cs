@@ -19,7 +19,7 @@ using Windows.Foundation;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Markup;
-using GeoMath = Map.Utils.GeoMath;
+using GeoMath = Map.GeoMath;
 
 #endregion
 

@@ -31,8 +31,6 @@ namespace Map.Print
     using Map.Model;
     using Map.Requests;
     using Map.Utils;
-    using XML;
-    using VenueFlyoutStyle = Map.Utils.VenueMapsHelper.VenueFlyoutStyle;
 
     /// <summary>
     /// Generate Print item content
@@ -288,7 +286,7 @@ namespace Map.Print
             // GetRunningPreviewAction before rendering the page. Run it only after the item
             // setters, because the pins and centre are read from whichever items are set at that
             // moment.
-            this.runningPreviewAction = AsyncInfo.Run(async (cancellationToken) =>
+            this.runningPreviewAction = System.Runtime.InteropServices.WindowsRuntime.AsyncInfo.Run(async (cancellationToken) =>
             {
                 List<StaticImageRequestPushpin> pushpins = new List<StaticImageRequestPushpin>();
                 StaticImageRequestPushpin pushpin = null;

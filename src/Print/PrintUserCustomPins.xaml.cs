@@ -148,7 +148,7 @@ namespace Map.Print
 
                 // The address line is shown only when there is an address and the current location
                 // lies within the present bounding box.
-                if (!mePoiAddress.IsNullOrEmpty() && myLocation.CheckIfLocationIsWithinCurrentBoundBox())
+                if (!mePoiAddress.IsNullOrEmpty() && Helper.CheckIfLocationIsWithinCurrentBoundBox(myLocation))
                 {
                     this.MyLocationAddress.Text = string.Format(CultureInfo.CurrentCulture, ResourceManager.Instance.StringOrderFormat, ResourceManager.Instance.CurrentLocation, ResourceManager.Instance.ColonSeparator, mePoiAddress);
                 }

@@ -138,12 +138,12 @@ namespace Map.Print
                         staticImagePushPinPositions.AddRange(customPushpins);
                     }
 
-                    MapType mapStyle = this.mapStyle.ForwardBirdseyeMapType();
+                    MapType mapStyle = Helper.ForwardBirdseyeMapType(this.mapStyle);
                     await
                         StaticImageRequest.GetStaticMapImage(
                             new GeoCoordinates(centerPoint.Latitude, centerPoint.Longitude), MapImage, mapStyle,
                             trafficShowing,
-                            zoomLevel, staticImagePushPinPositions, entityCollection: null, venueUrl: venueUrl);
+                            zoomLevel, staticImagePushPinPositions, waypoints: null, venuemap: venueUrl);
                 });
         }
 

@@ -265,7 +265,7 @@ namespace Map.Requests
                         // The response is copied into a seekable in-memory stream and rewound to
                         // the start before BitmapImage reads it.
                         Windows.Storage.Streams.InMemoryRandomAccessStream randomAccessStream = new Windows.Storage.Streams.InMemoryRandomAccessStream();
-                        await stream.AsInputStream().CopyAsync(randomAccessStream);
+                        await Windows.Storage.Streams.RandomAccessStream.CopyAsync(stream.AsInputStream(), randomAccessStream);
                         randomAccessStream.Seek(0);
                         var imageSource = new Windows.UI.Xaml.Media.Imaging.BitmapImage();
                         imageSource.SetSource(randomAccessStream);

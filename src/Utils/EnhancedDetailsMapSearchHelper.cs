@@ -193,7 +193,7 @@ namespace Map.Utils
 
                     break;
 
-                case PlaceType.Venue:
+                case PlaceType.VenueItem:
                     VenueItemData currentVenueData = SelectedPlace as VenueItemData;
                     if (currentVenueData != null)
                     {

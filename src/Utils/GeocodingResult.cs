@@ -1,4 +1,3 @@
-using Map.Geolocation;
 using Map.Requests;
 using Map.Search;
 

@@ -662,6 +662,15 @@ namespace Map.Utils
         }
 
         /// <summary>
+        /// Retrieves the center of the current map view
+        /// </summary>
+        /// <returns>Location</returns>
+        public static Location GetCenterPoint()
+        {
+            return App.Current.Model.HighFrequencyModel.MapCenter;
+        }
+
+        /// <summary>
         /// Retrieves a string value from the dictionary key using the current market and locale
         /// </summary>
         /// <param name="name">Key to retrieve string for</param>

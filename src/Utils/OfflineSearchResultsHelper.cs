@@ -2,7 +2,6 @@ namespace Map.Utils
 {
 using Bing.Maps;
 using DataTypes;
-using Map.Telemetry;
 using Platform;
 
     /// <summary>

@@ -107,7 +107,7 @@ namespace Map.Utils
                 return;
             }
 
-            MapViewState state = Model.MapViewState;
+            Bing.Maps.MapType state = Model.MapViewState;
         } //ResultStack_CollectionChanged
 
         public void SetModel(AppPageModel model)

@@ -1,0 +1,11 @@
+namespace Map.Utils.Converters
+{
+    /// <summary>
+    /// The contrast a ContrastUriConverter is set to.
+    /// </summary>
+    public enum ContrastUriConverterType
+    {
+        High,
+        Default
+    }
+}

@@ -1,0 +1,9 @@
+namespace Map
+{
+    /// <summary>
+    /// The XAML type information registers it; no view of the app uses it.
+    /// </summary>
+    public sealed class VenueSummaryStringConverter
+    {
+    }
+}
