@@ -50,11 +50,9 @@ namespace Map
             string parameterString = parameter as string;
             if (parameterString != null)
             {
-                // Enum.Parse is case-sensitive here and throws ArgumentException if the text names
-                // no DistanceUnit member. The parameter must therefore match the member spelling,
-                // which Convert compares in lower case ("mi", "km"), so one parameter string
-                // cannot satisfy both directions unless the members are spelled that way.
-                DistanceUnit distanceUnit = (DistanceUnit)Enum.Parse(typeof(DistanceUnit), parameterString.ToString());
+                // Enum.Parse ignores case, so the lower-case parameter that Convert compares
+                // ("mi", "km") names the member here too; any other text throws ArgumentException.
+                DistanceUnit distanceUnit = (DistanceUnit)Enum.Parse(typeof(DistanceUnit), parameterString.ToString(), true);
                 // The unboxing cast requires a bool; a null value from a three-state toggle would
                 // throw NullReferenceException.
                 if ((bool)(value))

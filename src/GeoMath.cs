@@ -404,9 +404,9 @@ namespace Map
                 double alpha = (cosTu1 * cosTu2 * sinL) / sinSigma;
                 cosSqAlpha = 1 - (alpha * alpha);
                 cos2SigmaM = cosSigma - (2 * sinTu1 * sinTu2 / cosSqAlpha);
-                // When both points lie on the equator cosSqAlpha is 0 and the division blows up,
-                // so the term is set to 0.
-                if (cos2SigmaM < -1e+34 || cos2SigmaM > 1e+34)
+                // When both points lie on the equator cosSqAlpha is 0 and the division gives NaN
+                // (0/0) or blows up, so the term is set to 0.
+                if (double.IsNaN(cos2SigmaM) || cos2SigmaM < -1e+34 || cos2SigmaM > 1e+34)
                 {
                     cos2SigmaM = 0;
                 }
