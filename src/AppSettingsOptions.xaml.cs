@@ -96,7 +96,7 @@ namespace Map
         /// Property backer
         /// </summary>
         public static DependencyProperty ShowClearHistoryConfirmationProperty =
-            DependencyProperty.Register("ShowClearHistoryConfirmation", typeof(bool), typeof(AppSettingsOptions), new PropertyMetadata(null, SignalPropertyChange("ShowClearHistoryConfirmation")));
+            DependencyProperty.Register("ShowClearHistoryConfirmation", typeof(bool), typeof(AppSettingsOptions), new PropertyMetadata(false, SignalPropertyChange("ShowClearHistoryConfirmation")));
 
         /// <summary>
         /// Gets or sets whether the search history cleared confirmation is shown
@@ -111,7 +111,7 @@ namespace Map
         /// Property backer
         /// </summary>
         public static DependencyProperty ShowClearHistoryLocationConfirmationProperty =
-            DependencyProperty.Register("ShowClearLocationHistoryConfirmation", typeof(bool), typeof(AppSettingsOptions), new PropertyMetadata(null, SignalPropertyChange("ShowClearLocationHistoryConfirmation")));
+            DependencyProperty.Register("ShowClearLocationHistoryConfirmation", typeof(bool), typeof(AppSettingsOptions), new PropertyMetadata(false, SignalPropertyChange("ShowClearLocationHistoryConfirmation")));
 
         /// <summary>
         /// Gets or sets whether the location history cleared confirmation is shown

@@ -459,7 +459,7 @@ namespace Map
             DirectionsButton.SetValue(AutomationProperties.AcceleratorKeyProperty, string.Format("{0} + {1}", VirtualKey.Control.ToString(), VirtualKey.D.ToString()));
             ZoomInButton.SetValue(AutomationProperties.AcceleratorKeyProperty, string.Format("{0} + {1}", VirtualKey.Control.ToString(), VirtualKey.Add.ToString()));
             ZoomOutButton.SetValue(AutomationProperties.AcceleratorKeyProperty, string.Format("{0} + {1}", VirtualKey.Control.ToString(), VirtualKey.Subtract.ToString()));
-            PinToStartCmdButton.SetValue(AutomationProperties.AcceleratorKeyProperty, string.Format("{0} + {1}", VirtualKey.Control.ToString(), VirtualKey.Z.ToString()));
+            PinToStartCmdButton.SetValue(AutomationProperties.AcceleratorKeyProperty, string.Format("{0} + {1}", VirtualKey.Control.ToString(), VirtualKey.S.ToString()));
 
             #endregion
 

@@ -70,17 +70,6 @@ namespace Map
 			Application.Current.Exit();
 		}
 
-		public async void LocationNonCompliedCallback()
-		{
-			// Location tracking stops before the block message appears, so no more location
-			// updates arrive while the dialog is open.
-			UnregisterLocationManager();
-
-			var messageDialog = new MessageDialog(Common.ResourceManager.Instance.GeoBlockMessage);
-			messageDialog.Commands.Add(new UICommand(Common.ResourceManager.Instance.GeoBlockExitButton));
-			await messageDialog.ShowAsync();
-		}
-
 		/// <summary>
 		/// Refresh the map, essentially causing it to reload around its current viewport. This is invoked
 		/// when country or some other map setting changes in order to load data that was not previously loaded.

@@ -128,6 +128,8 @@ namespace Map
             this.PointerMoved += this.MainPage_PointerMoved;
             this.model.FavoritesPageModel.PropertyChanged += this.FavoritesModel_PropertyChanged;
             this.model.ListenFor("CurrentResults", this.CurrentResultsChanged);
+            this.model.ListenFor("TypeToSearchActive", this.UpdateActivateOnKeyboardInput);
+            this.model.ListenFor("ShowResultStack", () => this.resultSurface.Get());
 
             foreach (UIElement panel in new UIElement[] { this.ZoomPanel, this.RotPanel })
             {
@@ -148,7 +150,7 @@ namespace Map
             activations.ActivateFeedbackBlade += () => this.OnAppSettingsFeedbackCmd(null);
             activations.ActivateNearbyFilterBlade += this.ActivateNearbyFilters;
             activations.ActivateNearbyFilteredSearch += this.ExecuteFilteredNearbySearch;
-            activations.ActivateTuneSuggestions += () => this.ResultSurface.IsTuneSuggestsMode = true;
+            activations.ActivateTuneSuggestions += () => this.ResultSurface.ShowTuneSuggestionsControls();
             activations.ProcessNearbyResult += this.ProcessNearbyResult;
             activations.RefreshResultSurfaceHeader += this.RefreshResultSurfaceHeader;
             activations.SetFocusOnFlyout += this.MapContainer.SetFocusOnFlyout;
@@ -316,7 +318,8 @@ namespace Map
 
         /// <summary>
         /// Binds the result surface, once it is created, to the result stacks, the shown results,
-        /// the selection and the details state of the model, and gives it its templates.
+        /// the selection and the details state of the model, shows it while there are results,
+        /// and gives it its templates.
         /// </summary>
         private void InitResultSurface()
         {
@@ -325,6 +328,7 @@ namespace Map
             global::Utils.Extensions.BindingHelper(this.ResultSurface, ResultSurface.CurrentResultsProperty, "CurrentResults", BindingMode.OneWay);
             global::Utils.Extensions.BindingHelper(this.ResultSurface, ResultSurface.SelectedPlaceProperty, "SelectedPlace", BindingMode.TwoWay);
             global::Utils.Extensions.BindingHelper(this.ResultSurface, ResultSurface.IsShowingPlaceDetailProperty, "ShowDetails", BindingMode.TwoWay);
+            this.ResultSurface.SetBinding(UIElement.VisibilityProperty, new Binding { Path = new PropertyPath("ShowResultStack"), Converter = new BoolToVisibilityConverter() });
             this.ResultSurface.ItemTemplateSelector = this.listTemplateSelector.Value;
             this.ResultSurface.DetailTemplateSelector = this.detailTemplateSelector.Value;
             this.ResultSurface.PlaceDetailTemplateSelector = this.placeDetailTemplateSelector.Value;

@@ -60,7 +60,7 @@ namespace Map
                 // Show Route end in map flyout if an item point can be "To"
                 if ((item.Kind == PlaceType.CurrentLocation) || (item.Kind == PlaceType.Directions) || (item.Kind == PlaceType.WAADDirections) ||
                         (item.Kind == PlaceType.Landmark) || (item.Kind == PlaceType.Location) || (item.Kind == PlaceType.VenueItem) ||
-                        (item.Kind == PlaceType.LocationContact) || (item.Kind == PlaceType.Venue) || (item.Kind == PlaceType.Business) ||
+                        (item.Kind == PlaceType.LocationContact) || (item.Kind == PlaceType.VENUE_DATA) || (item.Kind == PlaceType.Business) ||
                         (item.Kind == PlaceType.DirectionsStop) || (item.Kind == PlaceType.VehicleSpots))
                 {
                     if (item.DirectionsCommand == null)
@@ -717,6 +717,7 @@ namespace Map
 
             // Step 3: Create a View Model and setup the Flyout commands
             model.CustomPinPressedEvent = DragPinFromMap;
+            model.CancelMovePinHandler = MovePinCancel;
 
             this.MapContainer.PlaceTemplateSelector = pinTemplateSelector.Value;
             this.MapContainer.FlyoutTemplateSelector = flyoutTemplateSelector.Value;
@@ -746,6 +747,7 @@ namespace Map
 
             // Initialize venue interior maps
             MapContainer.VenueMapsHelper.Initialize(this.Map);
+            MapContainer.VenueMapsHelper.SetModel(model);
 
             MapContainer.DirectionsManager.Initialize(model, this.MapContainer);
 

@@ -15,8 +15,10 @@ namespace Map
     using System.Diagnostics.CodeAnalysis;
     using System.Globalization;
     using System.IO;
+    using System.Linq;
     using System.Runtime.Serialization.Json;
     using Utils;
+    using Windows.Data.Json;
     using Windows.Devices.Geolocation;
     using Windows.Devices.Input;
     using Windows.Networking.Connectivity;
@@ -75,12 +77,11 @@ namespace Map
         }
 
         /// <summary>
-        /// Reopens the file saved for the current layout, desktop or mobile. A missing file or
-        /// unreadable content is ignored silently, and the app starts without it. A stream that
-        /// does not deserialize to a FileModel is skipped.
+        /// Reopens the last result list saved on the app's last run.
         /// </summary>
         async void LoadLastFile()
         {
+            this.LoadLastResultAsync();
 #if false // FileModel, the file menu and the app data settings file belong to another version of the app.
             string fileName = Utilities.IsDesktopXaml() ? AppDataSettingsFile.DesktopLastFile : AppDataSettingsFile.MobileLastFile;
             var localFolder = ApplicationData.Current.LocalFolder;
@@ -103,6 +104,92 @@ namespace Map
             }
 #endif
         }
+
+        #region Last result
+        /// <summary>
+        /// Restores the last saved result collection from its file and shows it on the map.
+        /// </summary>
+        private async void LoadLastResultAsync()
+        {
+            model.LastSavedFile = ApplicationData.Current.LocalSettings.Values["Last_Result"] as string;
+            ResultCollection results = new ResultCollection(ResultCollectionType.Unknown);
+            // With no saved file name nothing is restored, and the loading flags stay as they
+            // were.
+            if (model.LastSavedFile == null)
+            {
+                return;
+            }
+
+            // These flags are set before the read and are not reset on the early returns below.
+            // ShouldChangeMapView being false is what is passed to ProcessDirectionResults for
+            // directions and transit.
+            App.LoadingFromFile = true;
+            App.ShouldChangeMapView = false;
+            string content = await Helper.ReadFile(model.LastSavedFile, false);
+            if (content == null)
+            {
+                return;
+            }
+
+            JsonObject json = null;
+            try
+            {
+                json = JsonObject.Parse(content);
+            }
+            catch (Exception)
+            {
+                // A file that no longer parses clears the setting so later launches stop retrying
+                // it. The method then goes on with the empty Unknown collection created above,
+                // which reaches the default branch.
+                ApplicationData.Current.LocalSettings.Values["Last_Result"] = null;
+            }
+
+            if (json != null)
+            {
+                results = (ResultCollection)results.Deserialize(json);
+                // The cast assumes LAST_SELECTED_ITEM was saved together with Last_Result. Without
+                // it the unboxing throws. Indexes outside 0..Count-1, such as -1 for "none
+                // selected", leave LastItemSelected unset.
+                int lastSelected = (int)ApplicationData.Current.LocalSettings.Values[Constants.LAST_SELECTED_ITEM];
+                if (lastSelected > -1 && lastSelected < results.Count)
+                {
+                    results.LastItemSelected = results[lastSelected];
+                }
+            }
+
+            if (results == null)
+            {
+                return;
+            }
+
+            switch (results.ResultKind)
+            {
+                case ResultCollectionType.Directions:
+                case ResultCollectionType.Transit:
+                    MapContainer.DirectionsManager.ProcessDirectionResults(results, App.ShouldChangeMapView);
+                    break;
+                case ResultCollectionType.Venue:
+                    // Venue results are not pushed as a list. The saved venue id is reopened as
+                    // the active venue map.
+                    Map.VenueManager.ActiveVenue = await Map.VenueManager.CreateVenueMapAsync(results.VenueId);
+                    break;
+                case ResultCollectionType.Search:
+                case ResultCollectionType.Business:
+                    // Last() throws on an empty collection, so a saved Search or Business result
+                    // must hold at least one place. Only the final place gets the directions
+                    // command.
+                    var lastPlace = results.Last();
+                    var directionsCommand = new global::Utils.CommandObject(param => model.Activations.ActivateDirectionsBlade(true));
+                    directionsCommand.Caption = ResourceManager.Instance.DirectionsFlyOutButton;
+                    lastPlace.DirectionsCommand = directionsCommand;
+                    PushResults(ref results);
+                    break;
+                default:
+                    PushResults(ref results);
+                    break;
+            }
+        }
+        #endregion
 
         /// <summary>
         /// Pushing a new result set tags it with the current query and clears the forward history.
@@ -319,6 +406,7 @@ namespace Map
 
         async void ShowFailureMessage()
         {
+            this.LocationNonCompliedCallback();
 #if false // The program type, the model's Config and ShowMessage belong to another version of the app.
             bool showExperimentalTestFailure = this.model.AppRegion.IsDesktop &&
                                                this.model.AppRegion.Type != ProgramType.Metro &&
@@ -328,6 +416,17 @@ namespace Map
                 await this.model.ShowMessage("https://bing.com/maps/experimentaltestfailure", true);
             }
 #endif
+        }
+
+        public async void LocationNonCompliedCallback()
+        {
+            // Location tracking stops before the block message appears, so no more location
+            // updates arrive while the dialog is open.
+            UnregisterLocationManager();
+
+            var messageDialog = new MessageDialog(Common.ResourceManager.Instance.GeoBlockMessage);
+            messageDialog.Commands.Add(new UICommand(Common.ResourceManager.Instance.GeoBlockExitButton));
+            await messageDialog.ShowAsync();
         }
 
         /// <summary>

@@ -69,8 +69,7 @@ namespace Map
             {
                 foreach (var handler in error.Handlers)
                 {
-                    var button = new Button { Content = handler.Caption, Margin = new Thickness(0, 0, 10, 0) };
-                    button.Click += (sender, e) => handler.OnErrorClickEvent(sender, error);
+                    var button = new ErrorButton { Content = handler.Caption, Margin = new Thickness(0, 0, 10, 0), Error = error, Handler = handler };
                     this.ButtonsPanel.Children.Add(button);
                 }
             }

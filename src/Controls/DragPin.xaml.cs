@@ -384,12 +384,12 @@ namespace Map.Controls
             {
                 switch (location.Kind)
                 {
-                    case global::Utils.PlaceType.CUSTOM:
+                    case global::Utils.PlaceType.Custom:
                     case global::Utils.PlaceType.CustomLocation:
                         this.SetDragPinIconToCustomPin();
                         break;
 
-                    case global::Utils.PlaceType.ME:
+                    case global::Utils.PlaceType.PLACE_MYLOC:
                         this.SetDragPinIconToMePoi();
                         break;
                 }

@@ -8,8 +8,8 @@ namespace Map.Controls
     public class FeedbackMapPlaceTemplateSelector : DataTemplateSelector
     {
         /// <summary>
-        /// Only Place items of kind Feedback get a template; anything else returns null and uses
-        /// the default.
+        /// Only the feedback pins get a template; anything else returns null and uses the
+        /// default.
         /// </summary>
         protected override DataTemplate SelectTemplateCore(object item, DependencyObject container)
         {
@@ -20,7 +20,13 @@ namespace Map.Controls
 
             switch (placeType)
             {
-                case PlaceType.Feedback:
+                // The kinds the feedback sessions give their pins, and Location for a dropped pin.
+                case PlaceType.Business:
+                case PlaceType.CurrentLocation:
+                case PlaceType.MapView:
+                case PlaceType.SearchResult:
+                case PlaceType.Undefined:
+                case PlaceType.Location:
                     // Null if the template was never set in XAML.
                     return TeardropPinTemplate;
 

@@ -372,12 +372,8 @@ namespace Map.Controls
 
 
 
-        /// <summary>
-        /// The default value is null for a bool property, so reading IsFindMode before IsNearbyMode
-        /// is set casts null to bool.
-        /// </summary>
         public static readonly DependencyProperty IsFindModeProperty = DependencyProperty.Register(
-            "IsFindMode", typeof(bool), typeof(FindInput), new PropertyMetadata(null, SignalPropertyChange("IsFindMode")));
+            "IsFindMode", typeof(bool), typeof(FindInput), new PropertyMetadata(false, SignalPropertyChange("IsFindMode")));
         public bool IsFindMode
         {
             get
@@ -387,7 +383,7 @@ namespace Map.Controls
         }
 
         public static readonly DependencyProperty IsNearbyModeProperty = DependencyProperty.Register(
-            "IsNearbyMode", typeof(bool), typeof(FindInput), new PropertyMetadata(null, SignalPropertyChange("IsNearbyMode")));
+            "IsNearbyMode", typeof(bool), typeof(FindInput), new PropertyMetadata(false, SignalPropertyChange("IsNearbyMode")));
         public bool IsNearbyMode
         {
             get

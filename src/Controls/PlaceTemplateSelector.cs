@@ -148,16 +148,21 @@ namespace Map.Controls
                         return this.DrivingPinTemplate;
                     case PlaceType.Disambiguation:
                         return this.DisambiguationPinTemplate;
+                    case PlaceType.VENUE_DATA:
                     case PlaceType.VenueMapSummaryPin:
                         return this.VenueSummaryTemplate;
+                    case PlaceType.VenueItem:
                     case PlaceType.VenueMapListItemPin:
                         return this.VenueItemPinTemplate;
                     case PlaceType.RouteDrivingMapSummaryPin:
                         return this.SummaryDrivingPinTemplate;
+                    case PlaceType.LegalInfoPin:
                     case PlaceType.LegalCameraPin:
                         return this.LegalPinTemplate;
+                    case PlaceType.SearchResultsFeedback:
                     case PlaceType.ReportIssue:
                         return this.ReportProblemTemplate;
+                    case PlaceType.TransitStation:
                     case PlaceType.TransitLandmark:
                         return this.TransitLandmarkPinTemplate;
                     case PlaceType.TransitWalkData:

@@ -1313,7 +1313,7 @@ namespace Map.Controls
             this.FilterItemControl.AlwaysHideOnSelection = hide;
         }
 
-        private void ShowTuneSuggestionsControls()
+        internal void ShowTuneSuggestionsControls()
         {
             // Tune-suggestion editing is offered only for the "TOP_CATEGORY_FORYOU" nearby list.
             if (this.CurrentResult == null ||

@@ -41,7 +41,7 @@ namespace Map.Model
             // model comes from the subscriptions registered below.
             this.target = target;
 
-            this.target.ListenFor("MapReady",
+            Action updateReadyToSearch =
                 () =>
                 {
                     // ReadyToSearch is set only once all three flags are true, so it does not
@@ -52,7 +52,10 @@ namespace Map.Model
                     {
                         this.target.ReadyToSearch = true; // Will let the UI enable
                     }
-                });
+                };
+            this.target.ListenFor("MapReady", updateReadyToSearch);
+            this.target.ListenFor("GeoBlockDone", updateReadyToSearch);
+            this.target.ListenFor("PlatformLoaded", updateReadyToSearch);
 
             // When the collection object is replaced, the handlers move from the old instance to
             // the new one, so the count is not observed on both or on neither.

@@ -213,7 +213,7 @@ namespace Map.Print
                 printSearchDetails.KickOffAsyncActions();
                 this.printPages.Add(printSearchDetails);
             }
-            else if (this.pageModel.SelectedPlace.Kind == PlaceType.Favorites)
+            else if (this.pageModel.SelectedPlace.Kind == PlaceType.Location)
             {
                 PrintSearchDetails printSearchDetails = new PrintSearchDetails(this.pageModel, contentWidth, contentHeight, myLocation)
                 {
@@ -223,7 +223,7 @@ namespace Map.Print
                 printSearchDetails.KickOffAsyncActions();
                 this.printPages.Add(printSearchDetails);
             }
-            else if (this.pageModel.SelectedPlace.Kind == PlaceType.UserData && this.pageModel.SelectedPlace.LatLong != null)
+            else if (this.pageModel.SelectedPlace.Kind == PlaceType.CustomLocation && this.pageModel.SelectedPlace.LatLong != null)
             {
                 PrintSearchDetails printSearchDetails = new PrintSearchDetails(this.pageModel, contentWidth, contentHeight, myLocation)
                 {
@@ -451,9 +451,9 @@ namespace Map.Print
                         }
                     }
 
-                    // Only step items (transit, walk, flight, car, bike, drive) are passed on, so
+                    // Only step items (transit bus, transit walk, driving, walking) are passed on, so
                     // headers and other items in the results are left out of the detail pages.
-                    var printDirectionsResults = PrintDirectionDetails.GeneratePages(pageDescription.PageSize.Width, pageDescription.PageSize.Height, this.PrintTemplateSelector, this.pageModel.CurrentResults.Where(item => item.Kind == PlaceType.PublicTransit || item.Kind == PlaceType.Walk || item.Kind == PlaceType.Flight || item.Kind == PlaceType.AutoMobile || item.Kind == PlaceType.Bike || item.Kind == PlaceType.Drive).ToList());
+                    var printDirectionsResults = PrintDirectionDetails.GeneratePages(pageDescription.PageSize.Width, pageDescription.PageSize.Height, this.PrintTemplateSelector, this.pageModel.CurrentResults.Where(item => item.Kind == PlaceType.TransitBusData || item.Kind == PlaceType.TransitWalkData || item.Kind == PlaceType.DrivingDirectionsData || item.Kind == PlaceType.WalkingDirectionsData).ToList());
                     // Direction detail pages go in front of everything already added, so the route
                     // image page added above ends up after the step-by-step pages.
                     this.printPages.InsertRange(0, printDirectionsResults);

@@ -103,16 +103,16 @@ namespace Map.Print
             // title is measured while still collapsed, so its measured height may be zero here.
             double printWindowHeight = printableAreaHeight - (this.Header.DesiredSize.Height + this.PrintSearchResultsText.DesiredSize.Height);
             // The ratio is taken from all places, before the list is cut to 25 and filtered to
-            // PoiResult items, so the split can differ from what is actually shown.
+            // custom pins, so the split can differ from what is actually shown.
             double searchResultsRatio = GetMapImageSizeRatio(entityItems.Count());
             if (showImage)
             {
                 this.MapImageBorder.Visibility = Visibility.Visible;
 
-                // Only the first 25 places are taken, and then only PoiResult ones, so pin numbers
+                // Only the first 25 places are taken, and then only custom pins, so pin numbers
                 // follow the order of the kept items. The list below uses the same query, which
                 // keeps each label in step with its row.
-                this.SetCustomPushPins(entityItems.Take(25).Where(item => item.Kind == PlaceType.PoiResult));
+                this.SetCustomPushPins(entityItems.Take(25).Where(item => item.Kind == PlaceType.CustomLocation));
 
                 // assign new values for center point and zoomlevel as per print rect
                 this.centerPoint = center;
@@ -172,7 +172,7 @@ namespace Map.Print
             {
                 this.LocationItemListView.Visibility = Visibility.Visible;
                 this.PrintSearchResultsText.Visibility = Visibility.Visible;
-                this.LocationItemListView.ItemsSource = entityItems.Take(25).Where(item => item.Kind == PlaceType.PoiResult);
+                this.LocationItemListView.ItemsSource = entityItems.Take(25).Where(item => item.Kind == PlaceType.CustomLocation);
                 this.PrintSearchResultsText.Text = string.Format(CultureInfo.CurrentCulture, ResourceManager.Instance.PrintPins);
 
                 double printListHeight = printWindowHeight;

@@ -253,7 +253,7 @@ namespace Map.Utils
                         Utils.InstrumentationHelperFunctions.Instrument_ZoomInAfterSearch_Initialize();
                         Utils.InstrumentationHelperFunctions.Instrument_ZoomOutAfterSearch_Initialize();
 
-                        Map.Model.ResultCollection collection = new Map.Model.ResultCollection(DataTypes.ResultCollectionType.MapSearchType)
+                        Map.Model.ResultCollection collection = new Map.Model.ResultCollection(DataTypes.ResultCollectionType.Location)
                         {
                             Name = Map.Common.ResourceManager.Instance.ListSearchHeader + System.Environment.NewLine + this.Request.Name,
                             Query = this.Request.Name

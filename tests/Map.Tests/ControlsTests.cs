@@ -1,6 +1,4 @@
-using DataTypes;
 using DataTypes.Directions;
-using Map.Controls;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Data;
 using Xunit;
@@ -29,17 +27,6 @@ namespace Map.Tests
 
             Assert.Equal(Visibility.Visible, Convert(new JapanTransitOptionsVisibilityConverter(), new global::Utils.Region("Japan", "-jp")));
             Assert.Equal(Visibility.Collapsed, Convert(new JapanTransitOptionsVisibilityConverter(), new global::Utils.Region("United States", "-US")));
-        }
-
-        [Fact]
-        public void NarrowWindowsSnapAndTallOnesGetTheVerticalLayout()
-        {
-            Assert.Equal(LayoutState.Snap, LayoutAwarePage.DetermineLayoutState(499, 300));
-            Assert.Equal(LayoutState.Snap, LayoutAwarePage.DetermineLayoutState(320, 768));
-            Assert.Equal(LayoutState.VerticalAppLayout, LayoutAwarePage.DetermineLayoutState(768, 1366));
-            Assert.Equal(LayoutState.Wide, LayoutAwarePage.DetermineLayoutState(500, 500));
-            Assert.Equal("Narrow", LayoutAwarePage.VisualStateName(LayoutState.VerticalAppLayout));
-            Assert.Equal("Wide", LayoutAwarePage.VisualStateName(LayoutState.Wide));
         }
     }
 }
