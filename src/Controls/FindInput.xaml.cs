@@ -202,7 +202,7 @@ namespace Map.Controls
                         Longitude = pageModel.HighFrequencyModel.MapCenter.Longitude
                     };
                 distance = GeoMath.Distance(pageModel.HighFrequencyModel.MapBounds.Northwest.Latitude, pageModel.HighFrequencyModel.MapBounds.Northwest.Longitude,
-                                            pageModel.HighFrequencyModel.MapCenter.Latitude, pageModel.HighFrequencyModel.MapCenter.Longitude);
+                                            pageModel.HighFrequencyModel.MapCenter.Latitude, pageModel.HighFrequencyModel.MapCenter.Longitude) / 1000;
             }
 
             // Requires currentNearbyCategory to be set; every impression id is new and keyed by

@@ -51,10 +51,10 @@ namespace Map.Nearby
                 Longitude = this.pageModel.HighFrequencyModel.MapCenter.Longitude,
             };
 
-            // From Northwest to MapCenter.
+            // From Northwest to MapCenter, in kilometres as the nearby requests take it.
             this.lastRadius = GeoMath.Distance(
                 pageModel.HighFrequencyModel.MapBounds.Northwest.Latitude, pageModel.HighFrequencyModel.MapBounds.Northwest.Longitude,
-                pageModel.HighFrequencyModel.MapCenter.Latitude, pageModel.HighFrequencyModel.MapCenter.Longitude);
+                pageModel.HighFrequencyModel.MapCenter.Latitude, pageModel.HighFrequencyModel.MapCenter.Longitude) / 1000;
 
             this.pageModel.ShowProgressBar = true;
 

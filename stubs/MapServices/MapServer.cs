@@ -136,6 +136,18 @@ namespace MapServices
                 return WeatherIcon(query);
             }
 
+            if (path.StartsWith("marker/", StringComparison.Ordinal))
+            {
+                // The app's attribution pings carry no key and want no content.
+                return new Reply(204, "text/plain", new byte[0]);
+            }
+
+            if (path.StartsWith("attribution/", StringComparison.Ordinal))
+            {
+                // The data-source logo the app shows beside results.
+                return new Reply(200, "image/png", BlankPng.Create(64, 16, 0xFF, 0xFF, 0xFF));
+            }
+
             if (string.IsNullOrWhiteSpace(query["key"]))
             {
                 return Json(401, new SearchReply { Error = "The request carries no key.", BadId = true });
