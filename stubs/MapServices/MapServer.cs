@@ -43,6 +43,8 @@ namespace MapServices
 
         private HttpListener listener;
 
+        private volatile bool stopped;
+
         public MapServer(PlaceStore store)
         {
             this.store = store;
@@ -66,7 +68,7 @@ namespace MapServices
                 {
                     context = await this.listener.GetContextAsync();
                 }
-                catch (Exception) when (!this.listener.IsListening)
+                catch (Exception) when (this.stopped)
                 {
                     break;
                 }
@@ -81,6 +83,7 @@ namespace MapServices
 
         public void Stop()
         {
+            this.stopped = true;
             if (this.listener != null && this.listener.IsListening)
             {
                 this.listener.Stop();
