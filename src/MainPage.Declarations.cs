@@ -14,7 +14,6 @@ namespace Map
     using Map.Utils;
     using Windows.Networking.Connectivity;
     using Windows.System;
-    using Windows.UI.Core;
     using Windows.UI.Xaml;
     using Windows.UI.Xaml.Data;
     using Place = global::Utils.Place;
@@ -339,10 +338,9 @@ namespace Map
         /// </summary>
         private void ReadModifierKeys()
         {
-            CoreWindow coreWindow = Window.Current.CoreWindow;
-            this.cntlKeyPressed = (coreWindow.GetKeyState(VirtualKey.Control) & CoreVirtualKeyStates.Down) == CoreVirtualKeyStates.Down;
-            this.shiftKeyPressed = (coreWindow.GetKeyState(VirtualKey.Shift) & CoreVirtualKeyStates.Down) == CoreVirtualKeyStates.Down;
-            this.altKeyPressed = (coreWindow.GetKeyState(VirtualKey.Menu) & CoreVirtualKeyStates.Down) == CoreVirtualKeyStates.Down;
+            this.cntlKeyPressed = Helper.IsVirtualKeyPressed(VirtualKey.Control);
+            this.shiftKeyPressed = Helper.IsVirtualKeyPressed(VirtualKey.Shift);
+            this.altKeyPressed = Helper.IsVirtualKeyPressed(VirtualKey.Menu);
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Windows.UI.StartScreen;
 using Windows.UI.Xaml.Controls;
 using Map.Common;
+using Map.Utils;
 
 namespace Map
 {
@@ -45,9 +46,8 @@ namespace Map
             {
                 string arguments = string.Format(
                     CultureInfo.InvariantCulture,
-                    "bingmaps:?cp={0:0.######}~{1:0.######}&lvl={2:0}",
-                    this.PinToStartLocation.Latitude,
-                    this.PinToStartLocation.Longitude,
+                    "bingmaps:?cp={0}&lvl={1:0}",
+                    Helper.FormatLatLonString(this.PinToStartLocation.Latitude, this.PinToStartLocation.Longitude, "~"),
                     App.Current.Model.HighFrequencyModel.MapZoomLevel);
                 string tileName = this.TileNameTextBox.Text.Trim();
                 var tile = new SecondaryTile(

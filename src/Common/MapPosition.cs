@@ -91,7 +91,7 @@ namespace Map.Common
                 return false;
             }
 
-            if (!(latitude >= -90 && latitude <= 90 && longitude >= -180 && longitude <= 180))
+            if (!Map.Utils.Helper.IsValidLatitude(latitude) || !Map.Utils.Helper.IsValidLongitude(longitude))
             {
                 return false;
             }

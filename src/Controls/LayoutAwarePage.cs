@@ -152,10 +152,9 @@ namespace Map.Controls
                 return;
             }
 
-            CoreWindow coreWindow = Window.Current.CoreWindow;
-            bool menuKey = (coreWindow.GetKeyState(VirtualKey.Menu) & CoreVirtualKeyStates.Down) == CoreVirtualKeyStates.Down;
-            bool controlKey = (coreWindow.GetKeyState(VirtualKey.Control) & CoreVirtualKeyStates.Down) == CoreVirtualKeyStates.Down;
-            bool shiftKey = (coreWindow.GetKeyState(VirtualKey.Shift) & CoreVirtualKeyStates.Down) == CoreVirtualKeyStates.Down;
+            bool menuKey = Map.Utils.Helper.IsVirtualKeyPressed(VirtualKey.Menu);
+            bool controlKey = Map.Utils.Helper.IsVirtualKeyPressed(VirtualKey.Control);
+            bool shiftKey = Map.Utils.Helper.IsVirtualKeyPressed(VirtualKey.Shift);
             bool noModifiers = !menuKey && !controlKey && !shiftKey;
             bool onlyAlt = menuKey && !controlKey && !shiftKey;
 

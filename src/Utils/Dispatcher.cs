@@ -1,5 +1,3 @@
-using System;
-using System.Runtime.CompilerServices;
 using Windows.ApplicationModel.Core;
 using Windows.UI.Core;
 
@@ -46,47 +44,6 @@ namespace Utils
         public static void DispatchIdle(IdleDispatchedHandler handler)
         {
             var ignored = UIDispatcher.RunIdleAsync(handler);
-        }
-
-        /// <summary>
-        /// Awaiting the result continues on the UI thread: at once when already there, otherwise
-        /// through the UI dispatcher.
-        /// </summary>
-        public static ForegroundAwaitable YieldToForeground()
-        {
-            return new ForegroundAwaitable(UIDispatcher);
-        }
-
-        /// <summary>
-        /// Awaitable returned by YieldToForeground.
-        /// </summary>
-        public struct ForegroundAwaitable : INotifyCompletion
-        {
-            private readonly CoreDispatcher dispatcher;
-
-            internal ForegroundAwaitable(CoreDispatcher dispatcher)
-            {
-                this.dispatcher = dispatcher;
-            }
-
-            public bool IsCompleted
-            {
-                get { return this.dispatcher == null || this.dispatcher.HasThreadAccess; }
-            }
-
-            public ForegroundAwaitable GetAwaiter()
-            {
-                return this;
-            }
-
-            public void GetResult()
-            {
-            }
-
-            public void OnCompleted(Action continuation)
-            {
-                var ignored = this.dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => continuation());
-            }
         }
     }
 }

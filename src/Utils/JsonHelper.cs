@@ -28,12 +28,6 @@ namespace Utils
             return value != null && value.ValueType == JsonValueType.Number ? value.GetNumber() : defaultValue;
         }
 
-        public static string GetString(JsonObject root, string name, string defaultValue)
-        {
-            IJsonValue value = GetValue(root, name);
-            return value != null && value.ValueType == JsonValueType.String ? value.GetString() : defaultValue;
-        }
-
         public static bool GetBoolean(JsonObject root, string name, bool defaultValue)
         {
             IJsonValue value = GetValue(root, name);

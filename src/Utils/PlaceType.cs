@@ -44,7 +44,6 @@ namespace Utils
         DirectionsSummary,
         DirectionsTransitDirections,
         Disambiguation,
-        Driving,
         DrivingDirectionsData,
         FavoritesFavorite,
         Flight,
@@ -79,7 +78,6 @@ namespace Utils
         StaticBubble,
         Structured,
         TrafficIncident,
-        Transit,
         TransitBusData,
         TransitDestination,
         TransitLandmark,
@@ -96,7 +94,6 @@ namespace Utils
         VenueMapSummaryPin,
         WAADDirections,
         WAADDirectionsSummary,
-        Walking,
         WalkingDirectionsData,
         Waypoint,
         ZipCode

@@ -182,19 +182,8 @@ namespace Bing.Maps
         /// </summary>
         public bool TryLocationToPixel(Location location, out Point pixel)
         {
-            pixel = default(Point);
-            if (location == null)
-            {
-                return false;
-            }
-
-            double centerX, centerY, x, y;
-            WebMercator.LocationToPixel(this.latitude, this.longitude, this.zoomLevel, out centerX, out centerY);
-            WebMercator.LocationToPixel(location.Latitude, location.Longitude, this.zoomLevel, out x, out y);
-            x = WebMercator.WrapNear(x, centerX, WebMercator.MapSize(this.zoomLevel));
-            pixel = this.WorldToScreen(x, y, centerX, centerY);
-
-            return pixel.X >= 0 && pixel.Y >= 0 && pixel.X <= this.ActualWidth && pixel.Y <= this.ActualHeight;
+            return this.TryLocationToPixel(location, this.Center, out pixel)
+                && pixel.X >= 0 && pixel.Y >= 0 && pixel.X <= this.ActualWidth && pixel.Y <= this.ActualHeight;
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ using System.Net;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 
@@ -37,9 +38,9 @@ namespace MapServices
         private readonly HashSet<string> removedSuggestions = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
-        /// Feedback posts received, kept for the life of the process.
+        /// Number of feedback posts received in the life of the process.
         /// </summary>
-        private readonly List<string> feedback = new List<string>();
+        private int feedbackCount;
 
         private HttpListener listener;
 
@@ -129,9 +130,9 @@ namespace MapServices
 
         private Reply Route(string method, string path, NameValueCollection query, string body, string host)
         {
-            if (path == "feedback" || path.StartsWith("feedback/", StringComparison.Ordinal))
+            if (path == "feedback")
             {
-                return method == "POST" ? this.Feedback(path, query, body) : Error(405, "Feedback is posted.");
+                return method == "POST" ? this.Feedback(body) : Error(405, "Feedback is posted.");
             }
 
             if (path == "weather/icon")
@@ -320,18 +321,16 @@ namespace MapServices
                     string confidence = item.Distance <= 0.2 ? "High" : item.Distance <= 2 ? "Medium" : "Low";
                     return new
                     {
-                        name = address.Format(),
-                        point = new { coordinates = new[] { item.Place.Latitude, item.Place.Longitude } },
                         address = new AddressReply(address),
                         confidence = confidence
                     };
                 })
-                .GroupBy(item => item.name)
+                .GroupBy(item => item.address.FormattedAddress)
                 .Select(group => group.First())
                 .Take(maxResults)
                 .ToList();
 
-            return Json(200, new { resourceSets = new[] { new { estimatedTotal = resources.Count, resources = resources } } });
+            return Json(200, new { resourceSets = new[] { new { resources = resources } } });
         }
 
         /// <summary>
@@ -527,7 +526,7 @@ namespace MapServices
 
         /// <summary>
         /// mapcheck?region=XX: the country code when the services are offered there, empty when
-        /// not. Without region the region of mkt (e.g. en-US) or ur is checked.
+        /// not. Without region the region of mkt (e.g. en-US) is checked.
         /// </summary>
         private Reply MapCheck(NameValueCollection query)
         {
@@ -535,11 +534,6 @@ namespace MapServices
             if (string.IsNullOrWhiteSpace(region) && !string.IsNullOrWhiteSpace(query["mkt"]) && query["mkt"].Contains('-'))
             {
                 region = query["mkt"].Substring(query["mkt"].LastIndexOf('-') + 1);
-            }
-
-            if (string.IsNullOrWhiteSpace(region))
-            {
-                region = query["ur"];
             }
 
             if (string.IsNullOrWhiteSpace(region))
@@ -563,7 +557,7 @@ namespace MapServices
         {
             int width = 350;
             int height = 350;
-            string size = query["mapSize"] ?? query["ms"];
+            string size = query["mapSize"];
             if (!string.IsNullOrEmpty(size))
             {
                 string[] parts = size.Split(',');
@@ -596,18 +590,12 @@ namespace MapServices
         }
 
         /// <summary>
-        /// feedback[/..] (POST): keeps the post in memory and answers the number kept.
+        /// feedback (POST): counts the post and answers the number received.
         /// </summary>
-        private Reply Feedback(string path, NameValueCollection query, string body)
+        private Reply Feedback(string body)
         {
-            int count;
-            lock (this.feedback)
-            {
-                this.feedback.Add(path + "?" + query + "\n" + body);
-                count = this.feedback.Count;
-            }
-
-            Console.WriteLine("feedback #{0} on /{1}: {2} characters", count, path, (body ?? string.Empty).Length);
+            int count = Interlocked.Increment(ref this.feedbackCount);
+            Console.WriteLine("feedback #{0}: {1} characters", count, (body ?? string.Empty).Length);
             return Json(200, new { received = count });
         }
 

@@ -262,11 +262,11 @@ namespace Platform.Configuration
                 // Applied before the handlers run, so each of them reads the new values whatever
                 // order they run in.
                 this.ApplyPendingUpdate();
-                Process.RaisePlatformUIEvent("configuration_changed", new PlatformUIEvent(0, null, null));
+                Process.RaisePlatformUIEvent("configuration_changed", new PlatformUIEvent(0, null));
                 if (marketChanged)
                 {
-                    Process.RaisePlatformUIEvent("updated_market", new PlatformUIEvent(0, null, snapshot.Market.Name));
-                    Process.RaisePlatformUIEvent("market_configuration_changed", new PlatformUIEvent(0, null, snapshot.Market.Name));
+                    Process.RaisePlatformUIEvent("updated_market", new PlatformUIEvent(0, null));
+                    Process.RaisePlatformUIEvent("market_configuration_changed", new PlatformUIEvent(0, null));
                 }
             }
         }

@@ -12,22 +12,19 @@ namespace Platform
     public delegate void PlatformUIEventHandler(string eventName, PlatformUIEvent value);
 
     /// <summary>
-    /// Data of a platform UI event: a code, an object for the handler and a message.
+    /// Data of a platform UI event: a code and an object for the handler.
     /// </summary>
     public class PlatformUIEvent
     {
-        public PlatformUIEvent(int code, object packet, string message)
+        public PlatformUIEvent(int code, object packet)
         {
             this.Code = code;
             this.Packet = packet;
-            this.Message = message;
         }
 
         public int Code { get; private set; }
 
         public object Packet { get; private set; }
-
-        public string Message { get; private set; }
     }
 
     /// <summary>

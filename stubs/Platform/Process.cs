@@ -99,7 +99,7 @@ namespace Platform
                 string storeUrl = ConfigurationManager.Custom.GetString("StoreUrl");
                 RaisePlatformUIEvent(
                     "show_version_update_UI",
-                    new PlatformUIEvent((int)VersionUpdateUIType.VersionManditoryUpgradeAvailable, new VersionUpdateUIAdapter(new Uri(storeUrl)), storeUrl));
+                    new PlatformUIEvent((int)VersionUpdateUIType.VersionManditoryUpgradeAvailable, new VersionUpdateUIAdapter(new Uri(storeUrl))));
             }
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Input;
 using DataTypes.Favorites;
-using Platform.Configuration;
 using Utils;
 using Windows.Data.Json;
 
@@ -200,7 +199,7 @@ namespace DataTypes.MapSearch
         /// </summary>
         public Uri BuildWeatherAppUri()
         {
-            string format = ConfigurationManager.Custom.GetString(WeatherAppUriKey);
+            string format = Map.Utils.Helper.GetConfigStringValue(WeatherAppUriKey, null);
             if (this.LatLong == null || string.IsNullOrWhiteSpace(format))
             {
                 return null;

@@ -2,12 +2,12 @@ namespace Requests.LocationOffset
 {
     using System;
     using System.Collections.Generic;
-    using System.Globalization;
     using System.IO;
     using System.Net.Http;
     using System.Runtime.Serialization;
     using System.Runtime.Serialization.Json;
     using System.Threading.Tasks;
+    using Utils;
 
     /// <summary>
     /// What a multi-point location offset request asks: the service address, the rectangle that
@@ -46,11 +46,11 @@ namespace Requests.LocationOffset
         public MultiLocationOffsetRequest(MultiLocationOffsetArguments args)
         {
             this.args = args;
-            this.Parameters.Add("trlat", args.TopRightLatitude.ToString("R", CultureInfo.InvariantCulture));
-            this.Parameters.Add("trlon", args.TopRightLongitude.ToString("R", CultureInfo.InvariantCulture));
-            this.Parameters.Add("bllat", args.BottomLeftLatitude.ToString("R", CultureInfo.InvariantCulture));
-            this.Parameters.Add("bllon", args.BottomLeftLongitude.ToString("R", CultureInfo.InvariantCulture));
-            this.Parameters.Add("offset", args.DesiredLocationOffsetInMeters.ToString("R", CultureInfo.InvariantCulture));
+            this.Parameters.Add("trlat", args.TopRightLatitude.ToInvarientString());
+            this.Parameters.Add("trlon", args.TopRightLongitude.ToInvarientString());
+            this.Parameters.Add("bllat", args.BottomLeftLatitude.ToInvarientString());
+            this.Parameters.Add("bllon", args.BottomLeftLongitude.ToInvarientString());
+            this.Parameters.Add("offset", args.DesiredLocationOffsetInMeters.ToInvarientString());
             this.Parameters.Add("provider", Uri.EscapeDataString(args.Provider ?? string.Empty));
             this.Parameters.Add("key", Uri.EscapeDataString(args.Key ?? string.Empty));
         }

@@ -1,12 +1,12 @@
 namespace Requests.LocationOffset
 {
     using System;
-    using System.Globalization;
     using System.IO;
     using System.Net.Http;
     using System.Runtime.Serialization;
     using System.Runtime.Serialization.Json;
     using System.Threading.Tasks;
+    using Utils;
 
     /// <summary>
     /// What a single-point location offset request asks: the service address, the point, the
@@ -37,8 +37,8 @@ namespace Requests.LocationOffset
         public SingleLocationOffsetRequest(SingleLocationOffsetArguments args)
         {
             this.args = args;
-            this.Parameters.Add("lat", args.Latitude.ToString("R", CultureInfo.InvariantCulture));
-            this.Parameters.Add("lon", args.Longitude.ToString("R", CultureInfo.InvariantCulture));
+            this.Parameters.Add("lat", args.Latitude.ToInvarientString());
+            this.Parameters.Add("lon", args.Longitude.ToInvarientString());
             this.Parameters.Add("provider", Uri.EscapeDataString(args.Provider ?? string.Empty));
             this.Parameters.Add("key", Uri.EscapeDataString(args.Key ?? string.Empty));
         }

@@ -10,7 +10,6 @@ namespace Requests.MapSearch
     {
         private readonly string categoryQuery;
         private readonly string eventQuery;
-        private readonly bool openNowQuery;
 
         /// <param name="categoryIds">Comma separated category ids sent to the service.</param>
         /// <param name="eventIds">Comma separated event category ids sent to the service.</param>
@@ -20,7 +19,6 @@ namespace Requests.MapSearch
         {
             this.categoryQuery = categoryIds;
             this.eventQuery = eventIds;
-            this.openNowQuery = openNow;
             this.OpenNow = openNow;
         }
 
@@ -35,7 +33,7 @@ namespace Requests.MapSearch
             base.AddArguments(arguments);
             arguments.Add("catIds", this.categoryQuery);
             arguments.Add("eventIds", this.eventQuery);
-            arguments.Add("openNow", this.openNowQuery ? "true" : null);
+            arguments.Add("openNow", this.OpenNow ? "true" : null);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Requests.MapSearch
 
         public void Add(string name, double value)
         {
-            this.Add(name, value.ToString("R", CultureInfo.InvariantCulture));
+            this.Add(name, value.ToInvarientString());
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Requests.MapSearch
         {
             if (point != null)
             {
-                this.Add(name, string.Format(CultureInfo.InvariantCulture, "{0:R},{1:R}", point.Latitude, point.Longitude));
+                this.Add(name, point.ToString());
             }
         }
 

@@ -25,16 +25,18 @@ namespace Requests.MapSearch
                 throw new ArgumentException("A search needs a query.", "query");
             }
 
-            this.Query = query;
             this.sortBy = sortBy;
             this.Boundary = boundary;
             this.endpoint = endpoint;
         }
 
         /// <summary>
-        /// The search text as typed.
+        /// The search text as typed (the request's Name).
         /// </summary>
-        public string Query { get; private set; }
+        public string Query
+        {
+            get { return this.Name; }
+        }
 
         public BoundBox Boundary { get; set; }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using Utils;
 
 namespace Requests.MapSearch
@@ -21,7 +20,7 @@ namespace Requests.MapSearch
         public ReverseGeocode(string url, GeoPoint point, string key, string culture, string region, string formCode, string market, string maxResults)
         {
             this.url = url;
-            this.Parameters.Add("point", string.Format(CultureInfo.InvariantCulture, "{0:R},{1:R}", point.Latitude, point.Longitude));
+            this.Parameters.Add("point", point.ToString());
             this.AddParameter("key", key);
             this.AddParameter("c", culture);
             this.AddParameter("ur", region);

@@ -29,9 +29,6 @@ namespace Requests.MapSearch
         [DataMember(Name = "appNS")]
         public string AppNS { get; set; }
 
-        [DataMember(Name = "error")]
-        public string Error { get; set; }
-
         [DataMember(Name = "badId")]
         public bool BadId { get; set; }
 
@@ -201,9 +198,6 @@ namespace Requests.MapSearch
     [DataContract]
     public class EventReply
     {
-        [DataMember(Name = "id")]
-        public string Id { get; set; }
-
         [DataMember(Name = "name")]
         public string Name { get; set; }
 

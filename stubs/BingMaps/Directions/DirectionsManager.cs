@@ -37,8 +37,8 @@ namespace Bing.Maps.Directions
 
         /// <summary>
         /// Computes the route through Waypoints with RequestOptions. With fewer than two
-        /// waypoints, or a waypoint that has no location (it would need a geocoder), the response
-        /// is RouteNotFound with no routes.
+        /// waypoints, or a waypoint that has no location, the response is RouteNotFound with no
+        /// routes.
         /// </summary>
         public Task<RouteResponse> CalculateDirectionsAsync()
         {
