@@ -1,6 +1,7 @@
 // Stand-in for the process object of the maker's shared platform library (Platform). It is not
 // that library: it loads the stand-in configuration, keeps the app's version and installation id
-// and raises the platform UI events to the handlers the app registers.
+// and raises the platform UI events to the handlers the app registers (an event raised before
+// any handler of its name is kept for the first one).
 namespace Platform
 {
     using System;
@@ -21,6 +22,11 @@ namespace Platform
         private static readonly Lazy<Process> instance = new Lazy<Process>(() => new Process());
 
         private static readonly Dictionary<string, List<PlatformUIEventHandler>> handlers = new Dictionary<string, List<PlatformUIEventHandler>>();
+
+        /// <summary>
+        /// Events raised before any handler was registered for them, kept for the first one.
+        /// </summary>
+        private static readonly Dictionary<string, List<PlatformUIEvent>> unhandled = new Dictionary<string, List<PlatformUIEvent>>();
 
         private static CoreDispatcher uiDispatcher;
 
@@ -53,10 +59,12 @@ namespace Platform
         /// Adds a handler for a UI event: "configuration_changed", "updated_market",
         /// "market_configuration_changed" (raised when the configuration is reloaded) or
         /// "show_version_update_UI" (raised after activation when the app is older than the
-        /// configured MinimumAppVersion).
+        /// configured MinimumAppVersion). The first handler of an event also gets the events of
+        /// that name raised before it was registered.
         /// </summary>
         public static void RegisterPlatformUIEventHandler(string eventName, PlatformUIEventHandler handler)
         {
+            List<PlatformUIEvent> missed;
             lock (handlers)
             {
                 List<PlatformUIEventHandler> list;
@@ -67,6 +75,18 @@ namespace Platform
                 }
 
                 list.Add(handler);
+                if (unhandled.TryGetValue(eventName, out missed))
+                {
+                    unhandled.Remove(eventName);
+                }
+            }
+
+            if (missed != null)
+            {
+                foreach (PlatformUIEvent value in missed)
+                {
+                    Deliver(handler, eventName, value);
+                }
             }
         }
 
@@ -143,23 +163,36 @@ namespace Platform
                 List<PlatformUIEventHandler> list;
                 if (!handlers.TryGetValue(eventName, out list))
                 {
+                    List<PlatformUIEvent> missed;
+                    if (!unhandled.TryGetValue(eventName, out missed))
+                    {
+                        missed = new List<PlatformUIEvent>();
+                        unhandled[eventName] = missed;
+                    }
+
+                    missed.Add(value);
                     return;
                 }
 
                 registered = list.ToArray();
             }
 
-            CoreDispatcher dispatcher = uiDispatcher;
             foreach (PlatformUIEventHandler handler in registered)
             {
-                if (dispatcher != null && !dispatcher.HasThreadAccess)
-                {
-                    var ignored = dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => Invoke(handler, eventName, value));
-                }
-                else
-                {
-                    Invoke(handler, eventName, value);
-                }
+                Deliver(handler, eventName, value);
+            }
+        }
+
+        private static void Deliver(PlatformUIEventHandler handler, string eventName, PlatformUIEvent value)
+        {
+            CoreDispatcher dispatcher = uiDispatcher;
+            if (dispatcher != null && !dispatcher.HasThreadAccess)
+            {
+                var ignored = dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => Invoke(handler, eventName, value));
+            }
+            else
+            {
+                Invoke(handler, eventName, value);
             }
         }
 
