@@ -1,7 +1,8 @@
 // Stand-in for the map web services (the MapServices console server): an HttpListener on
 // 127.0.0.1 that answers the app's search, geocoding, details, nearby, suggestion, weather,
-// geo-block, location offset, static image and feedback requests from places.json. Every
-// answer is computed from the request. It is not those services.
+// geo-block, location offset, static image and feedback requests from places.json, and serves
+// the pages the app opens in the browser (Pages.cs). Every answer is computed from the request.
+// It is not those services.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -12,7 +13,6 @@ using System.Net;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 
@@ -38,9 +38,10 @@ namespace MapServices
         private readonly HashSet<string> removedSuggestions = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
-        /// Number of feedback posts received in the life of the process.
+        /// Feedback reports received in the life of the process: the query (cm, cl, cr, cv, ct,
+        /// ft, src, id) and the parsed body of each.
         /// </summary>
-        private int feedbackCount;
+        private readonly List<FeedbackReport> feedback = new List<FeedbackReport>();
 
         private HttpListener listener;
 
@@ -132,7 +133,7 @@ namespace MapServices
         {
             if (path == "feedback")
             {
-                return method == "POST" ? this.Feedback(body) : Error(405, "Feedback is posted.");
+                return method == "POST" ? this.Feedback(query, body) : Error(405, "Feedback is posted.");
             }
 
             if (path == "weather/icon")
@@ -150,6 +151,18 @@ namespace MapServices
             {
                 // The data-source logo the app shows beside results.
                 return new Reply(200, "image/png", BlankPng.Create(64, 16, 0xFF, 0xFF, 0xFF));
+            }
+
+            if (path == "terms" || path == "privacy" || path == "help")
+            {
+                // The pages the Settings charm opens in the browser carry no key.
+                return Pages.Info(path);
+            }
+
+            if (path == "maps")
+            {
+                // The web link of a shared map, opened in the browser.
+                return Pages.Map(query, this.store);
             }
 
             if (string.IsNullOrWhiteSpace(query["key"]))
@@ -526,14 +539,15 @@ namespace MapServices
 
         /// <summary>
         /// mapcheck?region=XX: the country code when the services are offered there, empty when
-        /// not. Without region the region of mkt (e.g. en-US) is checked.
+        /// not. Without region the caller's country is checked: a caller on this machine can't be
+        /// placed by its address, so places.json's callerCountry says where it is.
         /// </summary>
         private Reply MapCheck(NameValueCollection query)
         {
             string region = query["region"];
-            if (string.IsNullOrWhiteSpace(region) && !string.IsNullOrWhiteSpace(query["mkt"]) && query["mkt"].Contains('-'))
+            if (string.IsNullOrWhiteSpace(region))
             {
-                region = query["mkt"].Substring(query["mkt"].LastIndexOf('-') + 1);
+                region = this.store.CallerCountry;
             }
 
             if (string.IsNullOrWhiteSpace(region))
@@ -590,12 +604,36 @@ namespace MapServices
         }
 
         /// <summary>
-        /// feedback (POST): counts the post and answers the number received.
+        /// feedback?cm=..&amp;ct=..&amp;ft=..&amp;src=..&amp;id=.. (POST, a JSON object as body): keeps
+        /// and prints the report and answers the number received; a body that is not a JSON
+        /// object is refused.
         /// </summary>
-        private Reply Feedback(string body)
+        private Reply Feedback(NameValueCollection query, string body)
         {
-            int count = Interlocked.Increment(ref this.feedbackCount);
-            Console.WriteLine("feedback #{0}: {1} characters", count, (body ?? string.Empty).Length);
+            JsonElement report;
+            try
+            {
+                report = JsonDocument.Parse(body ?? string.Empty).RootElement.Clone();
+            }
+            catch (JsonException)
+            {
+                return Error(400, "The feedback is not JSON.");
+            }
+
+            if (report.ValueKind != JsonValueKind.Object)
+            {
+                return Error(400, "The feedback is not a JSON object.");
+            }
+
+            var kept = new FeedbackReport { Query = query.AllKeys.Where(name => name != null).ToDictionary(name => name, name => query[name]), Body = report };
+            int count;
+            lock (this.feedback)
+            {
+                this.feedback.Add(kept);
+                count = this.feedback.Count;
+            }
+
+            Console.WriteLine("feedback #{0}: {1}", count, JsonSerializer.Serialize(kept, JsonOptions));
             return Json(200, new { received = count });
         }
 
@@ -808,6 +846,16 @@ namespace MapServices
         public string ContentType { get; private set; }
 
         public byte[] Body { get; private set; }
+    }
+
+    /// <summary>
+    /// A feedback report as the app posted it.
+    /// </summary>
+    public class FeedbackReport
+    {
+        public Dictionary<string, string> Query { get; set; }
+
+        public JsonElement Body { get; set; }
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ namespace MapServices
     /// <summary>
     /// The places of places.json: locations (cities, regions, countries, post codes, street
     /// addresses), businesses and events, with the category names, category id aliases,
-    /// suggestion keywords and served countries.
+    /// suggestion keywords, served countries and the caller's country.
     /// </summary>
     public class PlaceStore
     {
@@ -25,6 +25,11 @@ namespace MapServices
         public Dictionary<string, List<string>> SuggestKeywords { get; set; }
 
         public List<string> ServedCountries { get; set; }
+
+        /// <summary>
+        /// The country of this machine, for a geo-block check that names no region.
+        /// </summary>
+        public string CallerCountry { get; set; }
 
         public List<Place> Places { get; set; }
 

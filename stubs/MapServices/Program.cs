@@ -1,6 +1,7 @@
 // Stand-in for the map web services (search, geocoding, details, nearby, suggestions, weather,
-// geo-block check, location offset, static map image, feedback): a small console server on
-// 127.0.0.1 for local runs and tests. It is not those services.
+// geo-block check, location offset, static map image, feedback, the pages the app opens in the
+// browser): a small console server on 127.0.0.1 for local runs and tests. It is not those
+// services.
 //
 //   dotnet stubs/MapServices/bin/Debug/net10.0/MapServices.dll [port] [places.json]
 //
