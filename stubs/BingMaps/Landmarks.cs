@@ -1,5 +1,5 @@
 // Stand-in for the map control library's landmark types (Bing.Maps); not that library. The
-// stand-in has no landmark data, so no landmark is ever made; these are the shapes the app reads.
+// landmarks are made from those of MapData, with the members the app reads.
 namespace Bing.Maps
 {
     using System.Collections.Generic;
@@ -9,20 +9,20 @@ namespace Bing.Maps
     /// </summary>
     public class Landmark
     {
-        public string Key { get; private set; }
+        public string Key { get; internal set; }
 
-        public string Name { get; private set; }
+        public string Name { get; internal set; }
 
-        public Location Location { get; private set; }
+        public Location Location { get; internal set; }
 
-        public LandmarkType Type { get; private set; }
+        public LandmarkType Type { get; internal set; }
 
-        public LandmarkSource Source { get; private set; }
+        public LandmarkSource Source { get; internal set; }
 
         /// <summary>
         /// Routes serving a transit landmark; null for other landmarks.
         /// </summary>
-        public LandmarkTransitData TransitData { get; private set; }
+        public LandmarkTransitData TransitData { get; internal set; }
     }
 
     public enum LandmarkSource
@@ -33,7 +33,7 @@ namespace Bing.Maps
 
     public class LandmarkTransitData
     {
-        public TransitRouteCollection Routes { get; private set; }
+        public TransitRouteCollection Routes { get; internal set; }
     }
 
     /// <summary>
@@ -41,7 +41,7 @@ namespace Bing.Maps
     /// </summary>
     public class TransitRouteData
     {
-        public IReadOnlyList<string> AgencyNames { get; private set; }
+        public IReadOnlyList<string> AgencyNames { get; internal set; }
     }
 
     public class TransitRouteCollection : List<TransitRouteData>
@@ -50,7 +50,7 @@ namespace Bing.Maps
 
     public class LandmarkTappedEventArgs
     {
-        public IReadOnlyList<Landmark> Landmarks { get; private set; }
+        public IReadOnlyList<Landmark> Landmarks { get; internal set; }
 
         public bool Handled { get; set; }
     }

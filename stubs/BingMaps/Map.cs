@@ -1,11 +1,13 @@
 // Stand-in for the map control library's Map control and MapUIElementCollection (Bing.Maps).
 // It is not that library and draws no map: it keeps the view (center, zoom, heading, map type),
 // computes its bounds and pixel/location conversions by Web Mercator math on its own size, raises
-// the view events, and holds the settings, layers and managers the app uses.
+// the view events, holds the settings, layers and managers the app uses, and turns a tap near a
+// venue, venue entity or landmark of MapData into that tap event.
 namespace Bing.Maps
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using Bing.Maps.Directions;
     using Bing.Maps.Search;
     using Bing.Maps.Traffic;
@@ -14,6 +16,7 @@ namespace Bing.Maps
     using Windows.UI.Core;
     using Windows.UI.Xaml;
     using Windows.UI.Xaml.Controls;
+    using Windows.UI.Xaml.Input;
 
     /// <summary>
     /// The map control. A view change is applied at once (there is no animation), so the
@@ -26,6 +29,11 @@ namespace Bing.Maps
         private const double MinZoom = 1;
 
         private const double MaxZoom = 21;
+
+        /// <summary>
+        /// How far, in pixels across and down, a tap may lie from a place to tap it.
+        /// </summary>
+        private const double TapRadius = 20;
 
         private double latitude;
 
@@ -59,8 +67,7 @@ namespace Bing.Maps
         public event EventHandler<TileDownloadCompletedEventArgs> TileDownloadCompleted;
 
         /// <summary>
-        /// Raised when a landmark of the base map is tapped. The stand-in has no landmark data,
-        /// so it is never raised.
+        /// Raised when a landmark of the base map is tapped.
         /// </summary>
         public event EventHandler<LandmarkTappedEventArgs> LandmarkTapped;
 
@@ -304,6 +311,37 @@ namespace Bing.Maps
         }
 
         #endregion
+
+        /// <summary>
+        /// A tap goes first to the venue manager; where it raises nothing, the landmarks near the
+        /// tap raise LandmarkTapped. The raised event's Handled keeps the tap from the map's
+        /// Tapped handlers.
+        /// </summary>
+        protected override void OnTapped(TappedRoutedEventArgs e)
+        {
+            Point tap = e.GetPosition(this);
+            Location location;
+            if (!this.TryPixelToLocation(tap, out location))
+            {
+                return;
+            }
+
+            Func<Location, bool> isNear = place =>
+            {
+                Point pixel;
+                return this.TryLocationToPixel(place, out pixel) && Math.Abs(pixel.X - tap.X) <= TapRadius && Math.Abs(pixel.Y - tap.Y) <= TapRadius;
+            };
+            bool? handled = this.VenueManager.Tap(location, isNear);
+            List<Landmark> landmarks = MapData.Landmarks().Where(landmark => isNear(landmark.Location)).ToList();
+            if (handled == null && landmarks.Count > 0)
+            {
+                var args = new LandmarkTappedEventArgs { Landmarks = landmarks };
+                this.LandmarkTapped?.Invoke(this, args);
+                handled = args.Handled;
+            }
+
+            e.Handled = handled == true;
+        }
 
         #region Private helpers
 

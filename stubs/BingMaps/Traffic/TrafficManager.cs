@@ -1,6 +1,6 @@
 // Stand-in for the map control library's TrafficManager and its request and response types
-// (Bing.Maps.Traffic); not that library. There is no traffic source here, so the list of known
-// incidents is empty and every answer is the (empty) part of it inside the asked bounds.
+// (Bing.Maps.Traffic); not that library. The known incidents are those of MapData, and every
+// answer is the part of them inside the asked bounds.
 namespace Bing.Maps.Traffic
 {
     using System.Collections.Generic;
@@ -12,14 +12,12 @@ namespace Bing.Maps.Traffic
     /// </summary>
     public class TrafficManager
     {
-        private readonly List<TrafficIncident> incidents = new List<TrafficIncident>();
-
         /// <summary>
         /// The known incidents whose location lies within the request's bounds.
         /// </summary>
         public Task<TrafficIncidentResponse> GetTrafficIncidentsAsync(TrafficIncidentRequestOptions options)
         {
-            List<TrafficIncident> found = this.incidents
+            List<TrafficIncident> found = MapData.Incidents()
                 .Where(incident => options != null && options.Bounds != null && options.Bounds.Contains(incident.Location))
                 .ToList();
 

@@ -1,5 +1,5 @@
 // Stand-in for the map control library's VenueEntity, VenueAddress and VenueEntityType
-// (Bing.Maps.VenueMaps); not that library. No venue data exists here, so no entity is ever made.
+// (Bing.Maps.VenueMaps); not that library. The entities are made from the venues of MapData.
 namespace Bing.Maps.VenueMaps
 {
     using Windows.UI;
@@ -12,29 +12,29 @@ namespace Bing.Maps.VenueMaps
         /// <summary>
         /// The entity's geometry id; -1 for a unit with no occupant.
         /// </summary>
-        public int Id { get; private set; }
+        public int Id { get; internal set; }
 
-        public string Name { get; private set; }
+        public string Name { get; internal set; }
 
-        public VenueEntityType Type { get; private set; }
+        public VenueEntityType Type { get; internal set; }
 
         public string Description { get; private set; }
 
-        public string BusinessId { get; private set; }
+        public string BusinessId { get; internal set; }
 
-        public string CategoryId { get; private set; }
+        public string CategoryId { get; internal set; }
 
         public string CategoryName { get; private set; }
 
-        public string PhoneNumber { get; private set; }
+        public string PhoneNumber { get; internal set; }
 
         public VenueAddress Address { get; private set; }
 
-        public Location Location { get; private set; }
+        public Location Location { get; internal set; }
 
         public LocationCollection Outline { get; private set; }
 
-        public Floor Floor { get; private set; }
+        public Floor Floor { get; internal set; }
 
         public string FloorName { get; private set; }
 
@@ -64,6 +64,14 @@ namespace Bing.Maps.VenueMaps
 
     public class VenueAddress : MapAddress
     {
+        internal VenueAddress(string addressLine, string locality, string adminDistrict, string postalCode, string countryRegionCode)
+        {
+            this.AddressLine = addressLine;
+            this.Locality = locality;
+            this.AdminDistrict = adminDistrict;
+            this.PostalCode = postalCode;
+            this.CountryRegionCode = countryRegionCode;
+        }
     }
 
     public enum VenueEntityType

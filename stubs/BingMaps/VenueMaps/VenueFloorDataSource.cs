@@ -9,7 +9,7 @@ namespace Bing.Maps.VenueMaps
         public string Name { get; set; }
 
         /// <summary>
-        /// The floors to pick from. There is no venue data here, so there are none (null).
+        /// The floors to pick from. The stand-in shows no floor picker, so there are none (null).
         /// </summary>
         public IObservableVector<object> Items { get; private set; }
     }

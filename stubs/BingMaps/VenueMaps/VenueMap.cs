@@ -1,6 +1,6 @@
 // Stand-in for the map control library's VenueMap, Floor and FloorCollection types
-// (Bing.Maps.VenueMaps); not that library. No venue data exists here, so none is ever made; these
-// are the shapes the app reads.
+// (Bing.Maps.VenueMaps); not that library. They are made from the venues of MapData, with the
+// members the app reads.
 namespace Bing.Maps.VenueMaps
 {
     using System.Collections.Generic;
@@ -10,25 +10,25 @@ namespace Bing.Maps.VenueMaps
     /// </summary>
     public class VenueMap
     {
-        public string Id { get; private set; }
+        public string Id { get; internal set; }
 
-        public string Name { get; private set; }
+        public string Name { get; internal set; }
 
-        public string Type { get; private set; }
+        public string Type { get; internal set; }
 
-        public string BusinessId { get; private set; }
+        public string BusinessId { get; internal set; }
 
-        public string PhoneNumber { get; private set; }
+        public string PhoneNumber { get; internal set; }
 
-        public VenueAddress Address { get; private set; }
+        public VenueAddress Address { get; internal set; }
 
-        public Location Location { get; private set; }
+        public Location Location { get; internal set; }
 
-        public LocationRect Bounds { get; private set; }
+        public LocationRect Bounds { get; internal set; }
 
-        public FloorCollection Floors { get; private set; }
+        public FloorCollection Floors { get; internal set; }
 
-        public int DefaultFloor { get; private set; }
+        public int DefaultFloor { get; internal set; }
 
         /// <summary>
         /// Index into Floors of the floor the map shows.
@@ -38,11 +38,11 @@ namespace Bing.Maps.VenueMaps
 
     public class Floor
     {
-        public int Index { get; private set; }
+        public int Index { get; internal set; }
 
-        public string DisplayName { get; private set; }
+        public string DisplayName { get; internal set; }
 
-        public IReadOnlyList<VenueEntity> VenueEntities { get; private set; }
+        public IReadOnlyList<VenueEntity> VenueEntities { get; internal set; }
     }
 
     public class FloorCollection : List<Floor>
