@@ -16,6 +16,8 @@ namespace Map.Controls
         public DisambiguationList()
         {
             this.InitializeComponent();
+            // The candidates are shown by the disambiguation entry of the results list's templates.
+            this.disambigListView.ItemTemplateSelector = Map.Utils.Helper.LoadXamlComponent<PlaceTemplateSelector>("ms-appx:///Templates/ListTemplateSelector.xaml");
             // Shows the generic heading until a source or mode change calls SetHeaderText.
             this.DirectionsPanelDisambiguation.Text = Map.Common.ResourceManager.Instance.DisambigHeading;
         }

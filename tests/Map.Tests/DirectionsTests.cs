@@ -1,17 +1,41 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
+using DataTypes;
 using DataTypes.Directions;
 using Map.Directions;
+using Map.Requests;
 using Map.Utils;
+using Requests.MapSearch;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Data;
 using Xunit;
 
 namespace Map.Tests
 {
+    [Collection(MapServicesCollection.Name)]
     public class DirectionsTests
     {
+        /// <summary>Records the errors the app raises.</summary>
+        public class ErrorsSeen : DispatchProxy
+        {
+            public List<string> Calls = new List<string>();
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                this.Calls.Add(method.Name);
+                return null;
+            }
+        }
+
+        private static void Set(object target, string field, object value)
+        {
+            typeof(DirectionsManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+        }
+
         private static object Invoke(string method, string argument)
         {
             try
@@ -22,6 +46,35 @@ namespace Map.Tests
             {
                 throw e.InnerException;
             }
+        }
+
+        [Fact]
+        public async Task TypedEndsWithOneMatchEachGoOnToTheRouteRequest()
+        {
+            var model = new AppPageModel { GeoBlockPassed = true, DirectionsMode = DirectionRouteMode.Driving, ShowProgressBar = true };
+            var errors = DispatchProxy.Create<global::Utils.IErrorDefinitions, ErrorsSeen>();
+            model.Errors = errors;
+            var manager = new DirectionsManager();
+            manager.Initialize(model, null);
+
+            // Set up as DoRouteRequest and GetOriginAndDestinationLocations do, with the look-up those
+            // choose outside the one-box market. Both ends are the same place, so the route request
+            // stops at its too-short check, before it reaches the map.
+            var args = new RouteArguments { Routable = new List<RouteLocation> { RouteLocation.newInputLocation("Seattle"), RouteLocation.newInputLocation("Seattle") } };
+            var requests = args.Routable.Select(item => new RouteableRequest { Item = item, Request = new MapSearchWhere(item.Name, null, null, null) }).ToList();
+            Set(manager, "args", args);
+            Set(manager, "Requests", requests);
+            manager.DisambiguationAgent.SetupDisambiguationQueryOnOriginAndDestination(requests, args);
+
+            foreach (var request in requests)
+            {
+                SearchData result = await request.Request.SendAndParse();
+                typeof(DirectionsManager).GetMethod("LocationResults", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, new object[] { result });
+            }
+
+            Assert.Equal(47.6062, model.Destination.LatLong.Latitude, 4);
+            Assert.Equal(new[] { "DirectionsRouteNotLongEnough" }, ((ErrorsSeen)errors).Calls);
+            Assert.False(model.ShowProgressBar);
         }
 
         [Fact]

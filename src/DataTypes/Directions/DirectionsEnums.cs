@@ -7,17 +7,18 @@ namespace DataTypes.Directions
     // follows the name it repeats), so every caller compares against the same values.
 
     /// <summary>
-    /// Where a route location comes from. Only typed text still has to be searched for.
+    /// Where a route location comes from. Only typed text still has to be searched for; a look-up
+    /// that settles it makes it a Coordinate, which the route start reads as Address.
     /// </summary>
     public enum LocationType
     {
         InputText,
         Current,
-        Address,
         Business,
         Coordinate,
         Favorite,
         HomeOrWork,
+        Address = Coordinate,
         CURRENT_LOCATION = Current,
         LOCATION_CURRENT = Current,
         MyLocation = Current
