@@ -179,6 +179,7 @@ namespace Map
         {
             if (favoriteDetails != null && favoriteEntity != null)
             {
+                favoriteDetails[FavoritesEntityId] = entityId;
                 favoriteDetails[FavoritesDescription] = favoriteEntity.Description;
                 favoriteDetails[FavoritesAddress] = favoriteEntity.Address;
                 favoriteDetails[FavoritesName] = name;

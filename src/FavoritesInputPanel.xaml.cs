@@ -421,6 +421,7 @@ namespace Map
                         this.RouteName.Text = routeEntity.RouteName;
                         this.OriginField.Text = routeEntity.OriginName;
                         this.DestinationField.Text = routeEntity.DestinationName;
+                        this.FavoriteNotes.Text = string.IsNullOrEmpty(routeEntity.Description) ? string.Empty : routeEntity.Description;
                     }
 
                     // The glyph depends on the travel mode; any other mode keeps the previous
@@ -471,6 +472,8 @@ namespace Map
                     }
 
                     this.FavoriteName.Text = string.IsNullOrEmpty(favoriteToEdit.Name) ? string.Empty : favoriteToEdit.Name;
+                    this.FavoriteAddress.Text = string.IsNullOrEmpty(favoriteToEdit.FavoriteEntity.Address) ? string.Empty : favoriteToEdit.FavoriteEntity.Address;
+                    this.FavoriteNotes.Text = string.IsNullOrEmpty(favoriteToEdit.FavoriteEntity.Description) ? string.Empty : favoriteToEdit.FavoriteEntity.Description;
                     // A home favourite gets the home glyph and, when it has no name, the default
                     // home name.
                     switch (favoriteToEdit.FavoriteEntity.Category)

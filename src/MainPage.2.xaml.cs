@@ -638,9 +638,10 @@ namespace Map
             MapContainer.StopTrafficIncidentsPeriodicUpdateTimer();
         }
 
-        private void map_ViewChangeEnded(object sender, Bing.Maps.ViewChangeEndedEventArgs e)
+        private async void map_ViewChangeEnded(object sender, Bing.Maps.ViewChangeEndedEventArgs e)
         {
             StartViewChangeTimer();
+            await MapContainer.UpdateTrafficIncidents();
         }
 
         private void SetTrackPoint(Location location, double accuracyInMeters, bool adjustZoom)

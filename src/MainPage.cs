@@ -718,6 +718,9 @@ namespace Map
             // Step 3: Create a View Model and setup the Flyout commands
             model.CustomPinPressedEvent = DragPinFromMap;
             model.CancelMovePinHandler = MovePinCancel;
+            // The my-location pin presses from its inner parts, so the drag is handed the MePoi itself.
+            model.DragPinHandler = (sender, e) => DragPinFromMap(this.MapContainer.MePoi, e);
+            model.MovePinHandler = MovePin;
 
             this.MapContainer.PlaceTemplateSelector = pinTemplateSelector.Value;
             this.MapContainer.FlyoutTemplateSelector = flyoutTemplateSelector.Value;
@@ -805,8 +808,12 @@ namespace Map
             var appData = ApplicationData.Current;
             appData.DataChanged += (args, o) =>
                 {
-                    LoadRoamingSettings();
-                    LoadRoamingRegionSettings();
+                    // The event comes on a background thread, and these set bound model properties.
+                    global::Utils.Dispatcher.DispatchOnUIThread(() =>
+                        {
+                            LoadRoamingSettings();
+                            LoadRoamingRegionSettings();
+                        });
                     FavoritesHelper.LoadRoamingFavorites();
                 };
 
