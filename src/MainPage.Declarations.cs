@@ -327,6 +327,7 @@ namespace Map
             global::Utils.Extensions.BindingHelper(this.ResultSurface, ResultSurface.CurrentResultsProperty, "CurrentResults", BindingMode.OneWay);
             global::Utils.Extensions.BindingHelper(this.ResultSurface, ResultSurface.SelectedPlaceProperty, "SelectedPlace", BindingMode.TwoWay);
             global::Utils.Extensions.BindingHelper(this.ResultSurface, ResultSurface.IsShowingPlaceDetailProperty, "ShowDetails", BindingMode.TwoWay);
+            global::Utils.Extensions.BindingHelper(this.ResultSurface, ResultSurface.IsCollapsedProperty, "VerticalListHidden", BindingMode.TwoWay);
             this.ResultSurface.SetBinding(UIElement.VisibilityProperty, new Binding { Path = new PropertyPath("ShowResultStack"), Converter = new BoolToVisibilityConverter() });
             this.ResultSurface.ItemTemplateSelector = this.listTemplateSelector.Value;
             this.ResultSurface.DetailTemplateSelector = this.detailTemplateSelector.Value;
@@ -369,13 +370,12 @@ namespace Map
         }
 
         /// <summary>
-        /// Shows the results of a nearby search as the newest result list.
+        /// Hands the results of a nearby search to the find panel; NearbySearchHelper pushes them
+        /// onto the result stack.
         /// </summary>
         private void ProcessNearbyResult(IResultCollection results)
         {
             this.FindInputPanel.ProcessResults(results);
-            Model.ResultCollection collection = results as Model.ResultCollection;
-            this.PushResults(ref collection);
         }
 
         /// <summary>

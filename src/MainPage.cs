@@ -154,7 +154,7 @@ namespace Map
 
                 venueItem.DetailsCommand = new CommandObject((param) => this.ExecuteTitleCommand(item));
 
-                venueItem.EditCommand = new CommandObject(param => this.ExecuteEditFavoritesCommand(param, venueItem));
+                venueItem.EditCommand = new CommandObject(param => ExecuteFeedbackCommand(venueItem));
 
                 // Add bing.com attribution
                 if (mapParams.IsAttributionEnabled && !string.IsNullOrEmpty(mapParams.AttributionImageUrl))
@@ -191,7 +191,7 @@ namespace Map
                     business.PhoneCommand = new CommandObject(param => this.ExecutePhoneCommand(business));
                 }
 
-                business.EditCommand = new CommandObject(param => this.ExecuteEditCommand(param, business));
+                business.EditCommand = new CommandObject(param => ExecuteFeedbackCommand(business, business));
 
                 string url = business.URL;
                 Uri uri;
@@ -272,7 +272,7 @@ namespace Map
                     this.ExecuteTitleCommand(item);
                 });
 
-                location.EditCommand = new CommandObject(param => FavoritesHelper.ExecuteEditCommand(param, location));
+                location.EditCommand = new CommandObject(param => OnShowFeedback(location));
 
                 location.FeedbackCommand = new CommandObject(p => OnShowFeedback(location))
                 {

@@ -293,6 +293,8 @@ namespace Map
                 {
                     global::Windows.UI.Xaml.UIElement element15 = (global::Windows.UI.Xaml.UIElement)(target);
                     ((global::Windows.UI.Xaml.UIElement)element15).PointerPressed += this.Grid_PointerPressed;
+                    ((global::Windows.UI.Xaml.UIElement)element15).KeyDown += this.GlobalKeyDownHandler;
+                    ((global::Windows.UI.Xaml.UIElement)element15).KeyUp += this.GlobalKeyUpHandler;
                 }
                 break;
             case 15:

@@ -38,7 +38,8 @@ namespace Map.Tests
             Assert.Equal("Seattle", noodles.City);
             Assert.Equal("WA", noodles.Subdivision);
             Assert.Equal("US", noodles.Country);
-            Assert.Equal("pikenoodles.example.com", noodles.DisplayURL);
+            // The ratings link is opened as new Uri(DisplayURL) (MainPage.ExecuteLinkCommand).
+            Assert.Equal("http://pikenoodles.example.com/", new Uri(noodles.DisplayURL).AbsoluteUri);
             Assert.Equal("1001", noodles.CategoryDetails.Single().CategoryId);
             Assert.Same(noodles, results.ActiveData.Data.Single());
         }

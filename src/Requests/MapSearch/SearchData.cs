@@ -204,7 +204,7 @@ namespace Requests.MapSearch
             business.RoutableLatLong = new GeoPoint { Latitude = item.Latitude, Longitude = item.Longitude };
             business.Phonenumber = item.Phone;
             business.URL = item.Website;
-            business.DisplayURL = DisplayUrl(item.Website);
+            business.DisplayURL = item.Website;
             business.AggregrateRating = item.Rating;
             business.ReviewCount = item.ReviewCount;
             business.Distance = item.Distance;
@@ -252,21 +252,6 @@ namespace Requests.MapSearch
             }
 
             return details;
-        }
-
-        /// <summary>
-        /// The web address as shown: without its scheme and trailing slash.
-        /// </summary>
-        private static string DisplayUrl(string url)
-        {
-            if (string.IsNullOrEmpty(url))
-            {
-                return url;
-            }
-
-            int start = url.IndexOf("://", StringComparison.Ordinal);
-            string shown = start >= 0 ? url.Substring(start + 3) : url;
-            return shown.TrimEnd('/');
         }
     }
 }
