@@ -295,6 +295,7 @@ namespace Map
                     }
 
                     ApplicationData.Current.RoamingSettings.Values["AppRegion"] = this.Model.AppRegion.TwoLetterCode;
+                    MainPage.globalPage.ResetMarket();
                     break;
                 }
             }

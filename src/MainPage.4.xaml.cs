@@ -32,6 +32,7 @@ using System.Windows.Input;
 using Windows.Data.Json;
 using Platform;
 using Platform.Configuration;
+using Platform.Globalization;
 using Platform.Utilities;
 using Requests;
 using Windows.Networking.Connectivity;
@@ -131,6 +132,46 @@ namespace Map
             }
         }
 
+        /// <summary>
+        /// Reset the market object, notifying the backend and forcing a refresh of the
+        /// framework based on the new market.
+        /// </summary>
+        internal async void ResetMarket()
+        {
+            // Nothing to do when the stored market already matches the region; the compare ignores
+            // case, so "us" and "US" count as equal.
+            if (Marketization.GetCurrentMarket().Equals(model.AppRegion.TwoLetterCode, StringComparison.OrdinalIgnoreCase))
+            {
+                return;
+            }
+
+            // Override the angled view settings if necessary.
+            if (Platform.Utilities.Globalization.IsFeatureEnabled("ShowAngledview") != model.AlwaysShowBirdsEye)
+            {    // We are either displaying BirdsEye if we normally don't or
+                // turning it off if we don't normally.
+                angleViewSettingOverridden = true;
+            }
+
+            var twoLetterCode = model.AppRegion.TwoLetterCode;
+
+            // A China-approved region is kept as the market only when the UI language is
+            // Simplified Chinese; otherwise the market becomes "ROW".
+            if (Helper.IsChinaApprovedRegion(twoLetterCode) && !Helper.IsLanguageSimplifiedChinese())
+            {
+                twoLetterCode = "ROW";
+            }
+
+            Marketization.SetCurrentMarket(twoLetterCode);
+
+            // Order matters: the market is set first, then the update is forced and the
+            // configuration reloaded, and market features are reset only after the new
+            // configuration has loaded.
+            ConfigurationManager.Instance.ForceUpdateMarket();
+
+            await ConfigurationManager.Instance.LoadUpdatedConfigAndNotify(true);
+            Helper.ResetMarketFeatures();
+        }
+
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "We do not want this to fail the app on no network.")]
         private async void MarketChangedEventHandler(string eventName, PlatformUIEvent value)
         {
@@ -145,6 +186,9 @@ namespace Map
                 // Refresh instrumentation helper values for the new market
                 Instrumentation.SetMarketInInstrumentationHelper(model.MarketISO.TwoLetterISORegionName);
 #endif
+
+                // Credentials and China mode follow the new market.
+                SetMarketForSelectedRegion();
 
                 // Reload app UI related stuff
                 ReloadMarketConfig();

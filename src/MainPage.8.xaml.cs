@@ -224,45 +224,5 @@ namespace Map
 				await request.Send();
 			}
 		}
-
-		/// <summary>
-		/// Reset the market object, notifying the backend and forcing a refresh of the
-		/// framework based on the new market.
-		/// </summary>
-		private async void ResetMarket()
-		{
-			// Nothing to do when the stored market already matches the region; the compare ignores
-			// case, so "us" and "US" count as equal.
-			if (Marketization.GetCurrentMarket().Equals(model.AppRegion.TwoLetterCode, StringComparison.OrdinalIgnoreCase))
-			{
-				return;
-			}
-
-			// Override the angled view settings if necessary.
-			if (Platform.Utilities.Globalization.IsFeatureEnabled("ShowAngledview") != model.AlwaysShowBirdsEye)
-			{	// We are either displaying BirdsEye if we normally don't or
-				// turning it off if we don't normally.
-				angleViewSettingOverridden = true;
-			}
-
-			var twoLetterCode = model.AppRegion.TwoLetterCode;
-
-			// A China-approved region is kept as the market only when the UI language is
-			// Simplified Chinese; otherwise the market becomes "ROW".
-			if (Helper.IsChinaApprovedRegion(twoLetterCode) && !Helper.IsLanguageSimplifiedChinese())
-			{
-				twoLetterCode = "ROW";
-			}
-
-			Marketization.SetCurrentMarket(twoLetterCode);
-
-			// Order matters: the market is set first, then the update is forced and the
-			// configuration reloaded, and market features are reset only after the new
-			// configuration has loaded.
-			ConfigurationManager.Instance.ForceUpdateMarket();
-
-			await ConfigurationManager.Instance.LoadUpdatedConfigAndNotify(true);
-			Helper.ResetMarketFeatures();
-		}
 	}
 }
