@@ -236,6 +236,14 @@ namespace Map.Print
             // XAML margin of 20 gives 760.
             this.SearchDetailsPrint.Width = contentWidth - (this.SearchDetailsPrint.Margin.Left * 2);
             this.SearchDetailsPrint.Height = contentHeight - (this.SearchDetailsPrint.Margin.Top * 2);
+
+            // The map fills the overview column, half of the width the 20 wide gap between the
+            // columns leaves, and is sized as on the other print pages; its height is that of the
+            // half-width maps of the directions print page.
+            this.MapImageBorder.Width = (int)GeoMath.Clip((this.SearchDetailsPrint.Width - 20) / 2, 80, 900);
+            this.MapImageBorder.Height = (int)GeoMath.Clip(this.SearchDetailsPrint.Height * .35, 80, 834);
+            this.MapImage.Width = (int)this.MapImageBorder.Width;
+            this.MapImage.Height = (int)this.MapImageBorder.Height;
             this.appPageModel = appPageModel;
 
             // If there is a venue in page navigation results, attempt to load and display it
