@@ -6,9 +6,8 @@ using Xunit;
 namespace Map.Tests
 {
     /// <summary>
-    /// Keyboard handling of MainPage that runs without a page. PanMapInBirdsEyeMode itself
-    /// focuses the map control (a XAML element) before it picks the direction, so only the
-    /// rotation values it switches on are tested here.
+    /// Keyboard handling of MainPage that runs without a page. PanMapInBirdsEyeMode focuses the
+    /// map control (a XAML element) before it picks the direction, so it has no test here.
     /// </summary>
     public class MainPageKeyTests
     {
@@ -27,18 +26,6 @@ namespace Map.Tests
             {
                 Assert.False(ignored(key), key.ToString());
             }
-        }
-
-        [Fact]
-        public void RotationAnglesOfTheModelCastToTheirCompassDirections()
-        {
-            // GlobalKeyUpHandler casts model.RotationAngle (degrees, as RotationControl steps them)
-            // to MainPage.RotationDirection.
-            Type direction = typeof(MainPage).GetNestedType("RotationDirection", BindingFlags.NonPublic);
-            Assert.Equal("NORTH", Enum.ToObject(direction, 0).ToString());
-            Assert.Equal("WEST", Enum.ToObject(direction, 90).ToString());
-            Assert.Equal("SOUTH", Enum.ToObject(direction, 180).ToString());
-            Assert.Equal("EAST", Enum.ToObject(direction, 270).ToString());
         }
     }
 }

@@ -1,18 +1,34 @@
-using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Map.Nearby;
 using Map.Utils;
+using Platform.Configuration;
+using Platform.Globalization;
 using Xunit;
 
 namespace Map.Tests
 {
     /// <summary>
-    /// Market rules read from the settings file. The expectations are those of the markets whose
-    /// TaxonomyBase is "YP" (all but -JP and ZH-CN; a machine without a listed region gets ROW).
+    /// Market rules read from the settings file. Each test sets its market as a region chosen in
+    /// Settings › Options does (MainPage.ResetMarket), so the machine's region plays no part;
+    /// -US has the TaxonomyBase "YP" and LocalScout, -CA has no LocalScout.
     /// </summary>
     public class MarketTests
     {
+        public MarketTests()
+        {
+            UseMarket("-US");
+        }
+
+        private static void UseMarket(string market)
+        {
+            Marketization.SetCurrentMarket(market);
+            ConfigurationManager.Instance.ForceUpdateMarket();
+            ConfigurationManager.Instance.LoadUpdatedConfigAndNotify(true).Wait();
+            Helper.ResetMarketFeatures();
+            NearbyUtils.ResetMarketConfig();
+        }
+
         [Fact]
         public void NearbyFiltersKeepThoseOfTheMarketsTaxonomyThatAreNotExcluded()
         {
@@ -39,19 +55,10 @@ namespace Map.Tests
         [Fact]
         public void SuggestionKeywordsNeedLocalScout()
         {
-            var saved = Helper.IsLocalScoutEnabled;
-            try
-            {
-                Helper.IsLocalScoutEnabled = new Lazy<bool>(() => false);
-                Assert.Null(NearbyUtils.GetSuggestsKeyForCategory("TOP_CATEGORY_EATDRINK"));
-                Helper.IsLocalScoutEnabled = new Lazy<bool>(() => true);
-                Assert.Equal("eatdrink", NearbyUtils.GetSuggestsKeyForCategory("TOP_CATEGORY_EATDRINK"));
-                Assert.Null(NearbyUtils.GetSuggestsKeyForCategory("TOP_CATEGORY_SEEDO_EVENTS"));
-            }
-            finally
-            {
-                Helper.IsLocalScoutEnabled = saved;
-            }
+            Assert.Equal("eatdrink", NearbyUtils.GetSuggestsKeyForCategory("TOP_CATEGORY_EATDRINK"));
+            Assert.Null(NearbyUtils.GetSuggestsKeyForCategory("TOP_CATEGORY_SEEDO_EVENTS"));
+            UseMarket("-CA");
+            Assert.Null(NearbyUtils.GetSuggestsKeyForCategory("TOP_CATEGORY_EATDRINK"));
         }
 
         [Fact]
