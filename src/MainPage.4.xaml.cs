@@ -190,7 +190,8 @@ namespace Map
                 // Credentials and China mode follow the new market.
                 SetMarketForSelectedRegion();
 
-                // Reload app UI related stuff
+                // Reload app UI related stuff, with the switches of the new market
+                Helper.ResetMarketFeatures();
                 ReloadMarketConfig();
 
                 // Cached metadata is reset before the new market is saved, so nothing from the old

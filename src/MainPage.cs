@@ -840,6 +840,9 @@ namespace Map
             // The network state is taken once now that the market's service addresses are set; a
             // connection then starts the geopolitical check. Later changes come through
             // NetworkStatusChanged.
+            // The region is chosen again once the check has passed, as when it ran before this
+            // page, so the China region and the "you moved" prompt can follow its answer.
+            this.model.ListenForOneShot("GeoBlockDone", this.LoadRegionSettingsonStartup);
             this.OnNetworkStatusChange(this);
         }
 

@@ -34,10 +34,16 @@ namespace Map
 
         /// <summary>
         /// Adds the market of the app (mkt=language-region) to a web link, so the web site opens
-        /// in the same market. The link is returned as it is when the app has no region.
+        /// in the same market. The link is returned as it is when there is none, or when the app
+        /// has no region.
         /// </summary>
         public static string AppendMktParameter(string uri)
         {
+            if (string.IsNullOrEmpty(uri))
+            {
+                return uri;
+            }
+
             string market = Helper.GetMktParameter();
             if (string.IsNullOrEmpty(market))
             {

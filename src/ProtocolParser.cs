@@ -395,13 +395,20 @@ namespace Map
 
                     // When either end could not be parsed, the directions panel is opened with
                     // that end empty so the user can fill it in, instead of calculating a route.
+                    Action calculate = () => MapContainer.DirectionsManager.CalculateDirections(this.model.Origin, this.model.Destination, true);
                     if (startAddress == null || endAddress == null)
                     {
                         this.model.Activations.ActivateDirectionsBlade(true);
                     }
+                    else if (this.model.ReadyToSearch)
+                    {
+                        calculate();
+                    }
                     else
                     {
-                        MapContainer.DirectionsManager.CalculateDirections(this.model.Origin, this.model.Destination, true);
+                        // On a cold start the map is ready before the geo check has answered, and
+                        // a route asked for before it is dropped; like a search, it waits.
+                        this.model.ListenForOneShot("ReadyToSearch", calculate);
                     }
                 };
 

@@ -154,6 +154,7 @@ namespace Map.Controls
                     case PlaceType.VenueItem:
                     case PlaceType.VenueMapListItemPin:
                         return this.VenueItemPinTemplate;
+                    case PlaceType.DirectionsSummary:
                     case PlaceType.RouteDrivingMapSummaryPin:
                         return this.SummaryDrivingPinTemplate;
                     case PlaceType.LegalInfoPin:
@@ -171,6 +172,7 @@ namespace Map.Controls
                     case PlaceType.TransitBusData:
                     case PlaceType.RouteTransitCameraBus:
                         return this.TransitBusPinTemplate;
+                    case PlaceType.DirectionsTransitDirections:
                     case PlaceType.RouteTransitMapSummaryPin:
                         return this.SummaryTransitPinTemplate;
                     case PlaceType.WalkingDirectionsData:

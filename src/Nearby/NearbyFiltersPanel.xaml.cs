@@ -69,7 +69,7 @@ namespace Map.Nearby
                 "IsOpenNowEnabled",
                 typeof(bool),
                 typeof(NearbyFiltersPanel),
-                new PropertyMetadata(null, SignalPropertyChange("IsOpenNowEnabled")));
+                new PropertyMetadata(false, SignalPropertyChange("IsOpenNowEnabled")));
 
         private static readonly DependencyProperty IsOpenNowCheckedProperty =
             DependencyProperty.Register(
@@ -83,7 +83,7 @@ namespace Map.Nearby
                 "IsSortByEnabled",
                 typeof(bool),
                 typeof(NearbyFiltersPanel),
-                new PropertyMetadata(null, SignalPropertyChange("IsSortByEnabled")));
+                new PropertyMetadata(false, SignalPropertyChange("IsSortByEnabled")));
 
         private static readonly DependencyProperty IsSortByCheckedProperty =
             DependencyProperty.Register(

@@ -248,20 +248,19 @@ namespace Map.Utils
         } //VenueManager_VenueEntityTapped
 
         /// <summary>
-        /// Fire-and-forget: the details are looked up by the venue's BusinessId, not the tapped
-        /// item's. Only a response with exactly one business is applied. Every path hides the
-        /// progress bar again on the UI thread.
+        /// Fire-and-forget: the details are looked up by the tapped item's BusinessId. Only a
+        /// response with exactly one business is applied; otherwise the tapped item is shown as it
+        /// is. Every path hides the progress bar again on the UI thread.
         /// </summary>
         private async void AsyncVenueDataQuery()
         {
             Model.ShowProgressBar = true;
-            string venueId = currentVenueData.BusinessId;
+            // Captures the tapped item before awaiting, because another tap can replace
+            // currTappedVenueItem while the request is pending.
+            var tempVenueItem = currTappedVenueItem;
+            string venueId = tempVenueItem.BusinessId;
             if (!string.IsNullOrWhiteSpace(venueId))
             {
-                // Captures the tapped item before awaiting, because another tap can replace
-                // currTappedVenueItem while the request is pending.
-                var tempVenueItem = currTappedVenueItem;
-
                 var venueDetailSearch = new MapSearchDetails(venueId, "ypid", SearchArguments.Instance.DetailsEndpoint);
                 SearchData venueResponseData = await venueDetailSearch.SendAndParse();
                 SearchData searchData = venueResponseData;
@@ -323,6 +322,7 @@ namespace Map.Utils
             }
             Dispatcher.DispatchOnUIThread(new DispatchedHandler(() =>
             {
+                Model.SelectedPlace = tempVenueItem;
                 Model.ShowProgressBar = false;
             }));
         } //AsyncVenueDataQuery

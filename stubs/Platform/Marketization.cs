@@ -9,13 +9,17 @@ namespace Platform.Globalization
     using Platform.Configuration;
     using Windows.ApplicationModel.Resources.Core;
     using Windows.Foundation;
+    using Windows.Storage;
 
     /// <summary>
-    /// Holds the current market. It starts as the market of the machine's region and changes only
-    /// through SetCurrentMarket; the configuration follows it on its next update.
+    /// Holds the current market. It starts as the market last set, kept in the app's local
+    /// settings, or else the market of the machine's region, and changes only through
+    /// SetCurrentMarket; the configuration follows it on its next update.
     /// </summary>
     public static class Marketization
     {
+        private const string MarketSetting = "Platform.Globalization.CurrentMarket";
+
         private static readonly object sync = new object();
 
         private static string currentMarket;
@@ -45,7 +49,7 @@ namespace Platform.Globalization
             {
                 if (currentMarket == null)
                 {
-                    currentMarket = GetMarketForLocation();
+                    currentMarket = AccessSavedMarket(null) ?? GetMarketForLocation();
                 }
 
                 return currentMarket;
@@ -57,6 +61,29 @@ namespace Platform.Globalization
             lock (sync)
             {
                 currentMarket = market;
+                AccessSavedMarket(market);
+            }
+        }
+
+        /// <summary>
+        /// Saves the market when one is given, and returns the saved one. Where no Windows
+        /// Runtime exists (as the tests run) nothing is kept and null is returned.
+        /// </summary>
+        private static string AccessSavedMarket(string market)
+        {
+            try
+            {
+                var values = ApplicationData.Current.LocalSettings.Values;
+                if (market != null)
+                {
+                    values[MarketSetting] = market;
+                }
+
+                return values[MarketSetting] as string;
+            }
+            catch (Exception)
+            {
+                return null;
             }
         }
 

@@ -42,6 +42,7 @@ namespace Map.Tests
             var nearby = WithView(new BusinessSearchPackage { NearbySearchTerm = "restaurants", NearbyLocationName = "Capitol Hill" }, MapType.Road, false);
             Assert.Null(nearby.GetProtocolString());
             Assert.Null(nearby.GetUriString());
+            Assert.Null(MapDataPackage.AppendMktParameter(nearby.GetUriString()));
             Assert.Equal("bingmaps://?cp=47.6~-122.3&lvl=12&sty=r&trfc=0&q=&where=Capitol+Hill&nc=restaurants", nearby.GetProtocolString(true));
         }
 
