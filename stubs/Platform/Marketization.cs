@@ -9,6 +9,7 @@ namespace Platform.Globalization
     using Platform.Configuration;
     using Windows.ApplicationModel.Resources.Core;
     using Windows.Foundation;
+    using Windows.Foundation.Collections;
     using Windows.Storage;
 
     /// <summary>
@@ -49,7 +50,8 @@ namespace Platform.Globalization
             {
                 if (currentMarket == null)
                 {
-                    currentMarket = AccessSavedMarket(null) ?? GetMarketForLocation();
+                    var saved = SavedValues;
+                    currentMarket = (saved != null ? saved[MarketSetting] as string : null) ?? GetMarketForLocation();
                 }
 
                 return currentMarket;
@@ -61,29 +63,30 @@ namespace Platform.Globalization
             lock (sync)
             {
                 currentMarket = market;
-                AccessSavedMarket(market);
+                var saved = SavedValues;
+                if (saved != null)
+                {
+                    saved[MarketSetting] = market;
+                }
             }
         }
 
         /// <summary>
-        /// Saves the market when one is given, and returns the saved one. Where no Windows
-        /// Runtime exists (as the tests run) nothing is kept and null is returned.
+        /// The app's local settings, where the market is kept across restarts; null where no
+        /// Windows Runtime exists (as the tests run), and the market is then kept in memory only.
         /// </summary>
-        private static string AccessSavedMarket(string market)
+        private static IPropertySet SavedValues
         {
-            try
+            get
             {
-                var values = ApplicationData.Current.LocalSettings.Values;
-                if (market != null)
+                try
                 {
-                    values[MarketSetting] = market;
+                    return ApplicationData.Current.LocalSettings.Values;
                 }
-
-                return values[MarketSetting] as string;
-            }
-            catch (Exception)
-            {
-                return null;
+                catch (Exception)
+                {
+                    return null;
+                }
             }
         }
 
