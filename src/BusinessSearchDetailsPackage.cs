@@ -78,7 +78,7 @@ namespace Map
 
                 DataPackageDescription = string.Format(CultureInfo.CurrentCulture, sharedDescTemplate, this.BusinessName);
             }
-            else
+            else if (!data.ContainsKey("searchKeywords"))
             {
                 DataPackageTitle = ResourceManager.Instance.ShareBasicMapTitle;
                 DataPackageDescription = ResourceManager.Instance.ShareBasicMapDesc;
