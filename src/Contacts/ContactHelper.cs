@@ -461,13 +461,15 @@ namespace Map.Contacts
                 }
 
                 // An address with no locations adds no entry but still counts as answered below.
-                this.contactResultsDictionary.Add(addressType, resultCollection);
+                lock (this.contactResultsDictionary)
+                {
+                    this.contactResultsDictionary.Add(addressType, resultCollection);
+                }
             }
 
             // The decrement is atomic because responses may complete concurrently; only the
             // response that brings the count to zero collates and raises the callback.
-            Interlocked.Decrement(ref this.outstandingGeocodeRequests);
-            if (this.outstandingGeocodeRequests == 0)
+            if (Interlocked.Decrement(ref this.outstandingGeocodeRequests) == 0)
             {
                 this.contactResultCollection = this.CollateResults();
                 this.onContactResultReadyListener(this.contactResultCollection);
