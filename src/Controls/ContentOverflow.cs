@@ -39,7 +39,8 @@ namespace Map.Controls
         {
             Paragraph paragraph = new Paragraph();
             paragraph.Inlines.Add(new Run { Text = content });
-            // Each new value adds a paragraph after the earlier ones rather than replacing them.
+            // Each new value replaces the earlier paragraphs.
+            ContentOverflowRichTextBlockBlock.Blocks.Clear();
             ContentOverflowRichTextBlockBlock.Blocks.Add(paragraph);
         }
 
