@@ -242,8 +242,9 @@ namespace Map.Controls
                     OriginField.Focus(FocusState.Keyboard);
                     return;
                 }
-                // Focus(Unfocused) is passed straight to the platform as the way to clear focus.
-                OriginField.Focus(FocusState.Unfocused);
+                // Focus is cleared by moving it to the go button.
+                if (OriginField.FocusState != FocusState.Unfocused)
+                    DoDirectionsButton.Focus(FocusState.Programmatic);
             }
         }
 
@@ -257,7 +258,8 @@ namespace Map.Controls
                     DestinationField.Focus(FocusState.Keyboard);
                     return;
                 }
-                DestinationField.Focus(FocusState.Unfocused);
+                if (DestinationField.FocusState != FocusState.Unfocused)
+                    DoDirectionsButton.Focus(FocusState.Programmatic);
             }
         }
 
