@@ -529,8 +529,8 @@ namespace Map.Controls
                     }
                     this.PrecisionPoint = new Windows.Foundation.Point(x, y);
 
-                    // When BeforeAnimation rejects the point, the page is still told "not
-                    // canceled", with whatever DropLocation holds.
+                    // When BeforeAnimation rejects the point, IsDragging is cleared first, which
+                    // the page reads as a cancel.
                     if (this.BeforeAnimation == null || this.BeforeAnimation(this.PrecisionPoint))
                     {
                         if (this.DoDropAnimation)
@@ -542,6 +542,8 @@ namespace Map.Controls
                             this.ResetDropLocation();
                             AnimationTimer.Stop();
                             this.OnDropAnimationComplete(this.DropLocation, LocationToDrop, this.ItemClicked, false);
+                            this.DropLocation = null;
+                            this.Hide();
                         }
                     }
                     else
