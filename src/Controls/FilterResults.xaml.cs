@@ -360,7 +360,7 @@ namespace Map.Controls
             // nothing: no callback and no collapse.
             if(filter != null && filter != this.Results.LastFilterSelected)
             {
-                this.Results.LastFilterSelected = filter;
+                this.SelectedItem = filter;
                 filter.OnFilterSelect(filter, null);
                 // Collapses when either the filter itself or the control asks to hide on
                 // selection.
