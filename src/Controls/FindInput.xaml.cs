@@ -86,7 +86,8 @@ namespace Map.Controls
                 }
                 else
                 {
-                    FindField.Focus(Windows.UI.Xaml.FocusState.Unfocused);
+                    FindField.IsEnabled = false;
+                    FindField.IsEnabled = true;
                 }
             }
         }
