@@ -266,7 +266,7 @@ namespace Map.Controls
                     VisualStateManager.GoToState(this, "FlyUpRight", true);
                     // A Left of -25 puts the point 25 px in from the panel's left edge. A Top of
                     // -ActualHeight places the whole panel above the point.
-                    FlyoutPanel.SetValue(Canvas.LeftProperty, -25);
+                    FlyoutPanel.SetValue(Canvas.LeftProperty, -25.0);
                     FlyoutPanel.SetValue(Canvas.TopProperty, -this.FlyoutPanel.ActualHeight);
                 }
                 else if (this.displayOnTop && !this.displayOnRight)
@@ -280,14 +280,14 @@ namespace Map.Controls
                 else if (this.displayOnRight && !this.displayOnTop)
                 {
                     VisualStateManager.GoToState(this, "FlyDownRight", true);
-                    FlyoutPanel.SetValue(Canvas.LeftProperty, -25);
-                    FlyoutPanel.SetValue(Canvas.TopProperty, 0);
+                    FlyoutPanel.SetValue(Canvas.LeftProperty, -25.0);
+                    FlyoutPanel.SetValue(Canvas.TopProperty, 0.0);
                 }
                 else
                 {
                     VisualStateManager.GoToState(this, "FlyDownLeft", true);
                     FlyoutPanel.SetValue(Canvas.LeftProperty, -(this.FlyoutPanel.ActualWidth - 25));
-                    FlyoutPanel.SetValue(Canvas.TopProperty, 0);
+                    FlyoutPanel.SetValue(Canvas.TopProperty, 0.0);
                 }
             }
         }
