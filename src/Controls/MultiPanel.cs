@@ -46,9 +46,9 @@ namespace Map.Controls
 
     private void setChildVisibility(string name, Visibility vis)
     {
-      // The map is only filled by LoadedHandler, so a change made before InvokeLoaded runs throws
-      // on the null map; a null name also throws here.
-      if (childrenMap.ContainsKey(name))
+      // The map is only filled by LoadedHandler, so a change made before InvokeLoaded runs is
+      // applied there instead; once it is filled, a null name throws here.
+      if (childrenMap != null && childrenMap.ContainsKey(name))
       {
         childrenMap[name].Visibility = vis;
       }
