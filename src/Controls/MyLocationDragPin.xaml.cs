@@ -327,14 +327,13 @@ namespace Map.Controls
                         Address.Text = CurrentName;
                         //set the tool tip to the correct location
 
-                        NewX = TransformRootPoint.X;
-                        NewY = TransformRootPoint.Y - CurrentElementOffset.Y + this.InitialOffset.Y;
+                        NewX = LastPoint.X;
+                        NewY = LastPoint.Y - CurrentElementOffset.Y + this.InitialOffset.Y;
 
                         Point PointPoint = new Point(NewX, NewY);
-                        // PrecisionPoint is the root-space point passed through the map-to-root
-                        // transform a second time. Both the tooltip lookup and ResetDropLocation
-                        // read it as a map pixel when they call TryPixelToLocation.
-                        this.PrecisionPoint = transform.TransformPoint(PointPoint);
+                        // PrecisionPoint is in map pixel space. Both the tooltip lookup and
+                        // ResetDropLocation read it as a map pixel when they call TryPixelToLocation.
+                        this.PrecisionPoint = PointPoint;
 
                         TipInfo.IsOpen = true;
 
