@@ -163,6 +163,8 @@ namespace Map.Controls
             // Stays null if the template has no ContentControl named "Content", and then Opening
             // does nothing.
             _content = GetTemplateChild(ContentPart) as ContentControl;
+            if (IsOpen)
+                Opening();
         }
 
         const string ContentPart = "Content";
