@@ -29,10 +29,10 @@ namespace Map.Controls
     }
 
     /// <summary>
-    /// This is an instance field, so Register runs again for every new PrintRatings with the same
-    /// name and owner type.
+    /// This is a static field, so Register runs once for the type rather than once per new
+    /// PrintRatings object.
     /// </summary>
-    public DependencyProperty PrintRatingProperty =
+    public static readonly DependencyProperty PrintRatingProperty =
       DependencyProperty.Register("PrintRating", typeof(Double), typeof(PrintRatings), new PropertyMetadata(0.0));
 
   }
