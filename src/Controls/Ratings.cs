@@ -27,10 +27,10 @@ namespace Map.Controls
     }
 
     /// <summary>
-    /// This is an instance field, so Register runs once per new Ratings object rather than once for
-    /// the type.
+    /// This is a static field, so Register runs once for the type rather than once per new Ratings
+    /// object.
     /// </summary>
-    public DependencyProperty RatingProperty =
+    public static readonly DependencyProperty RatingProperty =
       DependencyProperty.Register("Rating", typeof(Double), typeof(Ratings), new PropertyMetadata(0.0));
 
   }
