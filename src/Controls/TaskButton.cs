@@ -54,9 +54,9 @@ namespace Map.Controls
         }
 
         /// <summary>
-        /// An instance field, so Register runs for every new TaskButton, not once for the type.
+        /// A static field, so Register runs once for the type, not for every new TaskButton.
         /// </summary>
-        public DependencyProperty IsTextShownProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty IsTextShownProperty = DependencyProperty.Register(
             "IsTextShown",
             typeof(bool),
             typeof(TaskButton),
