@@ -86,9 +86,9 @@ namespace Map
         }
         private string GetCollectionString()
         {
-            // Coordinates are formatted with the current culture, not the invariant one.
+            // Coordinates are formatted with the invariant culture, not the current one.
             IEnumerable<string> pushpins = from locationItem in LocationItemList.Items
-                                           select string.Format("point.{0}_{1}_{2}", (locationItem as SharePlace).Geo.Latitude, (locationItem as SharePlace).Geo.Longitude, WebUtility.UrlEncode((locationItem as SharePlace).Name));
+                                           select string.Format(CultureInfo.InvariantCulture, "point.{0}_{1}_{2}", (locationItem as SharePlace).Geo.Latitude, (locationItem as SharePlace).Geo.Longitude, WebUtility.UrlEncode((locationItem as SharePlace).Name));
             return String.Join("~", pushpins);
         }
         /// <summary>
