@@ -211,18 +211,18 @@ namespace Map.Diagnostics
         /// <summary>
         /// Process Activation start tracelogging
         /// </summary>
+        [Event(EventId.ProcessActivationStart)]
         public void TraceProcessActivationStart()
         {
-            // Methods in this region carry no Event attribute, so EventSource derives the event id
-            // from the method's position in the class and uses default level, keywords and task;
-            // the id passed here must match that derived id, so reordering or inserting methods
-            // can break these events.
+            // Methods in this region declare their event id explicitly and use default level,
+            // keywords and task; the id passed here must match the id in the Event attribute.
             WriteEvent(EventId.ProcessActivationStart);
         }
 
         /// <summary>
         /// Process Activation Stop tracelogging
         /// </summary>
+        [Event(EventId.ProcessActivationStop)]
         public void TraceProcessActivationStop()
         {
             WriteEvent(EventId.ProcessActivationStop);
@@ -231,6 +231,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Bing service request start tracelogging
         /// </summary>
+        [Event(EventId.BingRequestStart)]
         public void TraceBingRequestStart()
         {
             // Start and stop events are meant to be paired by listeners to time a request; each
@@ -241,6 +242,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Bing service request stop tracelogging
         /// </summary>
+        [Event(EventId.BingRequestStop)]
         public void TraceBingRequestStop()
         {
             WriteEvent(EventId.BingRequestStop);
@@ -249,6 +251,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Perform search start tracelogging
         /// </summary>
+        [Event(EventId.PerformSearchStart)]
         public void TracePerformSearchStart()
         {
             // Same pairing rule as the request events, for searches.
@@ -258,6 +261,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Perform search stop tracelogging
         /// </summary>
+        [Event(EventId.PerformSearchStop)]
         public void TracePerformSearchStop()
         {
             WriteEvent(EventId.PerformSearchStop);
@@ -266,6 +270,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Perform directions start tracelogging
         /// </summary>
+        [Event(EventId.PerformDirectionsStart)]
         public void TracePerformDirectionsStart()
         {
             // Same pairing rule, for directions.
@@ -275,6 +280,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Perform directions stop tracelogging
         /// </summary>
+        [Event(EventId.PerformDirectionsStop)]
         public void TracePerformDirectionsStop()
         {
             WriteEvent(EventId.PerformDirectionsStop);
@@ -282,6 +288,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Geopol check start tracelogging
         /// </summary>
+        [Event(EventId.GeopolCheckBegin)]
         public void TraceGeopolCheckBegin()
         {
             WriteEvent(EventId.GeopolCheckBegin);
@@ -290,6 +297,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Geopol check end tracelogging
         /// </summary>
+        [Event(EventId.GeopolCheckEnd)]
         public void TraceGeopolCheckEnd()
         {
             WriteEvent(EventId.GeopolCheckEnd);
@@ -301,8 +309,7 @@ namespace Map.Diagnostics
         [Event(EventId.LocationManagerInit, Level = EventLevel.LogAlways, Keywords = Keywords.Action, Task = Tasks.AsyncStartup)]
         public void TraceLocationManagerInit()
         {
-            // This attributed method sits among unattributed ones; its declared id must stay 28 to
-            // match the constant.
+            // Its declared id must stay 28 to match the constant.
             WriteEvent(EventId.LocationManagerInit);
         }
 
@@ -319,6 +326,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Platform init start tracelogging
         /// </summary>
+        [Event(EventId.PlatformInitBegin)]
         public void TracePlatformInitBegin()
         {
             WriteEvent(EventId.PlatformInitBegin);
@@ -327,6 +335,7 @@ namespace Map.Diagnostics
         /// <summary>
         /// Platform init end tracelogging
         /// </summary>
+        [Event(EventId.PlatformInitEnd)]
         public void TracePlatformInitEnd()
         {
             WriteEvent(EventId.PlatformInitEnd);
