@@ -432,10 +432,10 @@ namespace Map
                 }
 
                 string timeOption = App.Current.Model.DirectionsResult.TimeOption;
-                // Custom specifiers in ToString keep month/day order, but with no culture given,
-                // the current culture still supplies the date and time separators.
+                // Custom specifiers in ToString keep month/day order, and the invariant culture
+                // supplies the date and time separators.
                 string dateTimeFormat = "MM/dd/yyyy HH:mm:ss";
-                string dateTime = App.Current.Model.DirectionsResult.TransitTime.DateTime.ToString(dateTimeFormat);
+                string dateTime = WebUtility.UrlEncode(App.Current.Model.DirectionsResult.TransitTime.DateTime.ToString(dateTimeFormat, CultureInfo.InvariantCulture));
 
                 imageUrl = string.Format(
                     CultureInfo.InvariantCulture, 
@@ -561,11 +561,11 @@ namespace Map
                 bodyString.Append("<table width='100%'>");
                 foreach (DirectionListItem item in this.Itinerary.Items)
                 {
-                    // Only the first item can be skipped, and only if it is a transit walk or bus
+                    // Only the first item can be skipped, and only if it is a transit walk
                     // step; the counter still advances so driving numbers stay aligned.
                     if (currentPageChar == 0)
                     {
-                        if (item is TransitBusListItem || item is TransitWalkListItem)
+                        if (item is TransitWalkListItem)
                         {
                             currentPageChar++; //ignoring the first walk Step for first stop
                             continue;
