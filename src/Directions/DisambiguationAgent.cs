@@ -126,14 +126,14 @@ namespace Map.Directions
                 RouteableRequest origin = requests.Where(request => request.Item == args.Routable.First()).FirstOrDefault();
                 RouteableRequest destination = requests.Where(request => request.Item == args.Routable.Last()).FirstOrDefault();
 
-                if (item.Request.Data.Locations.Count > 0)
+                if (item.Request.Data != null && item.Request.Data.Locations.Count > 0)
                 {
                     item.Item.LatLong = item.Request.Data.Locations[0].LatLong;
                     item.Item.Type = LocationType.Coordinate;
                     Address _address = new Address(data.Locations[0]);
                     item.Item.Name = _address.OneLineAddress;
                 }
-                else if (item.Request.Data.Businesses.Count > 0)
+                else if (item.Request.Data != null && item.Request.Data.Businesses.Count > 0)
                 {
                     item.Item.LatLong = data.Businesses[0].LatLong;
                     item.Item.Type = LocationType.Coordinate;
