@@ -754,7 +754,7 @@ namespace Map
                              select CreateFavoriteRoute(dict.favoriteDetails, dict.id);
 
                 // Routes are sorted by their Order value just as places are.
-                routes = routes.OrderBy((place) => place.FavoriteEntity.Order);
+                routes = routes.Where((place) => place != null).OrderBy((place) => place.FavoriteEntity.Order);
                 pageModel.FavoritesPageModel.FavoriteRoutes = new System.Collections.ObjectModel.ObservableCollection<FavoriteablePlace>(routes);
                 
             }
@@ -769,7 +769,7 @@ namespace Map
             ApplicationDataCompositeValue routeOrigin = favoriteDetails.Values[FavoritesRouteOrigin] as ApplicationDataCompositeValue;
             ApplicationDataCompositeValue routeDestination = favoriteDetails.Values[FavoritesRouteDestination] as ApplicationDataCompositeValue;
             // roaming
-            if (routeOrigin == null || routeDestination == null)
+            if (route == null || routeOrigin == null || routeDestination == null)
             {
                 return null;
             }
@@ -1032,7 +1032,7 @@ namespace Map
                                 var route = data.Values[FavoritesRoute] as ApplicationDataCompositeValue;
                                 var routeOrigin = data.Values[FavoritesRouteOrigin] as ApplicationDataCompositeValue;
                                 var routeDestination = data.Values[FavoritesRouteDestination] as ApplicationDataCompositeValue;
-                                if (routeOrigin == null || routeDestination == null)
+                                if (route == null || routeOrigin == null || routeDestination == null)
                                 {
                                     continue;
                                 }
@@ -1051,7 +1051,11 @@ namespace Map
                         }
                         else
                         {
-                            pageModel.FavoritesPageModel.FavoriteRoutes.Add(CreateFavoriteRoute(data, id));
+                            var newRoute = CreateFavoriteRoute(data, id);
+                            if (newRoute != null)
+                            {
+                                pageModel.FavoritesPageModel.FavoriteRoutes.Add(newRoute);
+                            }
                         }
                     }
                     // Every container id is recorded, including ones whose data was null, so the
