@@ -382,14 +382,15 @@ namespace Map
                 place.IsFavorite = true;
                 place.AutomationName = entity.RouteName;
 
-                // A route with no command only gets one here and is not added to FavoriteRoutes;
-                // the add runs only for a route that already had a command.
+                // A route with no command gets one here, and any route not yet in FavoriteRoutes
+                // is added.
                 if (place.FavoritesCommand == null)
                 {
                     place.FavoritesCommand = new CommandObject(
                         (param) => { FavoritesHelper.ExecuteRouteFavoritesCommand(param, place); });
                 }
-                else if (!this.pageModel.FavoritesPageModel.FavoriteRoutes.Contains(place))
+
+                if (!this.pageModel.FavoritesPageModel.FavoriteRoutes.Contains(place))
                 {
                     // Order is taken before the add, so it is the zero-based position of the new
                     // route.
