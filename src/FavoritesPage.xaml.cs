@@ -533,6 +533,8 @@ namespace Map
             pageModel.AvoidTolls = ((FavoriteRouteEntityDetails)clickedItem.FavoriteEntity).DirectionsOptions.HasFlag(DirectionAvoidOptions.Tolls);
             pageModel.AvoidAirplanes = ((FavoriteRouteEntityDetails)clickedItem.FavoriteEntity).DirectionsOptions.HasFlag(DirectionAvoidOptions.Airplane);
 
+            pageModel.AvoidTrains = false;
+
             // The Trains and ExpressTrains checks run in this order, so when both flags are set
             // the ExpressTrains setting wins (AvoidLightRailAndRegional).
             if (((FavoriteRouteEntityDetails)clickedItem.FavoriteEntity).DirectionsOptions.HasFlag(DirectionAvoidOptions.Trains))
