@@ -679,6 +679,11 @@ namespace Map.Feedback
                 suggestedEntity.Add(BusinessNameKeyName, JsonValue.CreateStringValue(BiDiHelper.TrimFlowChars(BusinessName)));
             }
 
+            if (!string.IsNullOrEmpty(this.OtherFeedbackDetails))
+            {
+                suggestedEntity.Add(OtherFeedbackDetailsKeyName, JsonValue.CreateStringValue(this.OtherFeedbackDetails));
+            }
+
             return suggestedEntity;
         }
 
