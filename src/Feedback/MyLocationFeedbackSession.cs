@@ -196,6 +196,7 @@ namespace Map.Feedback
         public MyLocationFeedbackSession(JsonObject jsonObject)
         {
             Deserialize(jsonObject);
+            this.uniqueID = GetUniqueID(FeedbackType == MyLocationFeedbackType.FIX_ADDRESS, InitialPlace, InitialAddressStr, null);
             SetupCommands();
         }
 
