@@ -193,7 +193,7 @@ namespace Map.Feedback
             bool validated = true;
             AddressLineInvalid = FeedbackSession.ValidateString(AddressLine, ref validated);
             CityInvalid = FeedbackSession.ValidateString(City, ref validated);
-            StateInvalid = FeedbackSession.ValidateString(State, ref validated);
+            StateInvalid = ProvinceAvailable && FeedbackSession.ValidateString(State, ref validated);
             PostalCodeInvalid = FeedbackSession.ValidateString(PostalCode, ref validated);
             return validated;
         }
