@@ -1019,6 +1019,8 @@ namespace Map.Feedback
             this.BusinessName = jsonSuggestedItem.GetNamedString(BusinessNameKeyName);
             this.BusinessIsClosed = jsonSuggestedItem.GetNamedBoolean(IsClosedKeyName);
             this.OtherFeedbackDetails = jsonSuggestedItem.GetNamedString(OtherFeedbackDetailsKeyName);
+            // An unnamed room is restored as "add new"; everything else as "update".
+            this.VenueFeedbackType = this.EmptyVenue ? VenueDetailsType.ADD_NEW_VENUE_INFORMATION : VenueDetailsType.UPDATE_VENUE_INFORMATION;
             // LocationIsEmpty is restored last. Its setter reads EmptyVenue, which needs IsRoom
             // and InitialBusinessName. It also needs Address so that FieldsEnabled takes effect.
             this.LocationIsEmpty = jsonSuggestedItem.GetNamedBoolean(IsEmptyKeyName);
