@@ -139,12 +139,12 @@ namespace Map
             }
             else
             {
-                // Cleared before PinnedItem is replaced, because the change handler rebuilds the
-                // pin and the old element is discarded.
-                this.originalPin = null;
-
                 if (dropLocation != null)
                 {
+                    // Cleared before PinnedItem is replaced, because the change handler rebuilds the
+                    // pin and the old element is discarded.
+                    this.originalPin = null;
+
                     // The new place keeps the old name but always becomes PlaceType.Location,
                     // whatever type it was before.
                     this.PinnedItem = new CustomLocation(this.PinnedItem.Name, 
@@ -153,6 +153,10 @@ namespace Map
                             Longitude = dropLocation.Longitude,
                             Latitude = dropLocation.Latitude
                         }, global::Utils.PlaceType.Location);
+                }
+                else
+                {
+                    this.DragPinCanceled(sender);
                 }
             }
 
@@ -204,6 +208,11 @@ namespace Map
 
             // A pin whose flyout is open is not dragged, and it stays visible.
             if (originalTeardropPin != null && originalTeardropPin.IsFlyoutVisible)
+            {
+                return;
+            }
+
+            if (dragLocation == null)
             {
                 return;
             }
