@@ -420,6 +420,10 @@ namespace Map
                             return;
                         }
                     }
+
+                    this.CurrentSystemLocation = new MapPosition(lat, lon, accuracy, string.Empty, AccuracyType.EXACT);
+                    currentMapPosition = this.CheckForMatchingUserCorrectedPosition(this.CurrentSystemLocation);
+                    UpdateCurrentPositionUIThread(currentMapPosition);
                 }
                 else
                 {
