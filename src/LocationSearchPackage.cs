@@ -113,7 +113,7 @@ namespace Map
             }
 
             // A chosen Place takes priority over the search keywords as the search term.
-            string locationToSearch = (this.Place == null) ? currentKeywords : this.Place.Name;
+            string locationToSearch = (this.Place == null) ? currentKeywords : Helper.EncodeTextInUrl(this.Place.Name);
             return Helper.GetCurrentMarketUrl(MapServiceUrlType.BingMaps)
                 + Constants.BIN_MAP_BASE_URI + string.Format(CultureInfo.InvariantCulture,
                 "cp={0}&lvl={1}&sty={2}&trfc={3}&where1={4}",
@@ -131,7 +131,7 @@ namespace Map
             // The app link takes its search text from the app's current results query, not from
             // SearchKeywords. It is empty when there are no current results.
             var currentKeywords = (model.CurrentResults == null) ? string.Empty : Helper.EncodeTextInUrl(model.CurrentResults.Query);
-            var locationToSearch = (this.Place == null) ? currentKeywords : this.Place.Name;
+            var locationToSearch = (this.Place == null) ? currentKeywords : Helper.EncodeTextInUrl(this.Place.Name);
             var currentTraffic = this.Traffic ? 1 : 0;
             var currentMapStyle = Helper.GetMapStyleProtocolString(this.MapStyle);
 
