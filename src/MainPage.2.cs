@@ -104,8 +104,9 @@ namespace Map
 			// move the POI
 			if (sender is MePoi)
 			{
-				// The handler is detached only from DragPin in MovePoiPopupTarget_PointerPressed,
-				// so each MePoi move adds one more subscription to MyLocationDragPin.
+				// The handler is detached first here and again in MovePoiPopupTarget_PointerPressed,
+				// so a MePoi move holds one subscription on MyLocationDragPin.
+				MyLocationDragPin.DragPinPopupPointerPressed -= MovePoiPopupTarget_PointerPressed;
 				MyLocationDragPin.DragPinPopupPointerPressed += MovePoiPopupTarget_PointerPressed;
 				MyLocationDragPin.Reset(int.MaxValue, true, location, true, this.Map, senderUiElement, null, true);
 			}
@@ -127,6 +128,7 @@ namespace Map
 			// The handler is detached first so one press finishes a move only once, even though
 			// the drag it starts may subscribe again.
 			DragPin.DragPinPopupPointerPressed -= MovePoiPopupTarget_PointerPressed;
+			MyLocationDragPin.DragPinPopupPointerPressed -= MovePoiPopupTarget_PointerPressed;
 			// if they started at a ce pin, we need to create a new one
 			if(originalPin != null)
 				DragPinFromMap(originalPin, e);
@@ -223,9 +225,9 @@ namespace Map
 		/// <param name="canceled">a flag to denote if the drag was canceled</param>
 		private void DragPinAnimationComplete(Location dropLocation, CustomLocation oldLocation, UIElement sender, bool canceled)
 		{
-			// A drop that arrives when no drag is in progress is treated as a cancel, so the
-			// hidden source pin is shown again.
-			if (!DragPin.IsDragging || canceled)
+			// A drop that arrives when no drag is in progress, or that has no location, is treated
+			// as a cancel, so the hidden source pin is shown again.
+			if (!DragPin.IsDragging || canceled || dropLocation == null)
 			{
 				DragPinCancel(sender);
 			}
@@ -322,7 +324,7 @@ namespace Map
 		/// <param name="canceled">a flag to denote if the drag was canceled</param>
 		private void MyLocationDragPinAnimationComplete(Location dropLocation, CustomLocation oldLocation, UIElement sender, bool canceled)
 		{
-			if (!MyLocationDragPin.IsDragging || canceled)
+			if (!MyLocationDragPin.IsDragging || canceled || dropLocation == null)
 			{
 				DragPinCancel(sender);
 			}
@@ -343,10 +345,12 @@ namespace Map
 					mePoi.UpdateLocationAfterMoving(new GeoPoint { Latitude = dropLocation.Latitude, Longitude = dropLocation.Longitude }, MyLocationDragPin.CurrentName, MyLocationDragPin.IsAddressApproximate);
 
 					MapInstrumentationPropertyBag bag = new MapInstrumentationPropertyBag();
-					// oldLocation is read with no null check, although it is checked for null
-					// above.
-					bag.AddDouble("StartingLatitude", oldLocation.LatLong.Latitude);
-					bag.AddDouble("StartingLongitude", oldLocation.LatLong.Longitude);
+					// oldLocation may be null, so the starting point is logged only when it is set.
+					if (oldLocation != null)
+					{
+						bag.AddDouble("StartingLatitude", oldLocation.LatLong.Latitude);
+						bag.AddDouble("StartingLongitude", oldLocation.LatLong.Longitude);
+					}
 					if (model.Origin != null)
 					{
 						bag.AddString("StartingAddress", model.Origin.Address);
@@ -457,12 +461,12 @@ namespace Map
 					return;
 				}
 			}
-			// control is cast with as, so a sender that is not a UserControl would fail here.
-			control.Visibility = Windows.UI.Xaml.Visibility.Collapsed;
 			if (cl != null)
 			{
+				// control is cast with as, so a sender that is not a UserControl would fail here.
+				control.Visibility = Windows.UI.Xaml.Visibility.Collapsed;
 				cl.EnableCommands();
-				// When no CustomLocation is found the control stays collapsed and no drag starts.
+				// When no CustomLocation is found the control stays shown and no drag starts.
 				MyLocationDragPin.Reset(int.MaxValue, true, cl, true, this.Map, sender as UIElement, e, isMePoi);
 			}
 		}
