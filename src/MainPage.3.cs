@@ -74,14 +74,19 @@ namespace Map
             }
 
             this.model.ShowProgressBar = true;
-            var mapSearch = new MapSearchDetails(landmark.Key, "ypid", SearchArguments.Instance.DetailsEndpoint,
-                Instrumentation.ReuseOrCreateImpressionId(Instrumentation.ImpressionIdAction.CreateNewGuid, null, landmark.Name));
-            // If this call throws, the progress bar below is never cleared.
-            SearchData searchData = await mapSearch.SendAndParse();
+            try
+            {
+                var mapSearch = new MapSearchDetails(landmark.Key, "ypid", SearchArguments.Instance.DetailsEndpoint,
+                    Instrumentation.ReuseOrCreateImpressionId(Instrumentation.ImpressionIdAction.CreateNewGuid, null, landmark.Name));
+                // If this call throws, the progress bar is still cleared below.
+                SearchData searchData = await mapSearch.SendAndParse();
 
-            this.ProcessLandmarkSearchResults(searchData, landmark);
-
-            this.model.ShowProgressBar = false;
+                this.ProcessLandmarkSearchResults(searchData, landmark);
+            }
+            finally
+            {
+                this.model.ShowProgressBar = false;
+            }
         }
     }
 }
