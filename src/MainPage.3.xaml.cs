@@ -140,7 +140,7 @@ namespace Map
                         "{0}&rtp=adr.{1}~adr.{2}",
                         uri,
                         model.Origin.Name.Trim(),
-                        model.Origin.Name.Trim());
+                        model.Destination.Name.Trim());
                     break;
                 case AppMode.Poi:
                     string poiName = model.CurrentQuery;
