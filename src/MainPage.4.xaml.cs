@@ -182,9 +182,9 @@ namespace Map
 #if false // The POI metadata store and the instrumentation market belong to another version of the app.
                 // Metadata is refreshed before the market config reloads, so the UI rebuilt below
                 // reads the new market's data.
-                await new PoiMetaDataUpdate(model.MarketISO.TwoLetterISORegionName).ForceMetaDataUpdatesIfNeeded();
+                await new PoiMetaDataUpdate(model.MarketISO).ForceMetaDataUpdatesIfNeeded();
                 // Refresh instrumentation helper values for the new market
-                Instrumentation.SetMarketInInstrumentationHelper(model.MarketISO.TwoLetterISORegionName);
+                Instrumentation.SetMarketInInstrumentationHelper(model.MarketISO);
 #endif
 
                 // Credentials and China mode follow the new market.
@@ -198,7 +198,7 @@ namespace Map
                 // market survives into the saved state.
                 ResetAllMetadataRelatedData();
 #if false // The POI metadata store, the contacts helper and the favorites background update belong to another version of the app.
-                await PoiMetaDataUpdate.SaveMarketInfoAsync(model.MarketISO.TwoLetterISORegionName);
+                await PoiMetaDataUpdate.SaveMarketInfoAsync(model.MarketISO);
                 
                 // Trigger Context change event
                 if (_contactsHelper != null)
