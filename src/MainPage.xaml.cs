@@ -102,6 +102,9 @@ namespace Map
             catch(FileNotFoundException )
             {
             }
+            catch (System.Runtime.Serialization.SerializationException)
+            {
+            }
 #endif
         }
 
@@ -151,7 +154,7 @@ namespace Map
                 // it the unboxing throws. Indexes outside 0..Count-1, such as -1 for "none
                 // selected", leave LastItemSelected unset.
                 int lastSelected = (int)ApplicationData.Current.LocalSettings.Values[Constants.LAST_SELECTED_ITEM];
-                if (lastSelected > -1 && lastSelected < results.Count)
+                if (results != null && lastSelected > -1 && lastSelected < results.Count)
                 {
                     results.LastItemSelected = results[lastSelected];
                 }
