@@ -570,10 +570,9 @@ namespace Map
                         pin.Clicked += pin_Tapped;
                     }
 
-                    if (SelectedPlace == place)
+                    if (SelectedPlace == place && pin != null)
                     {
-                        // VisualStateManager accepts a null control, so a favorite pin that is not
-                        // a PinWithFlyout gets no selected state.
+                        // A favorite pin that is not a PinWithFlyout gets no selected state.
                         VisualStateManager.GoToState(pin, "Selected", App.Current.Model.IsAnimationsEnabled);
                     }
 
