@@ -15,8 +15,8 @@ namespace Map
 {
     public sealed partial class MapGrid : UserControl
     {
-        private List<Polyline> verticalLines;
-        private List<Polyline> horizontalLines;
+        private List<Polyline> verticalLines = new List<Polyline>();
+        private List<Polyline> horizontalLines = new List<Polyline>();
         int spacing;
         Color lineColor;
         int thickness;
@@ -51,6 +51,18 @@ namespace Map
             int noOfHorizontal = (int)e.NewSize.Width / spacing;
             int noOfVertical = (int)e.NewSize.Height / spacing;
 
+            // Remove previously drawn lines
+            foreach (var old in verticalLines)
+            {
+                this.ContentRoot.Children.Remove(old);
+            }
+            foreach (var old in horizontalLines)
+            {
+                this.ContentRoot.Children.Remove(old);
+            }
+            verticalLines.Clear();
+            horizontalLines.Clear();
+
             // Redraw verticalLines
             for(int i = 1; i < noOfHorizontal; i++)
             {
@@ -83,6 +95,14 @@ namespace Map
             // Z-index 102 keeps the grid above other canvas children with lower indexes.
             Canvas.SetZIndex(line, 102);
             this.ContentRoot.Children.Add(line);
+            if (isVertical)
+            {
+                verticalLines.Add(line);
+            }
+            else
+            {
+                horizontalLines.Add(line);
+            }
         }
     }
 }
