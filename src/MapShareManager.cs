@@ -910,9 +910,9 @@ namespace Map
             if (isTransitRequest)
             {
                 // The transit time uses a fixed numeric pattern. Example: "03/07/2014 18:05:00",
-                // with the separators taken from the current culture because no culture is passed.
+                // with the separators kept as written because the invariant culture is passed.
                 string dateFormat = @"MM/dd/yyyy HH:mm:ss";
-                data.Add("dateTime", directionsResult.TransitTime.ToString(dateFormat));
+                data.Add("dateTime", directionsResult.TransitTime.ToString(dateFormat, CultureInfo.InvariantCulture));
                 data.Add("timeType", directionsResult.TimeOption);
                 data.Add("travelMode", "Transit");
             }
