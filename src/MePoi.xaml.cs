@@ -598,7 +598,7 @@ namespace Map
                 IsMePoiVisible = true;
 
                 // update customlocation
-                CustomLocation = new CustomLocation("MePoi", new global::Utils.GeoPoint() { Latitude = this.Location.Latitude, Longitude = this.Location.Longitude }, global::Utils.PlaceType.PLACE_MYLOC);
+                CustomLocation = new CustomLocation("MePoi", new global::Utils.GeoPoint() { Latitude = newLocation.Latitude, Longitude = newLocation.Longitude }, global::Utils.PlaceType.PLACE_MYLOC);
                 ResetMePoiFavorite();
                 this.Location = newLocation;
 
