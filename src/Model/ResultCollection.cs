@@ -117,12 +117,24 @@ namespace Map.Model
                 };
         }
         /// <summary>
-        /// Registers the current place list as an alternative set, so it can be selected later by
-        /// index.
+        /// Registers a copy of the current place list as an alternative set, so it can be selected
+        /// later by index.
         /// </summary>
         public void SetExpandableCollection()
         {
-            DataCollection.Add(collection);
+            DataCollection.Add(new ObservableCollection<Place>(collection));
+        }
+
+        private void ForwardCollectionChanges()
+        {
+            this.collection.CollectionChanged += (o, a) =>
+                {
+                    if (!disableUpdate)
+                    {
+                        events(this, a);
+                        OnPropertyChanged("Count");
+                    }
+                };
         }
 
 
@@ -382,6 +394,7 @@ namespace Map.Model
                 // A fresh list is filled here and handed to the result at the end, so the list
                 // that was on this instance is not reused.
                 collection = new ObservableCollection<Place>();
+                ForwardCollectionChanges();
 
                 if (ret != null)
                 {
@@ -456,6 +469,7 @@ namespace Map.Model
                     collection.DeserializeObservableCollection("Collection", root,ret.IsSuggestsResults);
                 }
                 ret.collection = collection;
+                ret.ForwardCollectionChanges();
                 return ret;
             }
             catch (Exception)
