@@ -29,6 +29,11 @@ namespace Map.Nearby
         private readonly AppPageModel model;
 
         /// <summary>
+        /// Set when the search was deferred because the "for you" category needs sign-in.
+        /// </summary>
+        private bool deferredForAuth;
+
+        /// <summary>
         /// Constructor.
         /// </summary>
         public NearbySearchHelper(AppPageModel appPageModel, MapSearch<SearchData> request)
@@ -47,7 +52,7 @@ namespace Map.Nearby
             // While the account is still connecting, or the user must first sign in for the "for
             // you" category, the search is deferred until the account status settles instead of
             // being sent now.
-            if (App.Current.Model.MicrosoftAccountConnecting || NearbySearchHelperFactory.IsAuthentificationNeededWarn((Request as IMapSearchNearby).SearchTerm))
+            if (App.Current.Model.MicrosoftAccountConnecting || (deferredForAuth = NearbySearchHelperFactory.IsAuthentificationNeededWarn((Request as IMapSearchNearby).SearchTerm)))
             {
                 // This subscription is the only thing that resumes a deferred search; it is
                 // removed in NearbySearchHelper_AccountChange once the status settles.
@@ -92,9 +97,10 @@ namespace Map.Nearby
                 AccountManager.Instance.GetAccount(AccountManager.Provider.Live).AccountChange -=
                     NearbySearchHelper_AccountChange;
 
-                // The search resumes only if sign-in succeeded and this request is still the
-                // model's current nearby request; a request replaced while waiting is dropped.
-                if (e.NewStatus == Account.ConnectionStatus.Connected && Request == model.NearbySearchRequest)
+                // The search resumes only if sign-in succeeded or is not needed, and this request
+                // is still the model's current nearby request; a request replaced while waiting is dropped.
+                if (Request == model.NearbySearchRequest && (e.NewStatus == Account.ConnectionStatus.Connected ||
+                    (!deferredForAuth && !NearbySearchHelperFactory.IsAuthentificationNeededWarn((Request as IMapSearchNearby).SearchTerm))))
                 {
                     TryCategorySearch();
                 }
