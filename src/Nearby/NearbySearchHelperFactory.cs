@@ -198,6 +198,7 @@ namespace Map.Nearby
                 {
                     if (!hasCatIds)
                         catIdsList = NearbyUtils.GetFiltersListForCategory(searchTerm);
+                    hasCatIds = catIdsList.Any();
                     sugestsEndpoint = SearchArguments.Instance.SuggestsSearchCatIdsEndpoint;
                 }
                 else if (hasCatIds)
