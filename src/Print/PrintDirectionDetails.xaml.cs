@@ -61,7 +61,7 @@ namespace Map.Print
 
             this.PrintItemTemplateSelector = printTemplateSelector;
 
-            IEnumerable<Place> filteredEntityItems = entityItems.Where(item => (item.GetType() == typeof(DrivingData)) ||
+            IEnumerable<Place> filteredEntityItems = entityItems.Skip(firstIndex).Take(itemsPerPage).Where(item => (item.GetType() == typeof(DrivingData)) ||
                 (item.GetType() == typeof(WalkingData)) ||
                 (item.GetType() == typeof(TransitWalkData) ||
                 (item.GetType() == typeof(TransitBusData)))).ToList();
@@ -86,7 +86,7 @@ namespace Map.Print
                 this.PrintDirectionDate.Text = transitTime.ToString(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
             }
 
-            this.DirectionItemListView.ItemsSource = filteredEntityItems.Skip(firstIndex).Take(itemsPerPage);
+            this.DirectionItemListView.ItemsSource = filteredEntityItems;
 
             DirectionsDataResult directionsResults = model.CurrentResults.Detail as DirectionsDataResult;
             Route selectedRoute = directionsResults.Routes[directionsResults.SelectedRoute];
@@ -169,7 +169,7 @@ namespace Map.Print
             double directionDetailsHomePageHeight = Math.Floor(pageHeight) - pageHeaderFooterHeight;
             if (entityItems != null)
             {
-                while (index < entityItems.Count - 1)
+                while (index < entityItems.Count)
                 {
                     pageNumber++;
                     int itemCount = 0;
