@@ -241,12 +241,12 @@ namespace Map.Print
             // sequence is enumerated, and each enumeration keeps counting from where the last one
             // stopped. Custom pins are also numbered from 1, so their numbers can repeat search
             // result numbers.
-            this.customPushpins = entityItems.Where(item => item != null).Select(item =>
+            this.customPushpins = entityItems.Where(item => item != null && item.LatLong != null).Select(item =>
                                             {
                                                 StaticImageRequestPushpin pushpin = new StaticImageRequestPushpin();
                                                 pushpin.Label = resultOrdinal++.ToString();
-                                                // Null items are skipped, but a null LatLong is not
-                                                // filtered out here, unlike in SetSearchResults.
+                                                // Null items and items with a null LatLong are
+                                                // skipped, as in SetSearchResults.
                                                 pushpin.Latitude = item.LatLong.Latitude;
                                                 pushpin.Longitude = item.LatLong.Longitude;
                                                 pushpin.Style = 55.ToString();
