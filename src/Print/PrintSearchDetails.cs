@@ -163,7 +163,7 @@ namespace Map.Print
             {
                 this.searchItem = value;
                 // An item with no EnhancedPart leaves the previous EnhancedPart in place.
-                if (value.EnhancedPart != null)
+                if (value != null && value.EnhancedPart != null)
                 {
                     this.EnhancedPart = value.EnhancedPart;
                 }
@@ -171,7 +171,7 @@ namespace Map.Print
                 if (this.SearchDetailsPrint != null)
                 {
                     this.SearchDetailsPrint.DataContext = this.searchItem;
-                    if (this.searchItem.IsLocationApproximate && this.searchItem != null)
+                    if (this.searchItem != null && this.searchItem.IsLocationApproximate)
                     {
                         this.approxLocation.Visibility = Visibility.Visible;
                     }
