@@ -91,7 +91,7 @@ namespace Map.Print
                 // Three columns on wide pages, two otherwise
                 int columns = pageWidth >= 800 ? 3 : 2;
                 // Here is how many items fit in a single page
-                int itemsPerPage = (int)((pageHeight - additionalHeight) / PrintContactResults.SEARCH_ITEM_HEIGHT * columns);
+                int itemsPerPage = (int)((pageHeight - additionalHeight) / PrintContactResults.SEARCH_ITEM_HEIGHT) * columns;
                 // Make sure we show one item per page even if we don't measure correctly.
                 if (itemsPerPage < 1)
                 {

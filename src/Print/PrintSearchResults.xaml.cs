@@ -110,9 +110,9 @@ namespace Map.Print
 
                 // Pages at least 800 wide hold three columns and narrower pages hold two.
                 int columnCount = pageWidth >= 800 ? 3 : 2;
-                // Rows that fit times columns, truncated; for example a height of 1056 with 80
-                // reserved leaves 976, 976 / 68 is about 14.35, times 3 gives 43.
-                int itemsPerChildPage = (int)((pageHeight - topAndBottomMargins) / SearchItemHeight * columnCount);
+                // Whole rows that fit times columns; for example a height of 1056 with 80
+                // reserved leaves 976, 976 / 68 gives 14 whole rows, times 3 gives 42.
+                int itemsPerChildPage = (int)((pageHeight - topAndBottomMargins) / SearchItemHeight) * columnCount;
                 // A page too short for one row still gets one item, so the loop always advances
                 // and cannot run forever.
                 if (itemsPerChildPage < SingleItemPerPage)
