@@ -476,6 +476,17 @@ namespace Map
                     bb = App.Current.GetBoundingBoxFromSavedState();
                 }
 
+                if (bb == null)
+                {
+                    bb = new BoundBox
+                    {
+                        North = this.model.HighFrequencyModel.MapBounds.North,
+                        South = this.model.HighFrequencyModel.MapBounds.South,
+                        East = this.model.HighFrequencyModel.MapBounds.East,
+                        West = this.model.HighFrequencyModel.MapBounds.West
+                    };
+                }
+
                 GeoPoint gp = new GeoPoint();
                 // The centre is the midpoint of the box, and the radius is half of its diagonal.
                 // For example, a box from (47,-123) to (48,-122) is centred at (47.5,-122.5).
