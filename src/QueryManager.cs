@@ -35,8 +35,8 @@ namespace Map
         /// <summary>
         /// Returns a millisecond timestamp, counted from the reference date, which serves as the
         /// key for NotifyResponseReceived, or -1 when a query of the same kind was sent less than
-        /// 100 ms ago. On -1 the caller has no key to match, and the progress bar is switched back
-        /// off.
+        /// 100 ms ago. On -1 the caller has no key to match, and the progress bar stays on for the
+        /// pending query of that kind.
         /// </summary>
         public static long NotifySendQuery(QueryKind mode)
         {
@@ -51,7 +51,7 @@ namespace Map
                     // similar request for the same query type was sent recently. This calls covers it
                     if (currentMilliSecond - prevTicksMilliSeconds < MIN_DELTA_MILLISECONDS)
                     {
-                        App.Current.Model.ShowProgressBar = false;
+                        App.Current.Model.ShowProgressBar = true;
                         return -1;
                     }
                     else
