@@ -269,8 +269,11 @@ namespace Map.Requests
                 {
                     HttpResponseMessage httpResponseMessage = await this.requestHttpClient.SendAsync(message);
 
-                    // Every response is stored whatever its status, including errors and 407s.
-                    this.Cache.AddToCache(cacheKey, await httpResponseMessage.Content.ReadAsByteArrayAsync());
+                    // Every response is stored whatever its status, including errors, except 407s.
+                    if (httpResponseMessage.StatusCode != HttpStatusCode.ProxyAuthenticationRequired)
+                    {
+                        this.Cache.AddToCache(cacheKey, await httpResponseMessage.Content.ReadAsByteArrayAsync());
+                    }
 
                     return httpResponseMessage;
                 }
