@@ -36,7 +36,9 @@ namespace Map.Requests
             writer.Write(rootData.ToCharArray());
             ms.Position = 0;
 
-            return writer.WriteAsync(rootData);
+            StreamWriter target = new StreamWriter(stream);
+            target.Write(rootData);
+            return target.FlushAsync();
         }
 
         /// <summary>
