@@ -41,7 +41,9 @@ namespace Map.Requests
 
                 // Appends required parameters to any query the marker URL already carries; values
                 // are not URL encoded.
-                uriNew.Query += this.requiredParameters != null ? string.Join("&", this.requiredParameters.Select((kvp) => string.Format("{0}={1}", kvp.Key, kvp.Value))) : string.Empty;
+                var existing = uriNew.Query.TrimStart('?');
+                var added = this.requiredParameters != null ? string.Join("&", this.requiredParameters.Select((kvp) => string.Format("{0}={1}", kvp.Key, kvp.Value))) : string.Empty;
+                uriNew.Query = existing.Length > 0 && added.Length > 0 ? existing + "&" + added : existing + added;
 
                 return uriNew.Uri;
             }
