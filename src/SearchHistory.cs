@@ -56,10 +56,9 @@ namespace Map
             if (compositeValues != null)
             {
                 var composite = (Windows.Storage.ApplicationDataCompositeValue)compositeValues;
-                // Reads keys in order and stops at the first missing one. Only compositeKeysCount
-                // keys are read, so at most 64 terms are loaded even though up to size terms are
-                // stored.
-                for (int i = 1; i <= compositeKeysCount; ++i)
+                // Reads keys in order and stops at the first missing one. Enough keys are read
+                // to cover up to size stored terms.
+                for (int i = 1; i <= (size + compositeKeysCount - 1) / compositeKeysCount; ++i)
                 {
                     var searchTerms = composite[String.Format("{0}{1}", MapSearchTerms, i)];
                     if (searchTerms == null)
