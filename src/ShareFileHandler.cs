@@ -19,14 +19,18 @@ namespace Map
             // ReplaceExisting means a second share with the same filename overwrites the earlier
             // file.
             StorageFile file = await ApplicationData.Current.LocalFolder.CreateFileAsync(filename, CreationCollisionOption.ReplaceExisting);
-            var fStream = await file.OpenAsync(Windows.Storage.FileAccessMode.ReadWrite);
-            // Writing starts at offset 0 of a stream opened for read-write.
-            var _IOutputStream = fStream.GetOutputStreamAt(0);
-            XmlSerializer x = new XmlSerializer(typeof(T));
-            x.Serialize(_IOutputStream.AsStreamForWrite(), package);
-            // Flushing before returning makes sure the serialized bytes reach the file before it
-            // is handed to another app.
-            await _IOutputStream.FlushAsync();
+            using (var fStream = await file.OpenAsync(Windows.Storage.FileAccessMode.ReadWrite))
+            {
+                // Writing starts at offset 0 of a stream opened for read-write.
+                using (var _IOutputStream = fStream.GetOutputStreamAt(0))
+                {
+                    XmlSerializer x = new XmlSerializer(typeof(T));
+                    x.Serialize(_IOutputStream.AsStreamForWrite(), package);
+                    // Flushing before returning makes sure the serialized bytes reach the file before it
+                    // is handed to another app.
+                    await _IOutputStream.FlushAsync();
+                }
+            }
             return file;
         }
 
@@ -63,7 +67,7 @@ namespace Map
         /// </summary>
         public static void AddStorageItem(T package, string filename, DataRequest dataRequest)
         {
-            var task = ShareFileHandler<T>.Serialize(package, filename);
+            var task = Task.Run(() => ShareFileHandler<T>.Serialize(package, filename));
             // Blocks the calling thread until the file is written, because SetStorageItems needs
             // the finished file.
             task.Wait();
