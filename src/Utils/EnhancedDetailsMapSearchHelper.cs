@@ -38,6 +38,11 @@ namespace Map.Utils
         private Place processingItem;
 
         /// <summary>
+        /// The place the current weather request was sent for.
+        /// </summary>
+        private Place weatherItem;
+
+        /// <summary>
         /// Initializes a new instance of the EnhancedDetailsMapSearchHelper class.
         /// </summary>
         private EnhancedDetailsMapSearchHelper()
@@ -230,7 +235,7 @@ namespace Map.Utils
                         {
                             locationData.ImageUri = this.GetStaticImageString(isCity, !isCountry);
                             // Only populated places (cities) request weather. The result is
-                            // applied to whatever ProcessingItem is when the response arrives.
+                            // applied to the place that was processing when the request was sent.
                             this.CreateWeatherRequest(locationData.LatLong.Latitude, locationData.LatLong.Longitude, impressionId);
                         }
                         else
@@ -296,6 +301,7 @@ namespace Map.Utils
         {
             // The current temperature unit is sent with the request. A later unit change is
             // handled by rebinding the existing weather item in the constructor listener.
+            this.weatherItem = this.ProcessingItem;
             this.WeatherRequest = new MapSearchWeather(lat.ToInvarientString(), lon.ToInvarientString(), this.Model.TemperatureUnitType.ToString(), impressionId);
             this.WeatherRequest.ListenForOneShot("Data", this.WeatherResultReady);
             this.WeatherRequest.ListenForOneShot("RequestException", this.ExceptionReady);
@@ -317,16 +323,19 @@ namespace Map.Utils
             global::Utils.Dispatcher.DispatchOnUIThread(
                 () =>
                 {
-                    // If the selected place changed before dispatch, the cast gives null or a
-                    // different location, and the weather is written to whatever is current.
-                    LocationData location = this.ProcessingItem as LocationData;
+                    // The weather is written to the place the request was sent for, and
+                    // ProcessingItem is cleared only if that place is still being processed.
+                    LocationData location = this.weatherItem as LocationData;
 
                     if (location != null && this.WeatherRequest.Data != null)
                     {
                         location.WeatherInfo = this.WeatherRequest.Data.WeatherDataItem;
                     }
 
-                    this.ProcessingItem = null;
+                    if (this.ProcessingItem == location)
+                    {
+                        this.ProcessingItem = null;
+                    }
                 });
         }
 
@@ -492,10 +501,11 @@ namespace Map.Utils
                 // If Businesses is null, nothing is dispatched and ProcessingItem is not cleared.
                 if (businesses != null)
                 {
+                    Place requestedItem = this.ProcessingItem;
                     global::Utils.Dispatcher.DispatchOnUIThread(
                       () =>
                       {
-                          CustomLocation location = this.ProcessingItem as CustomLocation;
+                          CustomLocation location = requestedItem as CustomLocation;
                           List<NearbyAttractionsData> attractionsData = new List<NearbyAttractionsData>();
 
                           if (location != null)
@@ -524,7 +534,10 @@ namespace Map.Utils
                               location.UpdateNearbyDetails(attractionsData);
                           }
 
-                          this.ProcessingItem = null;
+                          if (this.ProcessingItem == requestedItem)
+                          {
+                              this.ProcessingItem = null;
+                          }
                       });
                 }
             }
@@ -541,10 +554,11 @@ namespace Map.Utils
                 List<BusinessData> businesses = this.NearbyRequest.Data.Businesses;
                 if (businesses != null)
                 {
+                    Place requestedItem = this.ProcessingItem;
                     global::Utils.Dispatcher.DispatchOnUIThread(
                        () =>
                        {
-                           LocationData location = this.ProcessingItem as LocationData;
+                           LocationData location = requestedItem as LocationData;
                            List<NearbyAttractionsData> attractionsData = new List<NearbyAttractionsData>();
 
                            if (location != null)
@@ -578,7 +592,10 @@ namespace Map.Utils
                                }
                            }
 
-                           this.ProcessingItem = null;
+                           if (this.ProcessingItem == requestedItem)
+                           {
+                               this.ProcessingItem = null;
+                           }
                        });
                 }
             }
@@ -817,20 +834,25 @@ namespace Map.Utils
                         }
                     }
 
+                    List<BusinessData> resultBusinesses = this.EnhancedBusinessRequest.Data.Businesses;
+                    Place requestedItem = this.ProcessingItem;
                     global::Utils.Dispatcher.DispatchOnUIThread(
                         () =>
                         {
-                            List<BusinessData> businesses = this.EnhancedBusinessRequest.Data.Businesses;
+                            List<BusinessData> businesses = resultBusinesses;
                             if (businesses != null)
                             {
                                 // Only the first business in the response is merged into the
-                                // processing item. Any others get addresses and commands but are
-                                // not used.
+                                // place the request was sent for. Any others get addresses and
+                                // commands but are not used.
                                 var item = businesses.First();
-                                item.UpdateEnhancedPart(this.ProcessingItem as BusinessData);
+                                item.UpdateEnhancedPart(requestedItem as BusinessData);
                             }
 
-                            this.ProcessingItem = null;
+                            if (this.ProcessingItem == requestedItem)
+                            {
+                                this.ProcessingItem = null;
+                            }
                         });
                 }
                 else
