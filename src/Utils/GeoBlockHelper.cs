@@ -124,6 +124,11 @@ namespace Map.Utils
 		private void CheckGeoPol(NetworkConnectivityLevel networkConnectivityStatus)
 		{
 			MapsEventSource.Log.TraceGeopolCheckBegin();
+			if (this.check != null)
+			{
+				this.check.Cancel();
+				this.check = null;
+			}
 			// Without full internet access no request is sent and the state stays Indeterminate.
 			if (networkConnectivityStatus != NetworkConnectivityLevel.InternetAccess)
 			{
@@ -132,19 +137,28 @@ namespace Map.Utils
 			}
 			// Init is published before sending so the UI shows that a check is in progress.
 			this.CallIndeterminate(GeoBlockState.Init);
-			this.check = new MapCheck(this.PageModel.SearchParameters.RootAppexURL, this.PageModel.SearchParameters.GeoBlockParam, null);
-			this.check.ListenForOneShot("Data", delegate
+			MapCheck current = new MapCheck(this.PageModel.SearchParameters.RootAppexURL, this.PageModel.SearchParameters.GeoBlockParam, null);
+			this.check = current;
+			current.ListenForOneShot("Data", delegate
 			{
+				if (this.check != current)
+				{
+					return;
+				}
 				// An empty reply means the service is disabled; any other text is taken as the
 				// country and enables it.
-				GeoBlockDataResult geoBlockDataResult = (this.check.Data != string.Empty) ? new GeoBlockDataResult(GeoBlockState.Enabled, this.check.Data) : new GeoBlockDataResult(GeoBlockState.Disabled, "");
+				GeoBlockDataResult geoBlockDataResult = (current.Data != string.Empty) ? new GeoBlockDataResult(GeoBlockState.Enabled, current.Data) : new GeoBlockDataResult(GeoBlockState.Disabled, "");
 				this.CallResult(geoBlockDataResult);
 			});
-			this.check.ListenForOneShot("RequestException", delegate
+			current.ListenForOneShot("RequestException", delegate
 			{
+				if (this.check != current)
+				{
+					return;
+				}
 				this.CallIndeterminate(GeoBlockState.Indeterminate);
 			});
-			this.check.SendAsync();
+			current.SendAsync();
 		}
 	}
 }
