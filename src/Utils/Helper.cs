@@ -460,6 +460,12 @@ namespace Map.Utils
                     {
                         // recursively drill down the tree
                         foundChild = FindChild<T>(child, childName);
+
+                        // If the child is found, break so we do not overwrite the found child. 
+                        if (foundChild != null)
+                        {
+                            break;
+                        }
                     }
                 }
             }
