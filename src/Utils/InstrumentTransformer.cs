@@ -27,13 +27,13 @@ namespace Map.Utils
             var aElements = XDocument.Parse(dataString);
             ResponseData data = new ResponseData();
 
-            // An <a> without an href attribute throws NullReferenceException once this query is
+            // An <a> without an href attribute gets a null Path when this query is
             // enumerated in the loop below. Malformed XML already throws in Parse above.
             var anchorElements = from anchor in aElements.Descendants("a")
                                  select new InstrumentResult
                                  {
                                      Name = anchor.Value,
-                                     Path = anchor.Attribute("href").Value
+                                     Path = (string)anchor.Attribute("href")
                                  };
             foreach (var item in anchorElements)
             {
