@@ -642,7 +642,7 @@ namespace Map.Utils
                         UserAgent = model.SearchParameters.UserAgentString;
 
                         // The logger needs both values. When UserAgent is set but UserId is empty,
-                        // neither branch runs, so no listener is registered from here.
+                        // a listener waits for UserId instead.
                         if (!string.IsNullOrEmpty(UserId) && !string.IsNullOrEmpty(UserAgent))
                         {
                             InitializeLogger();
@@ -651,6 +651,10 @@ namespace Map.Utils
                         {
                             // Register for change notification in case the property changes.
                             model.SearchParameters.ListenFor(UA, userAgentReady);
+                        }
+                        else
+                        {
+                            model.ListenFor(UID, userIdReady);
                         }
                     }
 
@@ -991,7 +995,7 @@ namespace Map.Utils
             {
                 try
                 {
-                    perfEvent.MarkPerfStart(perfEventName, DateTime.UtcNow.Ticks);
+                    perfEvent.MarkPerfEnd(perfEventName, DateTime.UtcNow.Ticks);
                 }
                 catch (Exception)
                 {

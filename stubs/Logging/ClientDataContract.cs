@@ -142,6 +142,11 @@ namespace Microsoft.Bing.Platform.Logging.ClientDataContract
         {
             Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "PerfEvent: {0} at {1}", name, ticks));
         }
+
+        public void MarkPerfEnd(string name, long ticks)
+        {
+            Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "PerfEvent: {0} ended at {1}", name, ticks));
+        }
     }
 
     /// <summary>
