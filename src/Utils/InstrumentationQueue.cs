@@ -23,6 +23,8 @@ namespace Map.Utils
 
         private static Queue<AppCycleEventObject> queue = new Queue<AppCycleEventObject>();
 
+        private static readonly object queueLock = new object();
+
         /// <summary>
         /// Any failure is swallowed, and the queue then simply keeps filling.
         /// </summary>
@@ -61,13 +63,16 @@ namespace Map.Utils
             // and Queue<T> has no locking of its own.
             return Task.Run(() =>
             {
-                while (queue.Count > 0)
+                lock (queueLock)
                 {
-                    var temp = queue.Dequeue();
-                    // Null entries are dropped instead of being passed to the logger.
-                    if (temp != null)
+                    while (queue.Count > 0)
                     {
-                        Instrumentation.LogAppCycleEvent(temp.State, temp.Source, temp.WwwFormUrlDecoder);
+                        var temp = queue.Dequeue();
+                        // Null entries are dropped instead of being passed to the logger.
+                        if (temp != null)
+                        {
+                            Instrumentation.LogAppCycleEvent(temp.State, temp.Source, temp.WwwFormUrlDecoder);
+                        }
                     }
                 }
             });
@@ -94,7 +99,10 @@ namespace Map.Utils
         {
             try
             {
-                queue.Enqueue(item);
+                lock (queueLock)
+                {
+                    queue.Enqueue(item);
+                }
             }
             catch(Exception)
             {
@@ -105,7 +113,10 @@ namespace Map.Utils
         {
             get
             {
-                return queue.Count;
+                lock (queueLock)
+                {
+                    return queue.Count;
+                }
             }
         }
 
@@ -117,8 +128,11 @@ namespace Map.Utils
         {
             try
             {
-                AppCycleEventObject queueItem = queue.Dequeue();
-                return queueItem;
+                lock (queueLock)
+                {
+                    AppCycleEventObject queueItem = queue.Dequeue();
+                    return queueItem;
+                }
             }
             catch(Exception)
             {
