@@ -300,7 +300,7 @@ namespace Map.Utils
                                     };
                                 }
 
-                                if (!string.IsNullOrEmpty(currTappedVenueItem.DisplayURL)) //venue result set up rating info
+                                if (!string.IsNullOrEmpty(tempVenueItem.DisplayURL)) //venue result set up rating info
                                 {
                                     tempVenueItem.RatingsCommand = new CommandObject(async param =>
                                     {
