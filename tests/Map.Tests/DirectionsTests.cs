@@ -78,6 +78,20 @@ namespace Map.Tests
         }
 
         [Fact]
+        public void AnUnansweredEndIsSkippedWhenDisambiguationIsOff()
+        {
+            var model = new AppPageModel();
+            var manager = new DirectionsManager();
+            manager.Initialize(model, null);
+            var args = new RouteArguments { Routable = new List<RouteLocation> { RouteLocation.newInputLocation("Seattle"), RouteLocation.newInputLocation("Tacoma") } };
+            var requests = args.Routable.Select(item => new RouteableRequest { Item = item, Request = new MapSearchWhere(item.Name, null, null, null) }).ToList();
+            manager.DisambiguationAgent.SetupDisambiguationQueryOnOriginAndDestination(requests, args);
+
+            Assert.True(manager.DisambiguationAgent.DoDisambiguation(requests[0], null));
+            Assert.Null(args.Routable[0].LatLong);
+        }
+
+        [Fact]
         public void CopiesOfEmptyAndCurrentCompareLikeThemButKeepTheirOwnCoordinates()
         {
             RouteLocation current = RouteLocation.Current.Clone();

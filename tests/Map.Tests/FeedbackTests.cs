@@ -36,6 +36,11 @@ namespace Map.Tests
             Assert.False(address.ProvinceAvailable);
             Assert.Equal(string.Empty, address.State);
             Assert.Equal("10 Downing St, London SW1A 2AA", address.ToOneLineAddress());
+
+            // The hidden province field is not asked for.
+            address.FieldsRequired = true;
+            Assert.True(address.Validate());
+            Assert.False(address.StateInvalid);
         }
 
         [Fact]

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Diagnostics.Tracing;
+using Map.Diagnostics;
 using Map.Utils;
 using Xunit;
 
@@ -44,6 +47,38 @@ namespace Map.Tests
             finally
             {
                 Instrumentation.IsLoggerInitialized = wasInitialized;
+            }
+        }
+
+        [Fact]
+        public void PerformanceTraceMethodsWriteUnderTheirOwnIds()
+        {
+            using (var listener = new RecordingListener())
+            {
+                listener.EnableEvents(MapsEventSource.Log, EventLevel.Verbose);
+                MapsEventSource.Log.TracePlatformInitBegin();
+                MapsEventSource.Log.TraceGeopolCheckEnd();
+                EventWrittenEventArgs[] seen;
+                lock (listener.Events)
+                {
+                    seen = listener.Events.ToArray();
+                }
+
+                Assert.Contains(seen, e => e.EventId == MapsEventSource.EventId.PlatformInitBegin && e.EventName == "TracePlatformInitBegin");
+                Assert.Contains(seen, e => e.EventId == MapsEventSource.EventId.GeopolCheckEnd && e.EventName == "TraceGeopolCheckEnd");
+            }
+        }
+
+        private sealed class RecordingListener : EventListener
+        {
+            public readonly List<EventWrittenEventArgs> Events = new List<EventWrittenEventArgs>();
+
+            protected override void OnEventWritten(EventWrittenEventArgs eventData)
+            {
+                lock (this.Events)
+                {
+                    this.Events.Add(eventData);
+                }
             }
         }
     }

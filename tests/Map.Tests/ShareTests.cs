@@ -47,6 +47,14 @@ namespace Map.Tests
         }
 
         [Fact]
+        public void BusinessSearchAppLinkEncodesTheQuerySoTheParserReadsItBack()
+        {
+            string link = WithView(new BusinessSearchPackage { SearchKeywords = "fish & chips", LocationName = "Seattle, WA" }, MapType.Road, false).GetProtocolString();
+            Assert.Equal("bingmaps://?cp=47.6~-122.3&lvl=12&sty=r&trfc=0&q=fish+%26+chips&where=Seattle%2C+WA&nc=", link);
+            Assert.Equal("fish & chips", Helper.ParseUrlQueryString(link.Substring(link.IndexOf('?')))["q"]);
+        }
+
+        [Fact]
         public void FavoriteBusinessWebLinkCentersOnThePin()
         {
             var pin = new StaticImageRequestPushpin { Latitude = 47.61, Longitude = -122.34 };
