@@ -71,82 +71,82 @@ namespace Map
 
                 // Update UI
 
-                var template1 = FeedbackTypeTemplateSelector.Value.SelectTemplate(session, null);
-                var r = template1.LoadContent() as UIElement;
+                var formTemplate = FeedbackTypeTemplateSelector.Value.SelectTemplate(session, null);
+                var form = formTemplate.LoadContent() as UIElement;
 
                 if (session is BusinessDetailsFeedbackSession)
                 {
-                    var template3 = FeedbackAddressTypeTemplateSelector.Value.SelectTemplate(session, null);
-                    var  r3 = template3.LoadContent() as UIElement;
-                    var r3Parent = r as StackPanel;
+                    var addressTemplate = FeedbackAddressTypeTemplateSelector.Value.SelectTemplate(session, null);
+                    var  addressForm = addressTemplate.LoadContent() as UIElement;
+                    var formPanel = form as StackPanel;
 
-                    var canChangeOrder = r3Parent.FindName("Phone") as UIElement;
+                    var phoneField = formPanel.FindName("Phone") as UIElement;
                     // The address block is inserted at the index of "Phone", so it shows just
                     // above the phone field. If FindName gives null, IndexOf returns -1 and Insert
                     // throws.
-                    var i3 = r3Parent.Children.IndexOf(canChangeOrder);
+                    var phoneIndex = formPanel.Children.IndexOf(phoneField);
 
-                    r3Parent.Children.Insert(i3, r3);
+                    formPanel.Children.Insert(phoneIndex, addressForm);
                 }
                 else if (session is VenueItemDetailsFeedbackSession)
                 {
-                    var template21 = FeedbackAddressTypeTemplateSelector.Value.SelectTemplate(session, null);
-                    var r21 = template21.LoadContent() as UIElement;
+                    var addressTemplate = FeedbackAddressTypeTemplateSelector.Value.SelectTemplate(session, null);
+                    var notInThisLocationAddressForm = addressTemplate.LoadContent() as UIElement;
 
-                    var r22 = template21.LoadContent() as UIElement;
+                    var incorrectInformationAddressForm = addressTemplate.LoadContent() as UIElement;
 
-                    var r23 = template21.LoadContent() as UIElement;
+                    var emptyNewVenueAddressForm = addressTemplate.LoadContent() as UIElement;
 
-                    int r2Index = -1;
+                    int phoneIndex = -1;
 
-                    var r2Parent = r as StackPanel;
+                    var formPanel = form as StackPanel;
 
-                    var r2Incomplete = r2Parent.FindName("UPDATE_VENUE_INFORMATION") as StackPanel;
+                    var updateVenuePanel = formPanel.FindName("UPDATE_VENUE_INFORMATION") as StackPanel;
 
-                    var _1stupdateContainer = r2Incomplete.FindName("UPDATE_VENUE_INFORMATION.NOT_IN_THIS_LOCATION") as StackPanel;
+                    var notInThisLocationPanel = updateVenuePanel.FindName("UPDATE_VENUE_INFORMATION.NOT_IN_THIS_LOCATION") as StackPanel;
                     // Each form gets its own LoadContent() copy because one UIElement can have
-                    // only one parent; reusing r21 in the other two containers would throw when it
+                    // only one parent; reusing the first copy in the other two containers would throw when it
                     // is inserted again.
-                    r2Index = _1stupdateContainer.Children.IndexOf(_1stupdateContainer.FindName("UPDATE_VENUE_INFORMATION.NOT_IN_THIS_LOCATION.Phone") as UIElement);
-                    _1stupdateContainer.Children.Insert(r2Index, r21);
+                    phoneIndex = notInThisLocationPanel.Children.IndexOf(notInThisLocationPanel.FindName("UPDATE_VENUE_INFORMATION.NOT_IN_THIS_LOCATION.Phone") as UIElement);
+                    notInThisLocationPanel.Children.Insert(phoneIndex, notInThisLocationAddressForm);
 
-                    var _2ndupdateContainer = r2Incomplete.FindName("UPDATE_VENUE_INFORMATION.INCORRECT_INFORMATION") as StackPanel;
-                    r2Index = _2ndupdateContainer.Children.IndexOf(_2ndupdateContainer.FindName("UPDATE_VENUE_INFORMATION.INCORRECT_INFORMATION.PhoneURL") as UIElement);
-                    _2ndupdateContainer.Children.Insert(r2Index, r22);
+                    var incorrectInformationPanel = updateVenuePanel.FindName("UPDATE_VENUE_INFORMATION.INCORRECT_INFORMATION") as StackPanel;
+                    phoneIndex = incorrectInformationPanel.Children.IndexOf(incorrectInformationPanel.FindName("UPDATE_VENUE_INFORMATION.INCORRECT_INFORMATION.PhoneURL") as UIElement);
+                    incorrectInformationPanel.Children.Insert(phoneIndex, incorrectInformationAddressForm);
 
-                    var _emptyVenueContainer1 = r2Parent.FindName("EMPTY_NEW_VENUE") as StackPanel;
-                    r2Index = _emptyVenueContainer1.Children.IndexOf(_emptyVenueContainer1.FindName("EMPTY_NEW_VENUE.PhoneUrl") as UIElement);
-                    _emptyVenueContainer1.Children.Insert(r2Index, r23);
+                    var emptyNewVenuePanel = formPanel.FindName("EMPTY_NEW_VENUE") as StackPanel;
+                    phoneIndex = emptyNewVenuePanel.Children.IndexOf(emptyNewVenuePanel.FindName("EMPTY_NEW_VENUE.PhoneUrl") as UIElement);
+                    emptyNewVenuePanel.Children.Insert(phoneIndex, emptyNewVenueAddressForm);
                 }
                 else if (session is SearchResultsFeedbackSession)
                 {
-                    var template31 = FeedbackAddressTypeTemplateSelector.Value.SelectTemplate(session, null);
-                    var r31 = template31.LoadContent() as UIElement;
-                    var r31Parent = r as StackPanel;
+                    var addressTemplate = FeedbackAddressTypeTemplateSelector.Value.SelectTemplate(session, null);
+                    var addressForm = addressTemplate.LoadContent() as UIElement;
+                    var formPanel = form as StackPanel;
 
-                    var r31Incomplete = r31Parent.FindName("RESULT_NOT_RETURNED") as StackPanel;
-                    var _srnraContainer = r31Incomplete.FindName("RESULT_NOT_RETURNED.BUSINESS") as StackPanel;
-                    int _srnrvi = _srnraContainer.Children.IndexOf(_srnraContainer.FindName("RESULT_NOT_RETURNED.BUSINESS.PhoneURL") as UIElement);
-                    _srnraContainer.Children.Insert(_srnrvi, r31);
+                    var resultNotReturnedPanel = formPanel.FindName("RESULT_NOT_RETURNED") as StackPanel;
+                    var businessPanel = resultNotReturnedPanel.FindName("RESULT_NOT_RETURNED.BUSINESS") as StackPanel;
+                    int phoneIndex = businessPanel.Children.IndexOf(businessPanel.FindName("RESULT_NOT_RETURNED.BUSINESS.PhoneURL") as UIElement);
+                    businessPanel.Children.Insert(phoneIndex, addressForm);
                 }
                 else if (session is MyLocationFeedbackSession)
                 {
-                    var template41 = FeedbackAddressTypeTemplateSelector.Value.SelectTemplate(session, null);
-                    var r41 = template41.LoadContent() as UIElement;
-                    var r41Parent = r as StackPanel;
+                    var addressTemplate = FeedbackAddressTypeTemplateSelector.Value.SelectTemplate(session, null);
+                    var addressForm = addressTemplate.LoadContent() as UIElement;
+                    var formPanel = form as StackPanel;
 
-                    var jdo = r41Parent.FindName("FIX_ADDRESS") as StackPanel;
-                    var ddoo = jdo.Children.IndexOf(jdo.FindName("FIX_ADDRESS.AddressTitle") as UIElement);
+                    var fixAddressPanel = formPanel.FindName("FIX_ADDRESS") as StackPanel;
+                    var addressTitleIndex = fixAddressPanel.Children.IndexOf(fixAddressPanel.FindName("FIX_ADDRESS.AddressTitle") as UIElement);
                     // Here the address goes after "FIX_ADDRESS.AddressTitle", not before a field,
                     // so the title stays above it. If the title is missing, -1 + 1 puts it first.
-                    jdo.Children.Insert(ddoo + 1, r41);
+                    fixAddressPanel.Children.Insert(addressTitleIndex + 1, addressForm);
                 }
 
                 // This runs after the form is built and before it is shown, so any reset reaches
                 // the bound fields before they are displayed.
                 session.ResetIfNeeded();
 
-                this.FeedbackContents.Children.Add(r);
+                this.FeedbackContents.Children.Add(form);
             }
 
         }
