@@ -14,7 +14,7 @@ namespace Map
 {
     public class FavoritesSetHomeButtonVisibilityConverter : IValueConverter
     {
-        private static Func<FavoriteablePlace, bool> ahh;
+        private static Func<FavoriteablePlace, bool> placeFilter;
 
         public object Convert(
             object value, Type targetType, object parameter, String language)
