@@ -103,8 +103,8 @@ namespace Map.Contacts
             // Do the directions search
             if (contactData != null)
             {
-                ContactHelper vcdh = new ContactHelper();
-                vcdh.ExecuteContactSearch(contactData, ContactHelper.OnContactResultReadyListener);
+                ContactHelper contactHelper = new ContactHelper();
+                contactHelper.ExecuteContactSearch(contactData, ContactHelper.OnContactResultReadyListener);
             }
         }
     }
