@@ -616,11 +616,11 @@ namespace Map.Feedback
             // original entity without it.
             if (!string.IsNullOrEmpty(YPID))
             {
-                JsonObject yyAttributions = new JsonObject();
+                JsonObject identifier = new JsonObject();
 
-                yyAttributions.Add("Identifier", JsonValue.CreateStringValue(YPID));
+                identifier.Add("Identifier", JsonValue.CreateStringValue(YPID));
 
-                originalEntity.Add("Identifier", yyAttributions);
+                originalEntity.Add("Identifier", identifier);
             }
 
             return originalEntity;
