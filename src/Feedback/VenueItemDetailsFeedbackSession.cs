@@ -604,10 +604,10 @@ namespace Map.Feedback
 
             // The user's position when the form opened is captured once and reported with the
             // original entity. It stays null when no location is available.
-            GeoPoint phoneGeoins = GetUserLocation();
-            if(phoneGeoins != null)
+            GeoPoint userLocation = GetUserLocation();
+            if(userLocation != null)
             {
-                InitialUserLocation = new GeoCoordinates(phoneGeoins.Latitude, phoneGeoins.Longitude);
+                InitialUserLocation = new GeoCoordinates(userLocation.Latitude, userLocation.Longitude);
             }
             else
             {
