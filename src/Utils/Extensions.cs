@@ -98,15 +98,15 @@ namespace Map.Utils
 		{
 			// Only a clean shutdown restores the saved selection; after a crash or forced exit the
 			// stored coordinates are ignored.
-			var flag = !App.IsCleanShutdown;
-			if (!flag)
+			var uncleanShutdown = !App.IsCleanShutdown;
+			if (!uncleanShutdown)
 			{
 				// A missing key or a value stored as another type yields null here, and nothing is
 				// restored.
-				var nullable = ApplicationData.Current.LocalSettings.Values["selectedplacelat"] as double?;
-				var nullable2 = ApplicationData.Current.LocalSettings.Values["selectedplacelong"] as double?;
-				var flag2 = nullable.HasValue && nullable2.HasValue && null != collection;
-				if (flag2)
+				var savedLat = ApplicationData.Current.LocalSettings.Values["selectedplacelat"] as double?;
+				var savedLon = ApplicationData.Current.LocalSettings.Values["selectedplacelong"] as double?;
+				var canMatch = savedLat.HasValue && savedLon.HasValue && null != collection;
+				if (canMatch)
 				{
 					// Matching compares doubles for exact equality, so the stored values must be
 					// the same doubles that were written; a place moved by any rounding is not
@@ -114,22 +114,22 @@ namespace Map.Utils
 					var t = collection.Find(
 					delegate (T location)
 					{
-						return location.LatLong != null && location.LatLong.Latitude == nullable.Value && location.LatLong.Longitude == nullable2.Value;
+						return location.LatLong != null && location.LatLong.Latitude == savedLat.Value && location.LatLong.Longitude == savedLon.Value;
 					});
 					// When no list entry matches, the pivot place of a Nearby result set is also
 					// accepted, because that place is not itself part of the list.
-					var flag3 = null == t && null != pageModel.CurrentResults && ResultCollectionType.Nearby == pageModel.CurrentResults.ResultKind && null != pageModel.CurrentResults.NearbyPivotPlace && pageModel.CurrentResults.NearbyPivotPlace.LatLong.Latitude == nullable.Value && pageModel.CurrentResults.NearbyPivotPlace.LatLong.Longitude == nullable2.Value;
-					if (flag3)
+					var isNearbyPivot = null == t && null != pageModel.CurrentResults && ResultCollectionType.Nearby == pageModel.CurrentResults.ResultKind && null != pageModel.CurrentResults.NearbyPivotPlace && pageModel.CurrentResults.NearbyPivotPlace.LatLong.Latitude == savedLat.Value && pageModel.CurrentResults.NearbyPivotPlace.LatLong.Longitude == savedLon.Value;
+					if (isNearbyPivot)
 					{
 						t = (T)(object)pageModel.CurrentResults.NearbyPivotPlace;
 					}
-					var flag4 = null != t;
-					if (flag4)
+					var found = null != t;
+					if (found)
 					{
 						// Reassigning an equal place is skipped so setting SelectedPlace does not
 						// fire a change for the same location again.
-						var flag5 = null != pageModel.SelectedPlace && t.LatLong.Latitude == pageModel.SelectedPlace.LatLong.Latitude && t.LatLong.Longitude == pageModel.SelectedPlace.LatLong.Longitude;
-						if (flag5)
+						var alreadySelected = null != pageModel.SelectedPlace && t.LatLong.Latitude == pageModel.SelectedPlace.LatLong.Latitude && t.LatLong.Longitude == pageModel.SelectedPlace.LatLong.Longitude;
+						if (alreadySelected)
 						{
 							return;
 						}
@@ -142,8 +142,8 @@ namespace Map.Utils
 		{
 			// Parameters are filled in only the first time, so pushing the same collection again
 			// does not reset them.
-			var flag = !item.DependantParameters.IsInitialized;
-			if (flag)
+			var needsParameters = !item.DependantParameters.IsInitialized;
+			if (needsParameters)
 			{
 				item.DependantParameters.IsInitialized = true;
 				item.DependantParameters.SetMapSearchResultParameters();
@@ -189,8 +189,8 @@ namespace Map.Utils
 			// The user agent string uses only the first two pairs' values, as "{0}/{1}", e.g. app
 			// name "Maps" and version "1.2" give "Maps/1.2"; any count other than three leaves it
 			// empty.
-			var flag = null != me.UserAgentKeys && 3 == me.UserAgentKeys.Count;
-			if (flag)
+			var hasThreeKeys = null != me.UserAgentKeys && 3 == me.UserAgentKeys.Count;
+			if (hasThreeKeys)
 			{
 				arg = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}/{1}", new object[]
 				{
