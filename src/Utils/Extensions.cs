@@ -92,7 +92,7 @@ namespace Map.Utils
 		}
 		public static void GetLastSelectedPlace(this IResultCollection collection, AppPageModel pageModel)
 		{
-			((IEnumerable<Place>)collection).ToList<Place>().GetLastSelectedPlace(pageModel);
+			collection.ToList<Place>().GetLastSelectedPlace(pageModel);
 		}
 		public static void GetLastSelectedPlace<T>(this List<T> collection, AppPageModel pageModel) where T : Place
 		{
