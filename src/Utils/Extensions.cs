@@ -253,8 +253,7 @@ namespace Map.Utils
 			{
 				// A missing section, a duplicate key or any other failure is swallowed and returns
 				// null, leaving the earlier formats in place.
-				var dictionary = ConfigurationManager.Custom.GetDictionary("FullAddressFormats").AsKVPString_KVPString_StringSequence().ToDictionary((KeyValuePair<string, IEnumerable<KeyValuePair<string, IEnumerable<string>>>> a) => a.Key, (KeyValuePair<string, IEnumerable<KeyValuePair<string, IEnumerable<string>>>> a) => a.Value.ToDictionary((KeyValuePair<string, IEnumerable<string>> _2) => _2.Key, (KeyValuePair<string, IEnumerable<string>> _2) => _2.Value.ToList()));
-				return dictionary;
+				return ConfigurationManager.Custom.GetDictionary("FullAddressFormats").AsKVPString_KVPString_StringSequence().ToDictionary((KeyValuePair<string, IEnumerable<KeyValuePair<string, IEnumerable<string>>>> a) => a.Key, (KeyValuePair<string, IEnumerable<KeyValuePair<string, IEnumerable<string>>>> a) => a.Value.ToDictionary((KeyValuePair<string, IEnumerable<string>> _2) => _2.Key, (KeyValuePair<string, IEnumerable<string>> _2) => _2.Value.ToList()));
 			}
 			catch (Exception)
 			{
