@@ -103,8 +103,8 @@ namespace Map.Utils
 			{
 				// A missing key or a value stored as another type yields null here, and nothing is
 				// restored.
-				var savedLat = ApplicationData.Current.LocalSettings.Values["selectedplacelat"] as double?;
-				var savedLon = ApplicationData.Current.LocalSettings.Values["selectedplacelong"] as double?;
+				var savedLat = ApplicationData.Current.LocalSettings.Values[App.PLM_SELECTED_PLACE_LAT] as double?;
+				var savedLon = ApplicationData.Current.LocalSettings.Values[App.PLM_SELECTED_PLACE_LONG] as double?;
 				var canMatch = savedLat.HasValue && savedLon.HasValue && null != collection;
 				if (canMatch)
 				{
