@@ -510,16 +510,16 @@ namespace Map
 
 			UserControl control = sender as UserControl;
 			CustomLocation cl = null;
-			bool ceDrag = false;
-			int msecDelay = 0;
+			bool dragImmediately = false;
+			int initialFrame = 0;
 
 			// if thats a CE pin, remove the original
 			if (originalPin != null)
 			{
 				// A pin still recorded from an earlier press marks this as a ce drag; the first
 				// Reset argument is then int.MaxValue, as in the menu drag.
-				ceDrag = true;
-				msecDelay = int.MaxValue;
+				dragImmediately = true;
+				initialFrame = int.MaxValue;
 			}
 			originalPin = null;
 
@@ -541,7 +541,7 @@ namespace Map
 			if (cl != null)
 			{
 				cl.EnableCommands();
-				DragPin.Reset(msecDelay, true, cl, ceDrag, this.Map, sender as UIElement, e, true);
+				DragPin.Reset(initialFrame, true, cl, dragImmediately, this.Map, sender as UIElement, e, true);
 			}
 		}
 
