@@ -660,8 +660,7 @@ namespace Map
 		/// <returns></returns>
 		private static ErrorHandler CreateCloseHandler()
 		{
-			ErrorHandler handler = new ErrorHandler(ResourceManager.Instance.CloseButtonText, ClosePassiveArea);
-			return handler;
+			return new ErrorHandler(ResourceManager.Instance.CloseButtonText, ClosePassiveArea);
 		}
 
 		/// <summary>
