@@ -213,7 +213,7 @@ namespace Map
                 }
                 case "TemperatureUnitType":
                 {
-                    ApplicationData.Current.RoamingSettings.Values["TemperatureUnitType"] = this.Model.TemperatureUnitType.ToString();
+                    ApplicationData.Current.RoamingSettings.Values[App.PLM_TEMP_UNIT] = this.Model.TemperatureUnitType.ToString();
                     break;
                 }
                 case "AlwaysAutoUpdateMyLocation":

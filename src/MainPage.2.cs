@@ -840,12 +840,12 @@ namespace Map
 			try
 			{
 				// Roamed from online settings
-				if (ApplicationData.Current.RoamingSettings.Values["TemperatureUnitType"] != null)
+				if (ApplicationData.Current.RoamingSettings.Values[App.PLM_TEMP_UNIT] != null)
 				{
 					// Stored unit names are parsed ignoring case. A missing value, or a value that
 					// fails to parse, falls back to the region default: Celsius and kilometers for
 					// metric regions.
-					model.TemperatureUnitType = (TemperatureUnit)Enum.Parse(typeof(TemperatureUnit), ApplicationData.Current.RoamingSettings.Values["TemperatureUnitType"].ToString(), true);
+					model.TemperatureUnitType = (TemperatureUnit)Enum.Parse(typeof(TemperatureUnit), ApplicationData.Current.RoamingSettings.Values[App.PLM_TEMP_UNIT].ToString(), true);
 				}
 				else
 				{
