@@ -579,11 +579,11 @@ namespace Map
                 // If the user has started panning, cancel location tracking
                 if (model.TrackingLocation && model.HighFrequencyModel.MostRecentlyTrackedLocation != null)
                 {
-                    BestView MRTLView = MapContainer.BestMapView(model.HighFrequencyModel.MostRecentlyTrackedLocation, model.HighFrequencyModel.MostRecentlyTrackedLocationZoomLevel, model.WindowRect.Width, model.WindowRect.Height);
+                    BestView trackedLocationView = MapContainer.BestMapView(model.HighFrequencyModel.MostRecentlyTrackedLocation, model.HighFrequencyModel.MostRecentlyTrackedLocationZoomLevel, model.WindowRect.Width, model.WindowRect.Height);
                     // Tracking stops when the center drifts more than 1e-6 degrees from the best
                     // view of the last tracked point, which is taken to mean the user panned.
-                    if (Math.Abs(model.HighFrequencyModel.MapCenter.Latitude - MRTLView.Center.Latitude) > 0.000001 ||
-                        Math.Abs(model.HighFrequencyModel.MapCenter.Longitude - MRTLView.Center.Longitude) > 0.000001)
+                    if (Math.Abs(model.HighFrequencyModel.MapCenter.Latitude - trackedLocationView.Center.Latitude) > 0.000001 ||
+                        Math.Abs(model.HighFrequencyModel.MapCenter.Longitude - trackedLocationView.Center.Longitude) > 0.000001)
                     {
                         model.TrackingLocation = false;
                     }
