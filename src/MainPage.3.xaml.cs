@@ -94,7 +94,7 @@ namespace Map
 
             tileDialog.PinToStartLocation = model.SelectedPlace.LatLong;
 
-            ContentDialogResult cdR =
+            ContentDialogResult dialogResult =
                 await (tileDialog).ShowModalAsync();
 
             model.AppBarsOpen = false;
@@ -820,8 +820,8 @@ namespace Map
 
         private static async void TriggerInCountryMarker(Uri url)
         {
-            var eventt = Event.CreateInfoEvent("CountryUriNavigated", url.OriginalString);
-            Analytics.Instance.logEvent(eventt);
+            var infoEvent = Event.CreateInfoEvent("CountryUriNavigated", url.OriginalString);
+            Analytics.Instance.logEvent(infoEvent);
         }
 
         public bool IsValidDropLocation(Point pt)
