@@ -712,10 +712,10 @@ namespace Map
             Platform.Process.RegisterPlatformUIEventHandler("show_version_update_UI", this.UpgradeEventHandler);
             Platform.Process.RegisterPlatformUIEventHandler("market_configuration_changed", this.MarketChangedEventHandler);
 
-            // Step 2: Start getting your current location
+            // Start getting your current location
             LocationInitialize();
 
-            // Step 3: Create a View Model and setup the Flyout commands
+            // Create a View Model and setup the Flyout commands
             model.CustomPinPressedEvent = DragPinFromMap;
             model.CancelMovePinHandler = MovePinCancel;
             // The my-location pin presses from its inner parts, so the drag is handed the MePoi itself.
@@ -726,7 +726,7 @@ namespace Map
             this.MapContainer.FlyoutTemplateSelector = flyoutTemplateSelector.Value;
             this.MapContainer.LandmarkTemplateSelector = landmarkTemplateSelector.Value;
 
-            // Step 5:Load Local Settings
+            // Load Local Settings
             this.LoadLocalSettings();
 
             // Initialize printing manager
@@ -762,7 +762,7 @@ namespace Map
             var accountsCharm = AccountsSettingsPane.GetForCurrentView();
             accountsCharm.AccountCommandsRequested += Accounts_CommandsRequested;
 
-            // Step 6:Load Last file if no protocol activation is being handled.
+            // Load Last file if no protocol activation is being handled.
             if (!App.IsProtocolActivated)
             {
                 this.LoadLastFile();
@@ -786,7 +786,7 @@ namespace Map
         public void PostPlatformInit()
         {
             Diagnostics.MapsEventSource.Log.TracePlatformInitEnd();
-            // Step 3: Create a View Model and setup the Flyout commands
+            // Create a View Model and setup the Flyout commands
 #if false // The flyout populator and the model's string table and data source configuration belong to another version of the app.
             MapContainer.FlyoutMapPopulator.BeginInitalization(this.model.HighFrequencyModel, this.model.StringTable, this.model.DataSourceConfiguration.FlyoutBubbleDetailsURL, this.model.DataSourceConfiguration.FlyoutBubbleTasksURL, this.model.DataSourceConfiguration.FlyoutBubbleRoutesURL);
 #endif
