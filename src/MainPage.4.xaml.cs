@@ -778,8 +778,8 @@ namespace Map
             Navigate(targetName);
         }
 
-        // This is done here in order to circumvent WP8 issue reported in Axis
-        // which will not navigate to default page without this handler
+        // Navigates the frame to the default page once it has loaded; without this handler
+        // the frame does not show the default page on Windows Phone 8.
         private void NavFrameLoaded(object sender, RoutedEventArgs e)
         {
             this.NavFrame.Navigate(typeof(MapProxyPage));
