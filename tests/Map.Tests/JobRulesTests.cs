@@ -6,8 +6,8 @@ using Xunit;
 namespace Map.Tests
 {
     /// <summary>
-    /// The pure rules under single jobs: the saved map view (A7), favorite ids
-    /// (B8, B11), traffic incidents (B12) and venue ids (B24).
+    /// Pure rules for the saved map view, favorite ids, traffic incidents and
+    /// venue ids.
     /// </summary>
     public class JobRulesTests
     {
