@@ -66,8 +66,7 @@ namespace Map
         {
             // The invariant culture keeps a '.' decimal separator, so the values stay parseable
             // when used in a URL.
-            var urlString = string.Format(CultureInfo.InvariantCulture, Map.Common.Constants.MAP_AREA_STRING_FORMAT, this.SouthLatitude, this.WestLongitude, this.NorthLatitude, this.EastLongitude);
-            return urlString;
+            return string.Format(CultureInfo.InvariantCulture, Map.Common.Constants.MAP_AREA_STRING_FORMAT, this.SouthLatitude, this.WestLongitude, this.NorthLatitude, this.EastLongitude);
         }
 
         /// <summary>
@@ -78,8 +77,7 @@ namespace Map
         {
             // The current culture is used here, so in some locales the separator may be a comma.
             // Use ToURLString for requests.
-            string urlString = string.Format(CultureInfo.CurrentCulture, Map.Common.Constants.MAP_AREA_STRING_FORMAT, this.SouthLatitude, this.WestLongitude, this.NorthLatitude, this.EastLongitude);
-            return urlString;
+            return string.Format(CultureInfo.CurrentCulture, Map.Common.Constants.MAP_AREA_STRING_FORMAT, this.SouthLatitude, this.WestLongitude, this.NorthLatitude, this.EastLongitude);
         }
     }
 }

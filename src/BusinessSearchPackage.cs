@@ -515,8 +515,7 @@ namespace Map
 
             string protocol = this.GetProtocolString();
             string win8Link = string.IsNullOrEmpty(protocol) ? string.Empty : ShareHtmlHelper.GetWin8ShareHyperlink(protocol);
-            string xmlContent = ShareHtmlHelper.GetHtmlContent(xmlTitle + xmlBody + bingMapsLink + win8Link);
-            return xmlContent;
+            return ShareHtmlHelper.GetHtmlContent(xmlTitle + xmlBody + bingMapsLink + win8Link);
         }
     }
 }

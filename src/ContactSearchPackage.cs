@@ -199,8 +199,7 @@ namespace Map
         private async System.Threading.Tasks.Task<StorageFile> getStorageItem()
         {
             // GetFileAsync throws if the file does not exist in the local folder.
-            var file = await ApplicationData.Current.LocalFolder.GetFileAsync(filename);
-            return file;
+            return await ApplicationData.Current.LocalFolder.GetFileAsync(filename);
         }
 
         public override string ToString()

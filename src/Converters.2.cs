@@ -298,8 +298,7 @@ namespace Map
             var stringParam = parameter as string;
             // Returns the enum named by the parameter, whatever the visibility value is. A
             // parameter that is missing or misspelled throws.
-            var FilterParam = (MapControl.VenueItemType)Enum.Parse(typeof(MapControl.VenueItemType), stringParam.ToString());
-            return FilterParam;
+            return (MapControl.VenueItemType)Enum.Parse(typeof(MapControl.VenueItemType), stringParam.ToString());
         }
     }
 }

@@ -143,9 +143,7 @@ namespace Map
         {
             var timeValue = (double)value;
 
-            var instructions = string.Format(ResourceManager.Instance.RideForInstructionFormat, DirectionsManager.SetupTransitDuration(timeValue));
-
-            return instructions;
+            return string.Format(ResourceManager.Instance.RideForInstructionFormat, DirectionsManager.SetupTransitDuration(timeValue));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, string language)

@@ -1376,8 +1376,7 @@ namespace Map
 
         public static ErrorHandler CreateFavoritesCloseHandler()
         {
-            ErrorHandler handler = new ErrorHandler(ResourceManager.Instance.FavCancelLabel, new ErrorHandler.ErrorButtonClickHandler(CloseAddFavoriteMessage));
-            return handler;
+            return new ErrorHandler(ResourceManager.Instance.FavCancelLabel, new ErrorHandler.ErrorButtonClickHandler(CloseAddFavoriteMessage));
         }
 
         private static void CloseAddFavoriteMessage(object sender, ErrorEvent error)
@@ -1641,8 +1640,7 @@ namespace Map
             if (item != null && item.Any())
             {
                 // Returns the index of the first place with this id, or -1 when there is none.
-                int index = pageModel.FavoritesPageModel.FavoritePlaces.IndexOf(item.FirstOrDefault());
-                return index;
+                return pageModel.FavoritesPageModel.FavoritePlaces.IndexOf(item.FirstOrDefault());
             }
 
             return -1;
@@ -1667,8 +1665,7 @@ namespace Map
                                select place;
                     if (item != null && item.Any())
                     {
-                        int index = pageModel.FavoritesPageModel.FavoriteRoutes.IndexOf(item.FirstOrDefault());
-                        return index;
+                        return pageModel.FavoritesPageModel.FavoriteRoutes.IndexOf(item.FirstOrDefault());
                     }
                 }
             }
@@ -1684,8 +1681,7 @@ namespace Map
                        select place;
             if (item != null && item.Any())
             {
-                int index = pageModel.FavoritesPageModel.FavoriteRoutes.IndexOf(item.First());
-                return index;
+                return pageModel.FavoritesPageModel.FavoriteRoutes.IndexOf(item.First());
             }
 
             return -1;

@@ -431,9 +431,7 @@ namespace Map
             double cA = 1 + (uSq / 16384) * (4096 + (uSq * (-768 + (uSq * (320 - (175 * uSq))))));
             double cB = (uSq / 1024) * (256 + (uSq * (-128 + (uSq * (74 - (47 * uSq))))));
             double deltaSigma = cB * sinSigma * (cos2SigmaM + (cB / 4 * ((cosSigma * (-1 + (2 * cos2SigmaM * cos2SigmaM))) - (cB / 6 * cos2SigmaM * (-3 + (4 * sinSigma * sinSigma)) * (-3 + (4 * cos2SigmaM * cos2SigmaM))))));
-            var dist = ellipsoidMinorAxis * cA * (sigma - deltaSigma);
-
-            return dist;
+            return ellipsoidMinorAxis * cA * (sigma - deltaSigma);
         }
 
         /// <summary>

@@ -255,8 +255,7 @@ namespace Map
 
         private async Task<StorageFile> getStorageItem()
         {
-            var storage = await ApplicationData.Current.LocalFolder.GetFileAsync(filename);
-            return storage;
+            return await ApplicationData.Current.LocalFolder.GetFileAsync(filename);
         }
 
         public override string ToString()

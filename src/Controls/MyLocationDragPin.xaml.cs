@@ -185,8 +185,7 @@ namespace Map.Controls
             {
                 case TipLocation.Top:
                     {
-                        double offset = (DragPinPopup.VerticalOffset - AddressHolder.Height - buffer);
-                        return offset;
+                        return (DragPinPopup.VerticalOffset - AddressHolder.Height - buffer);
                     }
 
                 case TipLocation.Left:

@@ -142,8 +142,7 @@ namespace Map.Controls
                 }
             }
             
-            TimeSpan time = new TimeSpan(hours, int.Parse(MinuteComboBox.SelectedValue.ToString()), 0);
-            return time;
+            return new TimeSpan(hours, int.Parse(MinuteComboBox.SelectedValue.ToString()), 0);
         }
 
         #endregion        

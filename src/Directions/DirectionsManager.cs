@@ -1905,9 +1905,7 @@ namespace Map.Directions
         /// <returns>converted distance value</returns>
         private static double ConvertDistance(double distance, DistanceUnit convertTo)
         {
-            double ret = distance * Helper.GetDistanceConversionFactor(convertTo);
-
-            return ret;
+            return distance * Helper.GetDistanceConversionFactor(convertTo);
         }
 
         /// <summary>

@@ -14,8 +14,7 @@ namespace Map.Model
         protected override object GetResource(string resourceId, string objectType, string propertyName, string propertyType)
         {
             // Lookup uses only resourceId; the object type and property arguments are ignored.
-            String resource = ResourceManager.Instance.resources.GetString(resourceId);
-            return resource;
+            return ResourceManager.Instance.resources.GetString(resourceId);
         }
     }
 }

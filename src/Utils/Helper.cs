@@ -339,8 +339,7 @@ namespace Map.Utils
             // Both bounds are exclusive: points closer than 5e-05 degrees, or at least 0.001
             // degrees apart, are not reported. The lower bound matches the inclusive limit in
             // WalkingTooClose.
-            bool tooClose = distance > 5e-05 && distance < 0.001;
-            return tooClose;
+            return distance > 5e-05 && distance < 0.001;
         }
 
         /// <summary>
@@ -663,8 +662,7 @@ namespace Map.Utils
         /// <returns>Location</returns>
         public static Location GetCurrentLocation()
         {
-            Location location = App.Current.Model.HighFrequencyModel.CurrentLocation;
-            return location;
+            return App.Current.Model.HighFrequencyModel.CurrentLocation;
         }
 
         /// <summary>
@@ -1890,8 +1888,7 @@ namespace Map.Utils
 
             // The limit is inclusive, so exactly 5e-05 degrees counts as too close.
             // DrivingAndTransitTooClose starts just above this value.
-            bool tooClose = distance <= 5e-05;
-            return tooClose;
+            return distance <= 5e-05;
         }
 
         /// <summary>

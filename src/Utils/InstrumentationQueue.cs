@@ -130,8 +130,7 @@ namespace Map.Utils
             {
                 lock (queueLock)
                 {
-                    AppCycleEventObject queueItem = queue.Dequeue();
-                    return queueItem;
+                    return queue.Dequeue();
                 }
             }
             catch(Exception)
