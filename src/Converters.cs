@@ -52,7 +52,7 @@ namespace Map
             {
                 // Enum.Parse ignores case, so the lower-case parameter that Convert compares
                 // ("mi", "km") names the member here too; any other text throws ArgumentException.
-                DistanceUnit distanceUnit = (DistanceUnit)Enum.Parse(typeof(DistanceUnit), parameterString.ToString(), true);
+                DistanceUnit distanceUnit = (DistanceUnit)Enum.Parse(typeof(DistanceUnit), parameterString, true);
                 // The unboxing cast requires a bool; a null value from a three-state toggle would
                 // throw NullReferenceException.
                 if ((bool)(value))

@@ -270,10 +270,10 @@ namespace Map.Controls
                 // find index
                 int Delta = (int)LastPoint.Y - (int)this.InitialPoint.Y;
                 // Every 2 pixels of downward drag from the press point moves one frame, e.g. Delta
-                // 9 gives frame 4. The integer cast truncates toward zero, so an upward drag of 1
+                // 9 gives frame 4. The integer division truncates toward zero, so an upward drag of 1
                 // to 3 pixels also gives frame 0 or -1, and the CurrentFrameIndex setter clamps
                 // negatives to 0.
-                int ConvertedToFrame = (int)Delta / 2;
+                int ConvertedToFrame = Delta / 2;
                 CurrentFrameIndex = ConvertedToFrame;
 
                 // The pin only detaches and follows the pointer once the frame index passes the
