@@ -208,7 +208,7 @@ namespace Map
         /// Static map image of the view from the market's imagery service, with the package's
         /// pushpins, or only the given pushpin (the image is then centred on it).
         /// </summary>
-        public override string GetMapImageUrl(StaticImageRequestPushpin pushpin, int zoom = 0, int imageWidth = 558, int imageHeight = 300)
+        public override string GetMapImageUrl(StaticImageRequestPushpin pushpin, int zoom = 0, int imageWidth = ShareImageWidth, int imageHeight = ShareImageHeight)
         {
             if (zoom == 0)
             {

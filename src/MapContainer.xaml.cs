@@ -1142,8 +1142,8 @@ namespace Map
             {
                 // When no bounds are given, the whole Web Mercator world (±85.05112878 latitude)
                 // is used.
-                locations.Add(new Location(-85.05112878, -180));
-                locations.Add(new Location(85.05112878, 180)); // some values will prevent Bing from working. these are the hard limits within Bing will even render a map
+                locations.Add(new Location(GeoMath.MinLatitude, GeoMath.MinLongitude));
+                locations.Add(new Location(GeoMath.MaxLatitude, GeoMath.MaxLongitude)); // some values will prevent Bing from working. these are the hard limits within Bing will even render a map
             }
             else
             {

@@ -117,9 +117,9 @@ namespace Map
                 bool problemLocation = owner.ReportProblemCaption == ResourceManager.Instance.FixAddressText;
                 // Restores the last address from settings JSON when the model has none. Invalid
                 // JSON is ignored.
-                if (owner.mapAppPageModel.MyLocationAddress == null && Windows.Storage.ApplicationData.Current.LocalSettings.Values.ContainsKey("mylocationaddress"))
+                if (owner.mapAppPageModel.MyLocationAddress == null && Windows.Storage.ApplicationData.Current.LocalSettings.Values.ContainsKey(App.PLM_MYLOCATION_ADDRESS))
                 {
-                    string locationAddressString = Windows.Storage.ApplicationData.Current.LocalSettings.Values["mylocationaddress"] as string;
+                    string locationAddressString = Windows.Storage.ApplicationData.Current.LocalSettings.Values[App.PLM_MYLOCATION_ADDRESS] as string;
                     JsonObject jsonLocationAddress;
                     if (JsonObject.TryParse(locationAddressString, out jsonLocationAddress))
                     {
@@ -714,7 +714,7 @@ namespace Map
                 locationManager.CurrentSystemLocation.Label = label;
                 LocationName = label;
                 lastZoomCalcedAt = mapControl.ZoomLevel;
-                Windows.Storage.ApplicationData.Current.LocalSettings.Values["LastSysLocName"] = locationManager.CurrentSystemLocation.ToEncodedString();
+                Windows.Storage.ApplicationData.Current.LocalSettings.Values[LocationManager.LastSystemLocationName] = locationManager.CurrentSystemLocation.ToEncodedString();
             }
         }
 

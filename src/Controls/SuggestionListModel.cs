@@ -106,7 +106,7 @@ namespace Map.Controls
                 bool shouldShowHome = (homeFav != null && homeFav.IsFavorite);
 
                 // The home entry takes one of the five slots, e.g. home plus 4 past searches.
-                int n = 5;
+                int n = MenuLength;
                 if (shouldShowHome && !SuppressFavorites) {
                     n -= 1;
                 }

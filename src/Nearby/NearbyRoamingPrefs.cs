@@ -36,14 +36,14 @@ namespace Map.Nearby
         {
             ApplicationDataContainer storage = GetOrCreateContainer("NearbyFilters", ApplicationData.Current.RoamingSettings);
 
-            if (storage.Values.ContainsKey("Suggests"))
+            if (storage.Values.ContainsKey(NearbyFiltersStorage.SEARCH_BACKEND_SUGGESTS))
             {
-                storage.Values.Remove("Suggests");
+                storage.Values.Remove(NearbyFiltersStorage.SEARCH_BACKEND_SUGGESTS);
             }
 
-            if (storage.Values.ContainsKey("BingLocal"))
+            if (storage.Values.ContainsKey(NearbyFiltersStorage.SEARCH_BACKEND_BDI_LOCAL))
             {
-                storage.Values.Remove("BingLocal");
+                storage.Values.Remove(NearbyFiltersStorage.SEARCH_BACKEND_BDI_LOCAL);
             }
         }
 

@@ -219,7 +219,7 @@ namespace Map.Requests
                 // If the view at this zoom reaches past the Web Mercator latitude limit, zoom in
                 // one level and move the center so the printed map stays inside it. This changes
                 // the caller's coordinates object.
-                if (boundbox.North > 85.05112878 || boundbox.South < -85.05112878)
+                if (boundbox.North > GeoMath.MaxLatitude || boundbox.South < GeoMath.MinLatitude)
                 {
                     zoomLevel = zoomLevel + 1;
                     geoCoordinates.Latitude = GeoMath.AdjustMapCenterLatitudeForPrint(boundbox, zoomLevel);
