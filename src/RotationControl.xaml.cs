@@ -89,12 +89,12 @@ namespace Map
         /// <summary>
         /// Animate to Rotate State
         /// </summary>
-        /// <param name="dangle">0 maps to N, 90 maps to W, 180 maps to S, 270 maps to E</param>
-        public void SetRotationState(double dangle)
+        /// <param name="heading">0 maps to N, 90 maps to W, 180 maps to S, 270 maps to E</param>
+        public void SetRotationState(double heading)
         {
             // Truncates before the modulo, so 450.7 becomes 90. Negative input stays negative and
             // matches no case.
-            int angle = (int)dangle % 360;
+            int angle = (int)heading % 360;
 
             switch (angle)
             {
@@ -245,10 +245,10 @@ namespace Map
 
             // If this point is reached, rotate the dial by 90 degrees. 
             // +270 is added instead of -90, but both produce the same result
-            double fangle = RotationAngle + 270;
+            double nextAngle = RotationAngle + 270;
             // For example 0 + 270 gives 270, and 90 + 270 = 360 gives 0. Each step moves one
             // quarter through 0, 270, 180, 90.
-            int angle = (int)fangle % 360;
+            int angle = (int)nextAngle % 360;
             RotationAngle = angle;
         }
     }

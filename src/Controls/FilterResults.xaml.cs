@@ -377,7 +377,7 @@ namespace Map.Controls
             CompositeTransform transform = new CompositeTransform();
             // Each row is 40 pixels tall, or 60 for settings results. Example: 3 filters in
             // MapOnly mode give 3*40+1 = 121.
-            var elementoSize = 40;
+            var rowHeight = 40;
              
             if (this.Results == null)
             {
@@ -386,20 +386,20 @@ namespace Map.Controls
 
             if (this.Results.ResultKind == ResultCollectionType.Setting)
             {
-                elementoSize = 60;
+                rowHeight = 60;
             }
             // With zero or one filter, filterListHeight stays at its previous value.
             if (this.Results.Filters != null && this.Results.Filters.Count > 1)
             {
                 if (CurrentLayoutState == LayoutState.MapOnly)
                 {
-                    filterListHeight = (elementoSize * this.Results.Filters.Count) + 1;                    
+                    filterListHeight = (rowHeight * this.Results.Filters.Count) + 1;                    
                 }
                 else
                 {
                     // Outside MapOnly the list is capped at five rows, for example 5*40+1 = 201.
                     // Longer lists scroll instead.
-                    filterListHeight = (elementoSize * 5) + 1;
+                    filterListHeight = (rowHeight * 5) + 1;
                 }
                
             }

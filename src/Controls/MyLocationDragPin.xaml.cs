@@ -644,11 +644,11 @@ namespace Map.Controls
             }
             else
             {
-                var Clocation = this.LocationToDrop as Map.MapControl.CustomLocation;
+                var customLocation = this.LocationToDrop as Map.MapControl.CustomLocation;
                 Windows.Foundation.Point TapPosition;
                 // This branch needs LocationToDrop to be non-null. If the location is off screen,
                 // InitialPoint and LastPoint keep their previous values.
-                if (map.TryLocationToPixel(new Bing.Maps.Location(Clocation.LatLong.Latitude, Clocation.LatLong.Longitude), out TapPosition))
+                if (map.TryLocationToPixel(new Bing.Maps.Location(customLocation.LatLong.Latitude, customLocation.LatLong.Longitude), out TapPosition))
                 {
                     this.InitialPoint = TapPosition;
                     this.LastPoint = TapPosition;

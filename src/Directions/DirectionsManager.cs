@@ -935,7 +935,7 @@ namespace Map.Directions
             // One mode is worked out for the whole collection and stamped on every route.
             DirectionRouteMode directionMode = ConvertRouteModeOption(DirectionsManager.GetRouteMode(routes));
 
-            List<Route> returner = new List<Route>();
+            List<Route> directionsRoutes = new List<Route>();
 
             try
             {
@@ -1068,7 +1068,7 @@ namespace Map.Directions
                             AddEndDestinationForTransitRoute(temp);
                         }
 
-                        returner.Add(temp);
+                        directionsRoutes.Add(temp);
                     }//If(item != null)
                 }//Foreach
             }
@@ -1076,7 +1076,7 @@ namespace Map.Directions
             {
             }
 
-            return returner;
+            return directionsRoutes;
         }
 
         /// <summary>

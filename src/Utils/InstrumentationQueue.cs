@@ -149,10 +149,10 @@ namespace Map.Utils
         string state = string.Empty;
         string source = string.Empty;
 
-        internal AppCycleEventObject(string st, string sou, Dictionary<string, string> param)
+        internal AppCycleEventObject(string st, string source, Dictionary<string, string> param)
         {
             state = st;
-            source = sou;
+            this.source = source;
             parameters = param;
         }
 

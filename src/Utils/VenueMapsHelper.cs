@@ -55,8 +55,8 @@ namespace Map.Utils
         {
             if (Model.SelectedPlace != null && Model.SelectedPlace is VenueItemData && Map.VenueManager.ActiveVenue != null)
             {
-                VenueItemData vd = Model.SelectedPlace as VenueItemData;
-                ShowVenueItemOutline(vd);
+                VenueItemData venueItem = Model.SelectedPlace as VenueItemData;
+                ShowVenueItemOutline(venueItem);
                 if (Model.HighFrequencyModel.MapZoomLevel < 16)
                 {
                     BestView view = Model.CurrentResults.GetBestMapView();
@@ -226,8 +226,8 @@ namespace Map.Utils
                     var emptyVenue = new VenueItemData(Map.VenueManager.ActiveVenue, e.VenueEntity, venueId, floorIndex);
                     emptyVenue.FeedbackCommand = new CommandObject(param =>
                     {
-                        var vifd = new VenueItemDetailsFeedbackSession(emptyVenue);
-                        Model.FeedbackSession = vifd;
+                        var feedbackSession = new VenueItemDetailsFeedbackSession(emptyVenue);
+                        Model.FeedbackSession = feedbackSession;
                         Model.Activations.ActivateFeedbackBlade();
                     })
                     {
