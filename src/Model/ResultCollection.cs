@@ -105,16 +105,7 @@ namespace Map.Model
             details = new ObservableCollection<object>();
             names = new ObservableCollection<string>();
             queries = new ObservableCollection<string>();
-            // Changes to the inner list are re-raised as this object's own change event plus a
-            // Count notification, unless a bulk add is in progress.
-            this.collection.CollectionChanged += (o, a) =>
-                {
-                    if (!disableUpdate)
-                    {
-                        events(this, a);
-                        OnPropertyChanged("Count");
-                    }
-                };
+            ForwardCollectionChanges();
         }
         /// <summary>
         /// Registers a copy of the current place list as an alternative set, so it can be selected
@@ -125,6 +116,10 @@ namespace Map.Model
             DataCollection.Add(new ObservableCollection<Place>(collection));
         }
 
+        /// <summary>
+        /// Changes to the inner list are re-raised as this object's own change event plus a
+        /// Count notification, unless a bulk add is in progress.
+        /// </summary>
         private void ForwardCollectionChanges()
         {
             this.collection.CollectionChanged += (o, a) =>
