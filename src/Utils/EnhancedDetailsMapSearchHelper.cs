@@ -834,12 +834,11 @@ namespace Map.Utils
                         }
                     }
 
-                    List<BusinessData> resultBusinesses = this.EnhancedBusinessRequest.Data.Businesses;
+                    List<BusinessData> businesses = this.EnhancedBusinessRequest.Data.Businesses;
                     Place requestedItem = this.ProcessingItem;
                     global::Utils.Dispatcher.DispatchOnUIThread(
                         () =>
                         {
-                            List<BusinessData> businesses = resultBusinesses;
                             if (businesses != null)
                             {
                                 // Only the first business in the response is merged into the
