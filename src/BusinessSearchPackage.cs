@@ -327,9 +327,7 @@ namespace Map
             }
 
             // SearchKeywords and NearbySearchTerm are URL encoded, like where.
-            string encodedKeywords = SearchKeywords.IsNullOrEmpty() ? SearchKeywords : Helper.EncodeTextInUrl(SearchKeywords);
-            string encodedNearbyTerm = NearbySearchTerm.IsNullOrEmpty() ? NearbySearchTerm : Helper.EncodeTextInUrl(NearbySearchTerm);
-            return "bingmaps://?" + string.Format(CultureInfo.InvariantCulture, "cp={0}&lvl={1}&sty={2}&trfc={3}&q={4}&where={5}{6}&nc={7}", centerString, ZoomLevel, styleString, isTraffic, encodedKeywords, where, venueMapUrl, encodedNearbyTerm);
+            return "bingmaps://?" + string.Format(CultureInfo.InvariantCulture, "cp={0}&lvl={1}&sty={2}&trfc={3}&q={4}&where={5}{6}&nc={7}", centerString, ZoomLevel, styleString, isTraffic, Helper.EncodeTextInUrl(SearchKeywords), where, venueMapUrl, Helper.EncodeTextInUrl(NearbySearchTerm));
         }
 
         /// <summary>
