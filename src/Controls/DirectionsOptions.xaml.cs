@@ -35,7 +35,7 @@ namespace Map.Controls
         }
 
 
-        public static DependencyProperty IsOptimizeForTollEnabledProperty = DependencyProperty.Register("IsOptimizeForTollEnabled", typeof(bool), typeof(DirectionsOptions), new PropertyMetadata(null, SignalPropertyChange("IsOptimizeForTollEnabled")));
+        public static DependencyProperty IsOptimizeForTollEnabledProperty = DependencyProperty.Register("IsOptimizeForTollEnabled", typeof(bool), typeof(DirectionsOptions), new PropertyMetadata(false, SignalPropertyChange("IsOptimizeForTollEnabled")));
 
         public bool IsOptimizeForTollEnabled
         {
@@ -50,7 +50,7 @@ namespace Map.Controls
         }
 
 
-        public static DependencyProperty IsOptimizeForHwayEnabledProperty = DependencyProperty.Register("IsOptimizeForHwayEnabled", typeof(bool), typeof(DirectionsOptions), new PropertyMetadata(null, SignalPropertyChange("IsOptimizeForHwayEnabled")));
+        public static DependencyProperty IsOptimizeForHwayEnabledProperty = DependencyProperty.Register("IsOptimizeForHwayEnabled", typeof(bool), typeof(DirectionsOptions), new PropertyMetadata(false, SignalPropertyChange("IsOptimizeForHwayEnabled")));
 
         public bool IsOptimizeForHwayEnabled
         {
