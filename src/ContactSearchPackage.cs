@@ -118,7 +118,7 @@ namespace Map
         {
 			// Contact name and addresses are URL-encoded so spaces and '&' in them cannot split
 			// the query; invariant culture keeps the format the same in every locale.
-			string uriString = "bingmaps://?" + string.Format(CultureInfo.InvariantCulture, "contact={0}_{1}_{2}", 
+			string uriString = "bingmaps://?" + string.Format(CultureInfo.InvariantCulture, "contact={0}_{1}_{2}_{3}", 
                 WebUtility.UrlEncode(contactName),
                 WebUtility.UrlEncode(contactHomeAddress), 
                 WebUtility.UrlEncode(contactWorkAddress), 

@@ -77,6 +77,19 @@ namespace Map.Tests
         }
 
         [Fact]
+        public void ContactAppLinkCarriesTheNameAndAllThreeAddresses()
+        {
+            var contact = new ContactSearchPackage();
+            var values = new Dictionary<string, string> { { "contactName", "Ann Lee" }, { "contactHomeAddress", "1 Home St" }, { "contactWorkAddress", "2 Work Ave" }, { "contactOtherAddress", "3 Other Rd" } };
+            foreach (var value in values)
+            {
+                typeof(ContactSearchPackage).GetField(value.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(contact, value.Value);
+            }
+
+            Assert.Equal("bingmaps://?contact=Ann+Lee_1+Home+St_2+Work+Ave_3+Other+Rd", contact.GetProtocolString());
+        }
+
+        [Fact]
         public void RouteImageWaypointsAreNumberedWithSevenDecimals()
         {
             var route = new DirectionPackage();
