@@ -238,9 +238,8 @@ namespace Map
             }
             else
             {
-                // This branch reads Place.Name, so Place must be set whenever LocationItemList has
-                // no items.
-                var text = this.Place.Name;
+                // As in GetUriString, a chosen Place names the link, and otherwise the keywords do.
+                var text = (this.Place == null) ? this.SearchKeywords : this.Place.Name;
                 linkString.Append(ShareHtmlHelper.GetLargeHyperlink(MapDataPackage.AppendMktParameter(this.GetUriString()), text));
             }
             return linkString.ToString();
