@@ -73,6 +73,7 @@ namespace Map.Feedback
         private const string RequestURIKeyName = "RequestURI";
         private const string ImpressionGUIDKeyName = "ImpressionGUID";
         private const string ClientIDKeyName = "ClientID";
+        private const string PlaceListKeyName = "PlaceList";
 
         private string ImpressionGUID = string.Empty;
         private string ClientID = string.Empty;
@@ -205,8 +206,8 @@ namespace Map.Feedback
                 return selectedSearchType;
             }
             // Unlike the problem-type setter, a string that matches nothing resets
-            // FeedbackSearchType to BLANK and still counts as accepted. The only case that changes
-            // nothing is when the type is already BLANK, or when the same item is chosen again.
+            // FeedbackSearchType to BLANK and still counts as accepted, and so does the type that is
+            // already set. The only case that changes nothing is when the type is already BLANK.
             set
             {
                 bool isValidValue = true;
@@ -534,8 +535,9 @@ namespace Map.Feedback
 
 
         /// <summary>
-        /// Restores a saved draft. PlaceList is not rebuilt from JSON and stays null, so Submit
-        /// paths that index PlaceList would throw on a restored session.
+        /// Restores a saved draft. Only a details page keeps its PlaceList, its one location; for
+        /// a result list PlaceList stays null, so Submit paths that index it fail on a restored
+        /// list session.
         /// </summary>
         public SearchResultsFeedbackSession(JsonObject jsonObject)
         {
@@ -575,6 +577,11 @@ namespace Map.Feedback
             if (this.Place != null)
             {
                 originalEntityJsonObject.Add(PlaceKeyName, this.Place.Serialize(null, null, null));
+            }
+
+            if (this.PlaceType == SearchResultsPlaceType.LOCATION_DETAILS)
+            {
+                new ObservableCollection<Place>(this.PlaceList).SerializeList(PlaceListKeyName, originalEntityJsonObject);
             }
           
             if (this.InitialLocation != null)
@@ -618,15 +625,14 @@ namespace Map.Feedback
 
             // populate the dropdown lists first so as to have the full lists to set indices for form elements
             PopulateDropDowns();
-            // The search type enum is written straight to the field and bypasses the property. If
-            // SelectedSearchType then matches the same value, its setter ignores it, so
-            // selectedSearchType stays empty. That empty string is what Validate sees.
-            this.feedbackSearchType = (SearchResultsSearchType)(int)jsonObject.GetNamedNumber(FeedbackTypeKeyName);
             // The SelectedProblemType and SelectedSearchType setters only accept strings that
             // match the current resource strings. A draft saved under another display language
-            // will not restore these selections, and the typed enums then stay at their defaults.
+            // will not restore these selections, and the problem type then stays at its default.
             this.SelectedProblemType = jsonObject.GetNamedString(ProblemTypeSelectedKeyName);
             this.SelectedSearchType = jsonObject.GetNamedString(SearchTypeSelectedKeyName);
+            // The search type enum is written straight to the field after the setter has run,
+            // since the setter resets the type that is already set to BLANK.
+            this.feedbackSearchType = (SearchResultsSearchType)(int)jsonObject.GetNamedNumber(FeedbackTypeKeyName);
 
             JsonObject originalEntityJsonObject = jsonFeedback.GetNamedObject(OriginalEntityKeyName);
 
@@ -644,6 +650,13 @@ namespace Map.Feedback
             if (originalEntityJsonObject.ContainsKey(PlaceKeyName))
             {
                 this.Place = CustomLocation.Deserialize(originalEntityJsonObject.GetNamedObject(PlaceKeyName));
+            }
+
+            if (originalEntityJsonObject.ContainsKey(PlaceListKeyName))
+            {
+                var places = new ObservableCollection<Place>();
+                places.DeserializeObservableCollection(PlaceListKeyName, originalEntityJsonObject, false);
+                this.PlaceList = new List<Place>(places);
             }
 
             if (originalEntityJsonObject.ContainsKey(GeoLocationKeyName))
