@@ -962,6 +962,10 @@ namespace Map.Feedback
             suggestedEntity.Add(IsEmptyKeyName, JsonValue.CreateBooleanValue(this.LocationIsEmpty));
             suggestedEntity.Add(FeedbackTypeSelectedKeyName, JsonValue.CreateStringValue(this.SelectedFeedback));
             suggestedEntity.Add("Address", this.Address.SerializeToJson());
+            if (this.VenueLatLong != null)
+            {
+                suggestedEntity.Add(GeoLocationKeyName, this.Serialize(this.VenueLatLong));
+            }
 
             jsonObject.Add(SuggestedEntityKeyName, suggestedEntity);
 
@@ -978,7 +982,7 @@ namespace Map.Feedback
         {
             this.CheckSerializedType(jsonFeedback);
             // GetNamed* calls throw if a required key is missing or has the wrong type. Only the
-            // website and the geolocation are optional.
+            // website and the geolocations are optional.
             JsonObject jsonSuggestedItem = jsonFeedback.GetNamedObject(SuggestedEntityKeyName);
             JsonObject originalEntity = jsonFeedback.GetNamedObject(OriginalEntityKeyName);
 
@@ -1019,6 +1023,13 @@ namespace Map.Feedback
             this.BusinessName = jsonSuggestedItem.GetNamedString(BusinessNameKeyName);
             this.BusinessIsClosed = jsonSuggestedItem.GetNamedBoolean(IsClosedKeyName);
             this.OtherFeedbackDetails = jsonSuggestedItem.GetNamedString(OtherFeedbackDetailsKeyName);
+            if (jsonSuggestedItem.ContainsKey(GeoLocationKeyName))
+            {
+                GeoPoint venueLatLong;
+                this.Deserialize(jsonSuggestedItem.GetNamedObject(GeoLocationKeyName), out venueLatLong);
+                this.VenueLatLong = venueLatLong;
+            }
+
             // An unnamed room is restored as "add new"; everything else as "update".
             this.VenueFeedbackType = this.EmptyVenue ? VenueDetailsType.ADD_NEW_VENUE_INFORMATION : VenueDetailsType.UPDATE_VENUE_INFORMATION;
             // LocationIsEmpty is restored last. Its setter reads EmptyVenue, which needs IsRoom
