@@ -79,6 +79,13 @@ namespace Platform.Globalization
         {
             get
             {
+                // Off Windows no access is tried: a failed activation leaves a runtime module
+                // behind whose finalizer ends the process.
+                if (!OperatingSystem.IsWindows())
+                {
+                    return null;
+                }
+
                 try
                 {
                     return ApplicationData.Current.LocalSettings.Values;
